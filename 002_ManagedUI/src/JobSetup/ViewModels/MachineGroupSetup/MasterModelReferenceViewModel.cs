@@ -1,0 +1,49 @@
+namespace JobSetup.ViewModels.MachineGroupSetup
+{
+   /// <summary>
+   /// Wraps one master model reference for the machine group setup. Disposal only records its own
+   /// state and then always hands off to the base class.
+   /// </summary>
+   public class MasterModelReferenceViewModel : global::ManagedUI.Interop.ModelViewModel {
+      
+      #region Members
+      private bool m_IsDisposed;
+      #endregion
+      
+      #region Destructor
+      [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptionsAttribute()]
+      protected override void Dispose([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
+          if (A_0) {
+              try {
+                  // The flag makes a repeated Dispose(true) harmless here, but the base Dispose
+                  // still runs on every call.
+                  if (!m_IsDisposed) {
+                      m_IsDisposed = true;
+                  }
+              }
+              finally {
+                  // Explicitly execute destructor of the base class.
+                  base.Dispose(true);
+              }
+          }
+          else {
+              try {
+              }
+              finally {
+                  // Explicitly execute destructor of the base class.
+                  base.Dispose(false);
+              }
+          }
+      }
+      #endregion
+      
+      /// <summary>
+      /// Tells where a reference came from: a level, a file or the current selection.
+      /// </summary>
+      public enum Source {
+         Level,
+         File,
+         Selection,
+      }
+   }
+}

@@ -1,0 +1,286 @@
+using ManagedUI.Interop;
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+using System.Windows;
+using System.Windows.Input;
+using System.Collections.ObjectModel;
+using JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel;
+
+namespace ManagedUI.Interop
+{
+	/// <summary>
+	/// An editable model of a CNC.JobSetup.MachineGroupSetup.StockSetup.rectangularStockAnchorType.
+	/// </summary>
+	[DebuggerDisplay("{DebuggerDisplay,nq}")]
+	public abstract class RectangularAnchorValueBase : RectangularAnchorViewModel, IDisposable
+    {
+		// IDisposable
+		private bool m_IsDisposed;
+
+		// ICommand
+		private ICommand m_EnterKeyCommand;
+		/// <summary>
+		/// The command held here is disposed by DestroyEnterKeyCommandProperty if it implements
+		/// IDisposable.
+		/// </summary>
+		private ICommand m_DeleteCommand;
+
+		// Managed Handlers
+		private RectangularStockAnchorType currentValue;
+		/// <summary>
+		/// These collections are filled and emptied through AddCollectionValue and
+		/// RemoveCollectionValue, one native value at a time.
+		/// </summary>
+		private ObservableCollection<RectangularStockAnchorType> StandardValuesCollection;
+		private ObservableCollection<RectangularStockAnchorType> RecentValuesCollection;
+
+		// Native Model
+		private readonly ObservableListObserver m_spStandardValuesObserver;
+		/// <summary>
+		/// Both observers are released and reset in ReleaseObservers, then disposed after the base
+		/// wrapper in Dispose.
+		/// </summary>
+		private readonly ObservableListObserver m_spRecentValuesObserver;
+
+		/// <summary>
+		/// Called with a pointer to a native value; the derived class decides how it maps to an
+		/// entry of the collection.
+		/// </summary>
+		protected abstract unsafe void AddCollectionValue(ObservableCollection<RectangularStockAnchorType> collection, StandardLayouts.OpaqueRecord1642* spValue);
+
+		protected abstract unsafe void RemoveCollectionValue(ObservableCollection<RectangularStockAnchorType> collection, StandardLayouts.OpaqueRecord1642* spValue);
+
+		/// <summary>
+		/// Disposes this model.
+		/// </summary>
+		private unsafe void ReleaseObservers()
+		{
+			// Dispose models
+			Module1.ReleaseRectangularValuesObserver((m_spStandardValuesObserver).op_MemberSelection());
+			// Reset only after the native release call, since that call reads the pointer through
+			// op_MemberSelection.
+			m_spStandardValuesObserver.reset();
+			Module1.ReleaseRectangularValuesObserver((m_spRecentValuesObserver).op_MemberSelection());
+			m_spRecentValuesObserver.reset();
+
+			// This flag is set even if it was already set, so a repeated call still releases the
+			// observers again.
+			if (m_IsDisposed == false)
+			{
+				// We are disposed now.
+				m_IsDisposed = true;
+			}
+		}
+
+		[DisplayName("EnterKeyCommand")]
+		[Category("EditableValue")]
+		public ICommand EnterKeyCommand
+		{
+			get
+			{
+				return m_EnterKeyCommand;
+			}
+		}
+
+		private void DestroyEnterKeyCommandProperty()
+		{
+			// Marks that a destroyer is running; the flag stays set after this method returns.
+			m_InPropertyDestroyer = true;
+			ICommand oldValue = m_EnterKeyCommand;
+
+			m_EnterKeyCommand = null;
+			// Listeners see the null command before the old one is disposed, so bindings let go of
+			// it first.
+			RaisePropertyChanged("EnterKeyCommand");
+
+			IDisposable dv = (oldValue as IDisposable);
+			if (dv != null)
+			{
+				dv.Dispose();
+			}
+
+			// Keeps this object reachable until the old command has been disposed.
+			GC.KeepAlive(this);
+		}
+
+		[Category("EditableValue")]
+		[DisplayName("DeleteCommand")]
+		public ICommand DeleteCommand
+		{
+			get
+			{
+				return m_DeleteCommand;
+			}
+		}
+		[Category("EditableValue")]
+		public virtual RectangularStockAnchorType Value
+		{
+			get
+			{
+				return currentValue;
+			}
+
+			set
+			{
+				currentValue = value;
+			}
+		}
+		[Category("EditableValue")]
+		public bool IsEnabled
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get;
+
+			[param: MarshalAs(UnmanagedType.U1)]
+			set;
+		}
+		[Category("EditableValue")]
+		public bool IsReadOnly
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get;
+
+			[param: MarshalAs(UnmanagedType.U1)]
+			set;
+		}
+		[Category("EditableValue")]
+		public bool IsHardLocked
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get;
+
+			[param: MarshalAs(UnmanagedType.U1)]
+			set;
+		}
+		[Category("EditableValue")]
+		public bool IsSoftLocked
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get;
+
+			[param: MarshalAs(UnmanagedType.U1)]
+			set;
+		}
+		[Category("EditableValue")]
+		public bool HasSyntaxError
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get;
+
+			[param: MarshalAs(UnmanagedType.U1)]
+			set;
+		}
+		[Category("EditableValue")]
+		public bool HasValue
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get;
+
+			[param: MarshalAs(UnmanagedType.U1)]
+			set;
+		}
+		[Category("EditableValue")]
+		public ObservableCollection<RectangularStockAnchorType> StandardValues
+		{
+			get
+			{
+				return StandardValuesCollection;
+			}
+
+			set
+			{
+				StandardValuesCollection = value;
+			}
+		}
+		[Category("EditableValue")]
+		public bool UseRecentValues
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get;
+
+			[param: MarshalAs(UnmanagedType.U1)]
+			set;
+		}
+		[Category("EditableValue")]
+		public bool CanRemoveRecentValues
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get;
+
+			[param: MarshalAs(UnmanagedType.U1)]
+			set;
+		}
+		[Category("EditableValue")]
+		public ObservableCollection<RectangularStockAnchorType> RecentValues
+		{
+			get
+			{
+				return RecentValuesCollection;
+			}
+
+			set
+			{
+				RecentValuesCollection = value;
+			}
+		}
+
+		/// <summary>
+		/// Returns a custom debugger display string.
+		/// </summary>
+		protected virtual string DebuggerDisplay
+		{
+			get
+            {
+				// The cast and ToString give the enum member name, shown in braces in the
+				// debugger.
+				string valueText = ((RectangularStockAnchorType)Value).ToString();
+				String display = ("{" + valueText + "}");
+				GC.KeepAlive(this);
+				return display;
+			}
+		}
+
+		/// <summary>
+		/// Destroys this model.
+		/// </summary>
+		[HandleProcessCorruptedStateExceptions]
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool isDisposing)
+		{
+			// If we are disposing, get rid of any managed resources also.
+			if (isDisposing == true)
+			{
+				try {
+					// Observers are released first; each finally below still runs if an earlier
+					// step throws, so base disposal and both observer disposals always happen.
+					ReleaseObservers();
+				}
+				finally {
+					try {
+						base.Dispose(true);
+					}
+					finally {
+						try {
+							(m_spRecentValuesObserver).Dispose();
+						}
+						finally {
+							(m_spStandardValuesObserver).Dispose();
+						}
+					}
+				}
+			}
+			else {
+				// The empty try with a finally is kept so base.Dispose(false) runs the same way as
+				// the disposing path.
+				try {
+				}
+				finally {
+					base.Dispose(false);
+				}
+			}
+		}
+	}
+}

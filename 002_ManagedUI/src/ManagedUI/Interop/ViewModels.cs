@@ -1,0 +1,1014 @@
+using System;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Windows.Input;
+using ManagedUI.Interop;
+
+public sealed partial class NativeModelObserver3 : IDisposable
+{
+	public unsafe void reset()
+	{
+		Module1.lwe(this.pPtr);
+		// Keeps this wrapper reachable until the native call returns, so a finalizer cannot
+		// release pPtr while the call is still using it.
+		GC.KeepAlive(this);
+	}
+
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose(bool A_0)
+	{
+		if (A_0)
+		{
+			this.qqy();
+			return;
+		}
+		this.qqx();
+	}
+
+	public void Dispose()
+	{
+		this.Dispose(true);
+		// Called after the disposing path so the finalizer does not run a second release on the
+		// same native record.
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+
+	private unsafe StandardLayouts.OpaqueRecord1676* pPtr;
+}
+
+namespace ManagedUI.Interop
+{
+	[TypeConverter(typeof(ExpandableObjectConverter))]
+	public partial class MaterialModalViewModelBase : IViewModelBase, IDisposable
+	{
+		public virtual event PropertyChangedEventHandler PropertyChanged
+		{
+			// The accessor locks on this instance, so concurrent add and remove cannot lose a
+			// handler. Delegate.Combine builds a new delegate, so a list already copied by a
+			// raiser is never changed.
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+				this.m_PropertyChangedHandler = (PropertyChangedEventHandler)Delegate.Combine(this.m_PropertyChangedHandler, value);
+				GC.KeepAlive(this);
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+				this.m_PropertyChangedHandler = (PropertyChangedEventHandler)Delegate.Remove(this.m_PropertyChangedHandler, value);
+				GC.KeepAlive(this);
+			}
+		}
+
+		protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+		{
+			// The handler is copied to a local first, so an unsubscribe on another thread between
+			// the null check and the call cannot cause a null invocation. With no subscribers,
+			// nothing happens.
+			PropertyChangedEventHandler propertyChanged = this.m_PropertyChangedHandler;
+			if (propertyChanged == null)
+			{
+				return;
+			}
+			propertyChanged(value0, value1);
+		}
+
+		public virtual void RaisePropertyChanged(string propertyName)
+		{
+			this.raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+		}
+
+		public virtual bool HasErrors { get; }
+
+		public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+				this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Combine(this.m_ErrorsChangedHandler, value);
+				GC.KeepAlive(this);
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+				this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Remove(this.m_ErrorsChangedHandler, value);
+				GC.KeepAlive(this);
+			}
+		}
+
+		protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+		{
+			EventHandler<DataErrorsChangedEventArgs> eventHandler = this.m_ErrorsChangedHandler;
+			if (eventHandler == null)
+			{
+				return;
+			}
+			eventHandler(value0, value1);
+		}
+
+		public bool IsInvalid { get; }
+
+		[Browsable(false)]
+		public unsafe global::Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialModal* RawNativeModel
+		{
+			get
+			{
+				// The returned pointer belongs to m_spNativeModel and is valid only until that
+				// handle is disposed with this view model.
+				global::Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialModal* result = this.m_spNativeModel.GetMaterialModel();
+				GC.KeepAlive(this);
+				return result;
+			}
+		}
+
+		/// <summary>
+		/// A destroyer already present in the invocation list is skipped, so each runs once even if
+		/// registered repeatedly. Delegates compare equal by target and method, so a new delegate
+		/// over the same instance method also counts as a duplicate.
+		/// </summary>
+		protected void RegisterPropertyDestroyer(Action destroyer)
+		{
+			if (this.m_PropertyDestroyer == null || Array.LastIndexOf<Delegate>(this.m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
+			{
+				this.m_PropertyDestroyer = (Action)Delegate.Combine(this.m_PropertyDestroyer, destroyer);
+			}
+			GC.KeepAlive(this);
+		}
+
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose(bool A_0)
+		{
+			if (A_0)
+			{
+				// The return runs only after every finally below has run. The observer is always
+				// disposed, and then the native model, even if the release step or the observer
+				// throws. The observer goes first so it stops watching before the model it watches
+				// is released.
+				try
+				{
+					this.qrb();
+					return;
+				}
+				finally
+				{
+					try
+					{
+						this.m_spModelObserver.Dispose();
+					}
+					finally
+					{
+						try
+						{
+							this.m_spNativeModel.Dispose();
+						}
+						finally
+						{
+						}
+					}
+				}
+			}
+		}
+
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+			GC.KeepAlive(this);
+		}
+
+		public void RaiseErrorsChanged(string propertyName)
+		{
+			this.raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
+		}
+
+		public static string IsInvalidPropertyName;
+
+		public static string ErrorSeverity;
+
+		public static string WarningSeverity;
+
+		public static string InformationSeverity;
+
+		private PropertyChangedEventHandler m_PropertyChangedHandler;
+
+		private EventHandler<DataErrorsChangedEventArgs> m_ErrorsChangedHandler;
+
+		protected readonly global::MaterialModelHandle m_spNativeModel;
+
+		protected unsafe global::IObservableModelProxy* m_pModelProxy;
+
+		protected bool m_InPropertyDestroyer;
+
+		private readonly global::NativeModelObserver3 m_spModelObserver;
+
+		private bool m_IsDisposed;
+
+		private Action m_PropertyDestroyer;
+	}
+}
+
+public sealed partial class NativeHardnessUnitHandle : IDisposable
+{
+	/// <summary>
+	/// Returns the same pointer as op_MemberSelection; both forms exist so callers can use either
+	/// name.
+	/// </summary>
+	public unsafe Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialModal.IEditableHardnessUnit* get()
+	{
+		// The handle holds a pointer to a slot, and the interface pointer is read out of that slot
+		// on every call. A pointer taken before reset() must not be used after it.
+		Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialModal.IEditableHardnessUnit* result = *(Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialModal.IEditableHardnessUnit**)this.pPtr;
+		GC.KeepAlive(this);
+		return result;
+	}
+
+	public unsafe Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialModal.IEditableHardnessUnit* op_MemberSelection()
+	{
+		Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialModal.IEditableHardnessUnit* result = *(Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialModal.IEditableHardnessUnit**)this.pPtr;
+		GC.KeepAlive(this);
+		return result;
+	}
+
+	public unsafe void reset()
+	{
+		Module1.lya(this.pPtr);
+		GC.KeepAlive(this);
+	}
+
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose(bool A_0)
+	{
+		// Disposing and non-disposing calls take different release routines, so the two branches
+		// are not interchangeable when adding cleanup here.
+		if (A_0)
+		{
+			this.qri();
+			return;
+		}
+		this.qrh();
+	}
+
+	public void Dispose()
+	{
+		this.Dispose(true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+
+	private unsafe StandardLayouts.NativeHardnessUnitHandleType* pPtr;
+}
+
+public sealed partial class NativeHardnessUnitObserver : IDisposable
+{
+	public unsafe void reset()
+	{
+		Module1.lwg(this.pPtr);
+		GC.KeepAlive(this);
+	}
+
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose(bool A_0)
+	{
+		if (A_0)
+		{
+			this.qrk();
+			return;
+		}
+		this.qrj();
+	}
+
+	public void Dispose()
+	{
+		this.Dispose(true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+
+	private unsafe StandardLayouts.OpaqueRecord1674* pPtr;
+}
+
+namespace ManagedUI.Interop
+{
+	[TypeConverter(typeof(ExpandableObjectConverter))]
+	public partial class HardnessUnitViewModelBase : IViewModelBase, IDisposable
+	{
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose(bool A_0)
+		{
+			if (A_0)
+			{
+				try
+				{
+					this.qrn();
+					return;
+				}
+				finally
+				{
+					try
+					{
+						this.m_spModelObserver.Dispose();
+					}
+					finally
+					{
+						try
+						{
+							this.m_spNativeModel.Dispose();
+						}
+						finally
+						{
+						}
+					}
+				}
+			}
+		}
+
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+			GC.KeepAlive(this);
+		}
+
+		public virtual event PropertyChangedEventHandler PropertyChanged
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+				this.m_PropertyChangedHandler = (PropertyChangedEventHandler)Delegate.Combine(this.m_PropertyChangedHandler, value);
+				GC.KeepAlive(this);
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+				this.m_PropertyChangedHandler = (PropertyChangedEventHandler)Delegate.Remove(this.m_PropertyChangedHandler, value);
+				GC.KeepAlive(this);
+			}
+		}
+
+		protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+		{
+			PropertyChangedEventHandler propertyChanged = this.m_PropertyChangedHandler;
+			if (propertyChanged == null)
+			{
+				return;
+			}
+			propertyChanged(value0, value1);
+		}
+
+		public virtual void RaisePropertyChanged(string propertyName)
+		{
+			this.raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+		}
+
+		public virtual bool HasErrors { get; }
+
+		public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+				this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Combine(this.m_ErrorsChangedHandler, value);
+				GC.KeepAlive(this);
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+				this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Remove(this.m_ErrorsChangedHandler, value);
+				GC.KeepAlive(this);
+			}
+		}
+
+		protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+		{
+			EventHandler<DataErrorsChangedEventArgs> errorsChanged = this.m_ErrorsChangedHandler;
+			if (errorsChanged == null)
+			{
+				return;
+			}
+			errorsChanged(value0, value1);
+		}
+
+		public void RaiseErrorsChanged(string propertyName)
+		{
+			this.raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
+		}
+
+		public bool IsInvalid { get; }
+
+		[Browsable(false)]
+		public unsafe global::Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialModal.IEditableHardnessUnit* RawNativeModel
+		{
+			get
+			{
+				global::Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialModal.IEditableHardnessUnit* result = this.m_spNativeModel.get();
+				GC.KeepAlive(this);
+				return result;
+			}
+		}
+
+		protected void RegisterPropertyDestroyer(Action destroyer)
+		{
+			if (this.m_PropertyDestroyer == null || Array.LastIndexOf<Delegate>(this.m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
+			{
+				this.m_PropertyDestroyer = (Action)Delegate.Combine(this.m_PropertyDestroyer, destroyer);
+			}
+			GC.KeepAlive(this);
+		}
+
+		public static string IsInvalidPropertyName;
+
+		public static string ErrorSeverity;
+
+		public static string WarningSeverity;
+
+		public static string InformationSeverity;
+
+		private PropertyChangedEventHandler m_PropertyChangedHandler;
+
+		private EventHandler<DataErrorsChangedEventArgs> m_ErrorsChangedHandler;
+
+		protected readonly global::NativeHardnessUnitHandle m_spNativeModel;
+
+		protected unsafe global::IObservableModelProxy* m_pModelProxy;
+
+		protected bool m_InPropertyDestroyer;
+
+		private readonly global::NativeHardnessUnitObserver m_spModelObserver;
+
+		private bool m_IsDisposed;
+
+		private Action m_PropertyDestroyer;
+	}
+}
+
+public sealed partial class NativeValueObserver : IDisposable
+{
+	public unsafe global::ManagedUI.Interop.NativeValueCollection* op_MemberSelection()
+	{
+		global::ManagedUI.Interop.NativeValueCollection* result = *(global::ManagedUI.Interop.NativeValueCollection**)this.pPtr;
+		GC.KeepAlive(this);
+		return result;
+	}
+
+	public unsafe void reset()
+	{
+		Module1.lwl(this.pPtr);
+		GC.KeepAlive(this);
+	}
+
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose(bool A_0)
+	{
+		if (A_0)
+		{
+			this.qrq();
+			return;
+		}
+		this.qrp();
+	}
+
+	public void Dispose()
+	{
+		this.Dispose(true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+
+	private unsafe StandardLayouts.OpaqueRecord1653* pPtr;
+}
+
+namespace ManagedUI.Interop
+{
+	[DebuggerDisplay("{DebuggerDisplay,nq}")]
+	public abstract class HardnessValueEditorBase : HardnessUnitViewModelBase, IDisposable
+	{
+		/// <summary>
+		/// Derived editors decide how a native value becomes an entry in the standard or recent
+		/// list. The spValue pointer is owned by the caller and is valid only for the call.
+		/// </summary>
+		protected abstract unsafe void AddCollectionValue(ObservableCollection<JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.HardnessUnit> collection, StandardLayouts.OpaqueRecord1633* spValue);
+
+		protected abstract unsafe void RemoveCollectionValue(ObservableCollection<JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.HardnessUnit> collection, StandardLayouts.OpaqueRecord1633* spValue);
+
+		[HandleProcessCorruptedStateExceptions]
+		protected override void Dispose(bool A_0)
+		{
+			// Order matters here. The value observers are released first, then the base releases
+			// its model observer and native model, and only then are the recent and standard
+			// observer handles disposed. Each later step still runs if an earlier one throws.
+			if (A_0)
+			{
+				try
+				{
+					this.ReleaseValueObservers();
+					return;
+				}
+				finally
+				{
+					try
+					{
+						base.Dispose(true);
+					}
+					finally
+					{
+						try
+						{
+							this.m_spRecentValuesObserver.Dispose();
+						}
+						finally
+						{
+							try
+							{
+								this.m_spStandardValuesObserver.Dispose();
+							}
+							finally
+							{
+							}
+						}
+					}
+				}
+			}
+			// On the non-disposing path, only the base class's non-disposing cleanup runs. The
+			// managed observer wrappers are left untouched, because they may already have been
+			// finalized.
+			try
+			{
+			}
+			finally
+			{
+				base.Dispose(false);
+			}
+		}
+
+		private unsafe void ReleaseValueObservers()
+		{
+			// Each collection pointer is read from its observer before that observer is reset.
+			// Reading it after reset() would no longer reach the same collection.
+			global::Module1.llb(this.m_spStandardValuesObserver.op_MemberSelection());
+			this.m_spStandardValuesObserver.reset();
+			global::Module1.llb(this.m_spRecentValuesObserver.op_MemberSelection());
+			this.m_spRecentValuesObserver.reset();
+			// Marks this level as disposed once the observers are released. A later Dispose still
+			// repeats the calls above, since this flag guards nothing here.
+			if (!this.m_IsDisposed)
+			{
+				this.m_IsDisposed = true;
+			}
+		}
+
+		[Category("EditableValue")]
+		[DisplayName("EnterKeyCommand")]
+		public ICommand EnterKeyCommand
+		{
+			get
+			{
+				return this.m_EnterKeyCommand;
+			}
+		}
+
+		private void DestroyEnterKeyCommandProperty()
+		{
+			// The flag stays set so that other code can tell a property is being torn down rather
+			// than changed by the user.
+			this.m_InPropertyDestroyer = true;
+			ICommand enterKeyCommand = this.m_EnterKeyCommand;
+			// The field is cleared and the change raised before the command is disposed, so
+			// bindings let go of the command first and never see a disposed one. Commands that are
+			// not IDisposable are only dropped.
+			this.m_EnterKeyCommand = null;
+			this.RaisePropertyChanged("EnterKeyCommand");
+			IDisposable disposable = enterKeyCommand as IDisposable;
+			if (disposable != null)
+			{
+				disposable.Dispose();
+			}
+			GC.KeepAlive(this);
+		}
+
+		[DisplayName("DeleteCommand")]
+		[Category("EditableValue")]
+		public ICommand DeleteCommand
+		{
+			get
+			{
+				return this.m_DeleteCommand;
+			}
+		}
+
+		[Category("EditableValue")]
+		public virtual JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.HardnessUnit Value
+		{
+			get
+			{
+				return this.m_Value;
+			}
+			set
+			{
+				this.m_Value = value;
+			}
+		}
+
+		[Category("EditableValue")]
+		public bool IsEnabled { get; set; }
+
+		[Category("EditableValue")]
+		public bool IsReadOnly { get; set; }
+
+		[Category("EditableValue")]
+		public bool IsHardLocked { get; set; }
+
+		[Category("EditableValue")]
+		public bool IsSoftLocked { get; set; }
+
+		[Category("EditableValue")]
+		public bool HasSyntaxError { get; set; }
+
+		[Category("EditableValue")]
+		public bool HasValue { get; set; }
+
+		[Category("EditableValue")]
+		public ObservableCollection<JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.HardnessUnit> StandardValues
+		{
+			get
+			{
+				return this.m_StandardValues;
+			}
+			set
+			{
+				this.m_StandardValues = value;
+			}
+		}
+
+		[Category("EditableValue")]
+		public bool UseRecentValues { get; set; }
+
+		[Category("EditableValue")]
+		public bool CanRemoveRecentValues { get; set; }
+
+		[Category("EditableValue")]
+		public ObservableCollection<JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.HardnessUnit> RecentValues
+		{
+			get
+			{
+				return this.m_RecentValues;
+			}
+			set
+			{
+				this.m_RecentValues = value;
+			}
+		}
+
+		protected virtual string DebuggerDisplay
+		{
+			get
+			{
+				// The result reads as the value wrapped in braces: a value whose ToString gives
+				// Brinell displays as {Brinell}. An undefined numeric value shows its number, e.g.
+				// {7}. The nq format in the attribute keeps the quotes off.
+				JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.HardnessUnit value = this.Value;
+				string text = "}";
+				string text2 = value.ToString();
+				string result = string.Concat(new string[]
+				{
+					"{",
+					text2,
+					text
+				});
+				GC.KeepAlive(this);
+				return result;
+			}
+		}
+
+		private bool m_IsDisposed;
+
+		private ICommand m_EnterKeyCommand;
+
+		private ICommand m_DeleteCommand;
+
+		private global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.HardnessUnit m_Value;
+
+		private ObservableCollection<JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.HardnessUnit> m_StandardValues;
+
+		private ObservableCollection<JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.HardnessUnit> m_RecentValues;
+
+		private readonly global::NativeValueObserver m_spStandardValuesObserver;
+
+		private readonly global::NativeValueObserver m_spRecentValuesObserver;
+	}
+}
+
+namespace ManagedUI.Interop
+{
+	public class HardnessValueEditor : HardnessValueEditorBase
+	{
+		[HandleProcessCorruptedStateExceptions]
+		protected override void Dispose(bool A_0)
+		{
+			if (A_0)
+			{
+				try
+				{
+					// This level only sets its flag. The actual release happens in the base, which
+					// runs in the finally even though the try returns.
+					if (!this.m_IsDisposed)
+					{
+						this.m_IsDisposed = true;
+					}
+					return;
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			try
+			{
+			}
+			finally
+			{
+				base.Dispose(false);
+			}
+		}
+
+		[Browsable(false)]
+		[DisplayName("AssignValueCommand")]
+		public ICommand AssignValueCommand
+		{
+			get
+			{
+				return this.m_AssignValueCommand;
+			}
+		}
+
+		private void DestroyAssignValueCommandProperty()
+		{
+			// Follows the same teardown order as the enter-key command: clear the field, notify
+			// bindings, then dispose the old command.
+			this.m_InPropertyDestroyer = true;
+			ICommand assignValueCommand = this.m_AssignValueCommand;
+			this.m_AssignValueCommand = null;
+			this.RaisePropertyChanged("AssignValueCommand");
+			IDisposable disposable = assignValueCommand as IDisposable;
+			if (disposable != null)
+			{
+				disposable.Dispose();
+			}
+			GC.KeepAlive(this);
+		}
+
+		/// <summary>
+		/// This override is an auto-property, so this class's Value never reaches the base field
+		/// m_Value. DebuggerDisplay shows this property's value.
+		/// </summary>
+		public override JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.HardnessUnit Value { get; set; }
+
+		private void OnAssignValueCommand(string value)
+		{
+			// Enum.Parse is case-sensitive here and also accepts numeric text. "2" yields the
+			// value 2 whether or not it is defined. An unknown name throws ArgumentException, and
+			// a null string throws ArgumentNullException, leaving Value unchanged.
+			this.Value = (JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.HardnessUnit)Enum.Parse(typeof(JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.HardnessUnit), value);
+			GC.KeepAlive(this);
+		}
+
+		private bool m_IsDisposed;
+
+		private ICommand m_AssignValueCommand;
+	}
+}
+
+public sealed partial class NativeIsoGroupHandle : IDisposable
+{
+	public unsafe Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialModal.IEditableISOGroupValue* get()
+	{
+		// Dereferences pPtr on each call. After reset() or Dispose, earlier results must not be
+		// used.
+		Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialModal.IEditableISOGroupValue* result = *(Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialModal.IEditableISOGroupValue**)this.pPtr;
+		GC.KeepAlive(this);
+		return result;
+	}
+
+	public unsafe Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialModal.IEditableISOGroupValue* op_MemberSelection()
+	{
+		Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialModal.IEditableISOGroupValue* result = *(Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialModal.IEditableISOGroupValue**)this.pPtr;
+		GC.KeepAlive(this);
+		return result;
+	}
+
+	public unsafe void reset()
+	{
+		Module1.lxy(this.pPtr);
+		GC.KeepAlive(this);
+	}
+
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose(bool A_0)
+	{
+		if (A_0)
+		{
+			this.qrz();
+			return;
+		}
+		this.qry();
+	}
+
+	public void Dispose()
+	{
+		this.Dispose(true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+
+	private unsafe StandardLayouts.NativeIsoGroupHandleType* pPtr;
+}
+
+public sealed partial class NativeIsoGroupObserver : IDisposable
+{
+	public unsafe void reset()
+	{
+		Module1.lwq(this.pPtr);
+		GC.KeepAlive(this);
+	}
+
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose(bool A_0)
+	{
+		if (A_0)
+		{
+			this.qsb();
+			return;
+		}
+		this.qsa();
+	}
+
+	public void Dispose()
+	{
+		this.Dispose(true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+
+	private unsafe StandardLayouts.OpaqueRecord1675* pPtr;
+}
+
+namespace ManagedUI.Interop
+{
+	[TypeConverter(typeof(ExpandableObjectConverter))]
+	public partial class IsoGroupValueViewModel : IViewModelBase, IDisposable
+	{
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose(bool A_0)
+		{
+			if (A_0)
+			{
+				// Same order as the other view models. The return still runs both finally blocks,
+				// disposing the observer before the native ISO group handle it observes.
+				try
+				{
+					this.qse();
+					return;
+				}
+				finally
+				{
+					try
+					{
+						this.m_spModelObserver.Dispose();
+					}
+					finally
+					{
+						try
+						{
+							this.m_spNativeModel.Dispose();
+						}
+						finally
+						{
+						}
+					}
+				}
+			}
+		}
+
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+			GC.KeepAlive(this);
+		}
+
+		public virtual event PropertyChangedEventHandler PropertyChanged
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+				this.m_PropertyChangedHandler = (PropertyChangedEventHandler)Delegate.Combine(this.m_PropertyChangedHandler, value);
+				GC.KeepAlive(this);
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+				this.m_PropertyChangedHandler = (PropertyChangedEventHandler)Delegate.Remove(this.m_PropertyChangedHandler, value);
+				GC.KeepAlive(this);
+			}
+		}
+
+		protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+		{
+			PropertyChangedEventHandler propertyChanged = this.m_PropertyChangedHandler;
+			if (propertyChanged == null)
+			{
+				return;
+			}
+			propertyChanged(value0, value1);
+		}
+
+		public virtual void RaisePropertyChanged(string propertyName)
+		{
+			this.raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+		}
+
+		public virtual bool HasErrors { get; }
+
+		public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+				this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Combine(this.m_ErrorsChangedHandler, value);
+				GC.KeepAlive(this);
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+				this.m_ErrorsChangedHandler = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Remove(this.m_ErrorsChangedHandler, value);
+				GC.KeepAlive(this);
+			}
+		}
+
+		protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+		{
+			EventHandler<DataErrorsChangedEventArgs> errorsChanged = this.m_ErrorsChangedHandler;
+			if (errorsChanged == null)
+			{
+				return;
+			}
+			errorsChanged(value0, value1);
+		}
+
+		public void RaiseErrorsChanged(string propertyName)
+		{
+			this.raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
+		}
+
+		public bool IsInvalid { get; }
+
+		[Browsable(false)]
+		public unsafe global::Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialModal.IEditableISOGroupValue* RawNativeModel
+		{
+			get
+			{
+				// The pointer stays owned by m_spNativeModel. Callers must not keep it past
+				// Dispose of this view model.
+				global::Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialModal.IEditableISOGroupValue* result = this.m_spNativeModel.get();
+				GC.KeepAlive(this);
+				return result;
+			}
+		}
+
+		protected void RegisterPropertyDestroyer(Action destroyer)
+		{
+			if (this.m_PropertyDestroyer == null || Array.LastIndexOf<Delegate>(this.m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
+			{
+				this.m_PropertyDestroyer = (Action)Delegate.Combine(this.m_PropertyDestroyer, destroyer);
+			}
+			GC.KeepAlive(this);
+		}
+
+		public static string IsInvalidPropertyName;
+
+		public static string ErrorSeverity;
+
+		public static string WarningSeverity;
+
+		public static string InformationSeverity;
+
+		private PropertyChangedEventHandler m_PropertyChangedHandler;
+
+		private EventHandler<DataErrorsChangedEventArgs> m_ErrorsChangedHandler;
+
+		protected readonly global::NativeIsoGroupHandle m_spNativeModel;
+
+		protected unsafe global::IObservableModelProxy* m_pModelProxy;
+
+		protected bool m_InPropertyDestroyer;
+
+		private readonly global::NativeIsoGroupObserver m_spModelObserver;
+
+		private bool m_IsDisposed;
+
+		private Action m_PropertyDestroyer;
+	}
+}

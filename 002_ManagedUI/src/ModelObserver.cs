@@ -1,0 +1,47 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using ManagedUI.Interop;
+using StandardLayouts;
+
+public sealed partial class ModelObserver : IDisposable
+{
+	private unsafe OpaqueRecord1660* pPtr;
+
+	[SpecialName]
+	public unsafe NativeObserverTarget* op_MemberSelection()
+	{
+		// The native target is the pointer stored at the start of the record.
+		NativeObserverTarget* result = (NativeObserverTarget*)(*(IntPtr*)pPtr).ToPointer();
+		GC.KeepAlive(this);
+		return result;
+	}
+
+	public unsafe void reset()
+	{
+		Module1.lsj(pPtr);
+		GC.KeepAlive(this);
+	}
+
+	/// <summary>
+	/// Managed disposal and finalization take different release paths.
+	/// </summary>
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+	{
+		if (disposing)
+		{
+			qhg();
+			return;
+		}
+		qhf();
+	}
+
+	public void Dispose()
+	{
+		Dispose(disposing: true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+}
