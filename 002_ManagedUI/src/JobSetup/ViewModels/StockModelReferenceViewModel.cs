@@ -6,6 +6,11 @@ namespace JobSetup.ViewModels
     /// </summary>
     public class StockModelReferenceViewModel : ManagedUI.Interop.NativeBindableViewModel
     {
+        public unsafe StockModelReferenceViewModel(global::IObservableModelProxy* proxy)
+            : base(global::ManagedUI.Interop.NativeBridge.ModelOf<global::Cnc.JobSetup.MachineGroupSetup.Observable.IStockModelReference>(proxy), proxy)
+        {
+        }
+
         #region IDisposable Support
 
         private bool m_IsDisposed; // To detect redundant calls

@@ -4,15 +4,25 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows.Input;
 using Cnc.IRP2.JobSetup.MachineGroupSetup;
-using Cnc.JobSetup.MachineGroupSetup.Observable.IStockSetup;
+using static Cnc.JobSetup.MachineGroupSetup.Observable.IStockSetup;
 using QuameFen.MVVM;
 using JobSetup.ViewModels.MachineGroupSetup;
 using StandardLayouts;
 
 namespace ManagedUI.Interop;
 
-public class AssignableValue : EditableValueBase
+public partial class AssignableValue : EditableValueBase
 {
+	protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylinderAxis> collection, StandardLayouts.OpaqueRecord1640* spValue)
+	{
+		collection.Add((global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylinderAxis)NativeBridge.ValueOf(spValue));
+	}
+
+	protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylinderAxis> collection, StandardLayouts.OpaqueRecord1640* spValue)
+	{
+		collection.Remove((global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylinderAxis)NativeBridge.ValueOf(spValue));
+	}
+
 	private bool m_IsDisposed;
 
 	private ICommand m_AssignValueCommand;

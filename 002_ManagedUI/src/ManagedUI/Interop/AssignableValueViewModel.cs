@@ -7,8 +7,18 @@ using ArrowValueType = JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel
 
 namespace ManagedUI.Interop
 {
-  public class AssignableValueViewModel : EditableValueViewModel
+  public partial class AssignableValueViewModel : EditableValueViewModel
   {
+    protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.ArrowValueType> collection, StandardLayouts.OpaqueRecord1639* spValue)
+    {
+      collection.Add((global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.ArrowValueType)NativeBridge.ValueOf(spValue));
+    }
+
+    protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.ArrowValueType> collection, StandardLayouts.OpaqueRecord1639* spValue)
+    {
+      collection.Remove((global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.ArrowValueType)NativeBridge.ValueOf(spValue));
+    }
+
     private bool m_IsDisposed;
     private ICommand m_AssignValueCommand;
 

@@ -67,7 +67,7 @@ namespace ManagedUI.Interop
 	/// view model for model editable values.
 	/// </summary>
 	[DebuggerDisplay("{DebuggerDisplay,nq}")]
-	public abstract unsafe class EditableValueViewModelBase : global::ManagedUI.Interop.IsoGroupValueViewModel, IDisposable
+	public abstract unsafe partial class EditableValueViewModelBase : global::ManagedUI.Interop.IsoGroupValueViewModel, IDisposable
 	{
 		private bool m_IsDisposed;
 
@@ -315,8 +315,18 @@ namespace ManagedUI.Interop
 	/// <summary>
 	/// view model for editable enum value.
 	/// </summary>
-	public unsafe class EditableEnumValueViewModel2 : global::ManagedUI.Interop.EditableValueViewModelBase
+	public unsafe partial class EditableEnumValueViewModel2 : global::ManagedUI.Interop.EditableValueViewModelBase
 	{
+		protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.ISOGroupValue> collection, StandardLayouts.OpaqueRecord1634* spValue)
+		{
+			collection.Add((global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.ISOGroupValue)NativeBridge.ValueOf(spValue));
+		}
+
+		protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.ISOGroupValue> collection, StandardLayouts.OpaqueRecord1634* spValue)
+		{
+			collection.Remove((global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.ISOGroupValue)NativeBridge.ValueOf(spValue));
+		}
+
 		private bool m_IsDisposed;
 
 		private ICommand m_AssignValueCommand;
@@ -385,6 +395,11 @@ namespace JobSetup.ViewModels.MachineGroupSetup
 	/// </summary>
 	public class MaterialModalViewModel : ManagedUI.Interop.MaterialModalViewModelBase
 	{
+		public unsafe MaterialModalViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialModal* model)
+			: base(model, null)
+		{
+		}
+
 		private bool m_IsDisposed;
 
 		private EditableStringViewModel m_MaterialName;
@@ -552,6 +567,11 @@ namespace JobSetup.ViewModels.MachineGroupSetup
 		/// </summary>
 		public class EditableHardnessUnitViewModel : ManagedUI.Interop.HardnessValueEditor
 		{
+			public unsafe EditableHardnessUnitViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialModal.IEditableHardnessUnit* model)
+				: base(model)
+			{
+			}
+
 			private bool m_IsDisposed;
 
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
@@ -583,6 +603,11 @@ namespace JobSetup.ViewModels.MachineGroupSetup
 		/// </summary>
 		public class EditableISOGroupValueViewModel : ManagedUI.Interop.EditableEnumValueViewModel2
 		{
+			public unsafe EditableISOGroupValueViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialModal.IEditableISOGroupValue* model)
+				: base(model)
+			{
+			}
+
 			private bool m_IsDisposed;
 
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
@@ -1092,6 +1117,11 @@ namespace JobSetup.ViewModels
 {
 	public class MaterialReferenceViewModel : ManagedUI.Interop.ObservableViewModelBase
 	{
+		public unsafe MaterialReferenceViewModel(global::IObservableModelProxy* proxy)
+			: base(global::ManagedUI.Interop.NativeBridge.ModelOf<global::Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialReference>(proxy), proxy)
+		{
+		}
+
 		private bool m_IsDisposed;
 
 		[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]

@@ -10,7 +10,7 @@ namespace ManagedUI.Interop
     /// The debugger shows the current Value in braces, for example "{millLibrary}".
     /// </summary>
     [global::System.Diagnostics.DebuggerDisplay("{DebuggerDisplay,nq}")]
-    public abstract class EditableValueViewModelBase2 : global::ManagedUI.Interop.NativeEditableViewModelBase, global::System.IDisposable
+    public abstract partial class EditableValueViewModelBase2 : global::ManagedUI.Interop.NativeEditableViewModelBase, global::System.IDisposable
     {
         private bool m_IsDisposed;
 

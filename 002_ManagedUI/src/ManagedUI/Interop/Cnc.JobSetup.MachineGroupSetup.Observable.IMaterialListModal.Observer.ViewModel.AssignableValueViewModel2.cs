@@ -4,8 +4,18 @@ namespace ManagedUI.Interop
     using System.Runtime.ExceptionServices;
     using System.Windows.Input;
 
-    public class AssignableValueViewModel2 : global::ManagedUI.Interop.EditableValueViewModelBase2
+    public partial class AssignableValueViewModel2 : global::ManagedUI.Interop.EditableValueViewModelBase2
     {
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.MaterialListModalViewModel.ListSources> collection, StandardLayouts.OpaqueRecord1632* spValue)
+        {
+            collection.Add((global::JobSetup.ViewModels.MachineGroupSetup.MaterialListModalViewModel.ListSources)NativeBridge.ValueOf(spValue));
+        }
+
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.MaterialListModalViewModel.ListSources> collection, StandardLayouts.OpaqueRecord1632* spValue)
+        {
+            collection.Remove((global::JobSetup.ViewModels.MachineGroupSetup.MaterialListModalViewModel.ListSources)NativeBridge.ValueOf(spValue));
+        }
+
         private bool m_IsDisposed;
 
         private global::System.Windows.Input.ICommand m_AssignValueCommand;

@@ -5,15 +5,25 @@ using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 using System.Runtime.CompilerServices;
 using System.Windows.Input;
-using JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel;
+using static JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel;
 
 namespace ManagedUI.Interop
 {
 	/// <summary>
 	/// A concrete implementation of CNC.JobSetup.MachineGroupSetup.StockSetup.IEditableCylindricalStockAnchorType.
 	/// </summary>
-	public class CylindricalAnchorValue : CylindricalAnchorValueBase
+	public partial class CylindricalAnchorValue : CylindricalAnchorValueBase
     {
+    	protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylindricalStockAnchorType> collection, StandardLayouts.OpaqueRecord1641* spValue)
+    	{
+    		collection.Add((global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylindricalStockAnchorType)NativeBridge.ValueOf(spValue));
+    	}
+
+    	protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylindricalStockAnchorType> collection, StandardLayouts.OpaqueRecord1641* spValue)
+    	{
+    		collection.Remove((global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylindricalStockAnchorType)NativeBridge.ValueOf(spValue));
+    	}
+
 		// IDisposable
 		private bool m_IsDisposed;
 

@@ -8,7 +8,7 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Input;
 using System.Collections.ObjectModel;
-using JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel;
+using static JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel;
 
 namespace ManagedUI.Interop
 {
@@ -16,7 +16,7 @@ namespace ManagedUI.Interop
 	/// An editable model of a CNC.JobSetup.MachineGroupSetup.StockSetup.CylindricalStockAnchorType.
 	/// </summary>
 	[DebuggerDisplay("{DebuggerDisplay,nq}")]
-	public abstract class CylindricalAnchorValueBase : NativeBackedViewModel, IDisposable
+	public abstract partial class CylindricalAnchorValueBase : NativeBackedViewModel, IDisposable
     {
 		// IDisposable
 		private bool m_IsDisposed;

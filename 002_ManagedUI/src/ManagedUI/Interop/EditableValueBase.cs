@@ -6,7 +6,7 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows.Input;
 using Cnc.IRP2.JobSetup.MachineGroupSetup;
-using Cnc.JobSetup.MachineGroupSetup.Observable.IStockSetup;
+using static Cnc.JobSetup.MachineGroupSetup.Observable.IStockSetup;
 using QuameFen.MVVM;
 using JobSetup.ViewModels.MachineGroupSetup;
 using StandardLayouts;
@@ -14,7 +14,7 @@ using StandardLayouts;
 namespace ManagedUI.Interop;
 
 [DebuggerDisplay("{DebuggerDisplay,nq}")]
-public abstract class EditableValueBase : NativeModelViewModel2, IDisposable
+public abstract partial class EditableValueBase : NativeModelViewModel2, IDisposable
 {
 	private bool m_IsDisposed;
 
@@ -112,10 +112,10 @@ public abstract class EditableValueBase : NativeModelViewModel2, IDisposable
 		set;
 	}
 
-	private ObservableCollection<StockSetupViewModel.CylinderAxis> m_StandardValues;
+	private ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylinderAxis> m_StandardValues;
 
 	[Category("EditableValue")]
-	public ObservableCollection<StockSetupViewModel.CylinderAxis> StandardValues
+	public ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylinderAxis> StandardValues
 	{
 		get
 		{
@@ -145,10 +145,10 @@ public abstract class EditableValueBase : NativeModelViewModel2, IDisposable
 		set;
 	}
 
-	private ObservableCollection<StockSetupViewModel.CylinderAxis> m_RecentValues;
+	private ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylinderAxis> m_RecentValues;
 
 	[Category("EditableValue")]
-	public ObservableCollection<StockSetupViewModel.CylinderAxis> RecentValues
+	public ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylinderAxis> RecentValues
 	{
 		get
 		{
@@ -231,7 +231,7 @@ public abstract class EditableValueBase : NativeModelViewModel2, IDisposable
 	/// Implementations map a native value record into the given collection; the record pointer is
 	/// owned by the caller.
 	/// </summary>
-	protected abstract unsafe void AddCollectionValue(ObservableCollection<StockSetupViewModel.CylinderAxis> collection, OpaqueRecord1640* spValue);
+	protected abstract unsafe void AddCollectionValue(ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylinderAxis> collection, OpaqueRecord1640* spValue);
 
-	protected abstract unsafe void RemoveCollectionValue(ObservableCollection<StockSetupViewModel.CylinderAxis> collection, OpaqueRecord1640* spValue);
+	protected abstract unsafe void RemoveCollectionValue(ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylinderAxis> collection, OpaqueRecord1640* spValue);
 }

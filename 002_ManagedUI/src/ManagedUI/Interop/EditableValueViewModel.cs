@@ -15,7 +15,7 @@ namespace ManagedUI.Interop
   /// native lists.
   /// </summary>
   [DebuggerDisplay("{DebuggerDisplay,nq}")]
-  public abstract class EditableValueViewModel : ArrowValueViewModel, IDisposable
+  public abstract partial class EditableValueViewModel : ArrowValueViewModel, IDisposable
   {
     private bool m_IsDisposed;
     private ICommand m_EnterKeyCommand;

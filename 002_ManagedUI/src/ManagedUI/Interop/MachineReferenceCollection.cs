@@ -11,7 +11,7 @@ namespace ManagedUI.Interop
     /// created through the ProxyWrapping delegate and owned and disposed by this collection.
     /// </summary>
     [DefaultMember("Item")]
-    public class MachineReferenceCollection : ReadOnlyObservableCollection<MachineReferenceViewModel>,
+    public partial class MachineReferenceCollection : ReadOnlyObservableCollection<MachineReferenceViewModel>,
         System.IDisposable
     {
         private ProxyWrapping m_ProxyWrapping;

@@ -14,6 +14,16 @@ namespace ManagedUI.Interop
   /// </summary>
   public partial class EditableEnumValueViewModel : EditableValueBase3
   {
+    protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.RotationAxis> collection, StandardLayouts.OpaqueRecord1635* spValue)
+    {
+      collection.Add((global::JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.RotationAxis)NativeBridge.ValueOf(spValue));
+    }
+
+    protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.RotationAxis> collection, StandardLayouts.OpaqueRecord1635* spValue)
+    {
+      collection.Remove((global::JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.RotationAxis)NativeBridge.ValueOf(spValue));
+    }
+
     #region EditableEnumValueViewModel Managed Wrapper Class
 
     private bool m_IsDisposed;
@@ -147,6 +157,11 @@ namespace JobSetup.ViewModels.MachineGroupSetup
   /// </summary>
   public class SafetyZoneViewModel : ZoneViewModelBase
   {
+      public unsafe SafetyZoneViewModel(StandardLayouts.NativeTarget* model)
+          : base(model)
+      {
+      }
+
     private bool m_IsDisposed;
 
     #region Members
@@ -180,6 +195,11 @@ namespace JobSetup.ViewModels.MachineGroupSetup
     /// </summary>
     public class EditableShapeTypeViewModel : AssignableValue2
     {
+        public unsafe EditableShapeTypeViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.ISafetyZone.IEditableShapeType* model)
+            : base(model)
+        {
+        }
+
       private bool m_IsDisposed;
 
 
@@ -238,6 +258,11 @@ namespace JobSetup.ViewModels.MachineGroupSetup
     /// </summary>
     public class EditableRotationAxisViewModel : EditableEnumValueViewModel
     {
+        public unsafe EditableRotationAxisViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.ISafetyZone.IEditableRotationAxis* model)
+            : base(model)
+        {
+        }
+
       private bool m_IsDisposed;
 
 

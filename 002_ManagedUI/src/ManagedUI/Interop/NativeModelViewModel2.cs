@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using Cnc.IRP2.JobSetup.MachineGroupSetup;
-using Cnc.JobSetup.MachineGroupSetup.Observable.IStockSetup;
+using static Cnc.JobSetup.MachineGroupSetup.Observable.IStockSetup;
 using QuameFen.MVVM;
 using StandardLayouts;
 

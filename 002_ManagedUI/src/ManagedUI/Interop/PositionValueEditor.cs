@@ -1,12 +1,22 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Input;
-using JobSetup.ViewModels.MachineGroupSetup.SimulationViewModel;
+using static JobSetup.ViewModels.MachineGroupSetup.SimulationViewModel;
 
 namespace ManagedUI.Interop
 {
 	public partial class PositionValueEditor : PositionValueEditorBase
 	{
+		protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.SimulationViewModel.Position> collection, StandardLayouts.OpaqueRecord1637* spValue)
+		{
+			collection.Add((global::JobSetup.ViewModels.MachineGroupSetup.SimulationViewModel.Position)NativeBridge.ValueOf(spValue));
+		}
+
+		protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.SimulationViewModel.Position> collection, StandardLayouts.OpaqueRecord1637* spValue)
+		{
+			collection.Remove((global::JobSetup.ViewModels.MachineGroupSetup.SimulationViewModel.Position)NativeBridge.ValueOf(spValue));
+		}
+
 		#region Dispose
 		/// <summary>
 		/// Marks the instance disposed, then lets the base class release the native lists and

@@ -1,12 +1,22 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Input;
-using JobSetup.ViewModels.MachineGroupSetup.SimulationViewModel;
+using static JobSetup.ViewModels.MachineGroupSetup.SimulationViewModel;
 
 namespace ManagedUI.Interop
 {
 	public partial class RenderingValueEditor : RenderingValueEditorBase
 	{
+		protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.SimulationViewModel.ThreadRendering> collection, StandardLayouts.OpaqueRecord1638* spValue)
+		{
+			collection.Add((global::JobSetup.ViewModels.MachineGroupSetup.SimulationViewModel.ThreadRendering)NativeBridge.ValueOf(spValue));
+		}
+
+		protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.SimulationViewModel.ThreadRendering> collection, StandardLayouts.OpaqueRecord1638* spValue)
+		{
+			collection.Remove((global::JobSetup.ViewModels.MachineGroupSetup.SimulationViewModel.ThreadRendering)NativeBridge.ValueOf(spValue));
+		}
+
 		#region Dispose
 		/// <summary>
 		/// The subclass marks itself disposed, then hands over to the base class, which frees the

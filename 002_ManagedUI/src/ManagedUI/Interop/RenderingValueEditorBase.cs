@@ -3,12 +3,12 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Windows.Input;
-using JobSetup.ViewModels.MachineGroupSetup.SimulationViewModel;
+using static JobSetup.ViewModels.MachineGroupSetup.SimulationViewModel;
 
 namespace ManagedUI.Interop
 {
 	[DebuggerDisplay("{DebuggerDisplay,nq}")]
-	public abstract class RenderingValueEditorBase : ViewModelBase, IDisposable
+	public abstract partial class RenderingValueEditorBase : ViewModelBase, IDisposable
 	{
 		#region Dispose
 		/// <summary>

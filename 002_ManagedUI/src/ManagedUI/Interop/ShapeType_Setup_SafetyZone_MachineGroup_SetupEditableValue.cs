@@ -17,7 +17,7 @@ namespace ManagedUI.Interop
     /// The debugger shows the Value enum name in braces through the DebuggerDisplay property.
     /// </summary>
     [DebuggerDisplay("{DebuggerDisplay,nq}")]
-    public abstract class EditableValueBase2 : ShapeTypeViewModelBase, IDisposable
+    public abstract partial class EditableValueBase2 : ShapeTypeViewModelBase, IDisposable
     {
         // Fields
         private bool m_IsDisposed;
@@ -275,6 +275,16 @@ namespace ManagedUI.Interop
     #region class AssignableValue2 : EditableValueBase2
     public partial class AssignableValue2 : EditableValueBase2
     {
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.ShapeType> collection, StandardLayouts.OpaqueRecord1636* spValue)
+        {
+            collection.Add((global::JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.ShapeType)NativeBridge.ValueOf(spValue));
+        }
+
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.ShapeType> collection, StandardLayouts.OpaqueRecord1636* spValue)
+        {
+            collection.Remove((global::JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.ShapeType)NativeBridge.ValueOf(spValue));
+        }
+
         // Fields
         private bool m_IsDisposed;
         private System.Windows.Input.ICommand m_AssignValueCommand;

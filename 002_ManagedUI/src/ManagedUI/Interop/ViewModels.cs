@@ -484,7 +484,7 @@ public sealed partial class NativeValueObserver : IDisposable
 namespace ManagedUI.Interop
 {
 	[DebuggerDisplay("{DebuggerDisplay,nq}")]
-	public abstract class HardnessValueEditorBase : HardnessUnitViewModelBase, IDisposable
+	public abstract partial class HardnessValueEditorBase : HardnessUnitViewModelBase, IDisposable
 	{
 		/// <summary>
 		/// Derived editors decide how a native value becomes an entry in the standard or recent
@@ -703,8 +703,18 @@ namespace ManagedUI.Interop
 
 namespace ManagedUI.Interop
 {
-	public class HardnessValueEditor : HardnessValueEditorBase
+	public partial class HardnessValueEditor : HardnessValueEditorBase
 	{
+		protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.HardnessUnit> collection, StandardLayouts.OpaqueRecord1633* spValue)
+		{
+			collection.Add((global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.HardnessUnit)NativeBridge.ValueOf(spValue));
+		}
+
+		protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.HardnessUnit> collection, StandardLayouts.OpaqueRecord1633* spValue)
+		{
+			collection.Remove((global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.HardnessUnit)NativeBridge.ValueOf(spValue));
+		}
+
 		[HandleProcessCorruptedStateExceptions]
 		protected override void Dispose(bool A_0)
 		{

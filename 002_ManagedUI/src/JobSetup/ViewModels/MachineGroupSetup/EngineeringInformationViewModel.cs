@@ -29,6 +29,11 @@ namespace JobSetup.ViewModels.MachineGroupSetup
     public class EngineeringInformationViewModel :
         ManagedUI.Interop.NotifyingViewModelBase
     {
+        public unsafe EngineeringInformationViewModel(StandardLayouts.NativeTarget* model)
+            : base(model, null)
+        {
+        }
+
         #region Fields
 
         private bool m_IsDisposed;

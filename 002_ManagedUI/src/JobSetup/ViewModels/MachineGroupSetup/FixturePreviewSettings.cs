@@ -90,6 +90,11 @@ namespace JobSetup.ViewModels.MachineGroupSetup
     /// </summary>
     public class FixturePreviewSettingsViewModel : NativeFixtureModelViewModelBase
     {
+        public unsafe FixturePreviewSettingsViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.IFixturePreviewSettings* model)
+            : base(model, null)
+        {
+        }
+
         private bool m_IsDisposed;
         private EditableBoolViewModel m_ShowWireframe;
         private PreviewSettingsViewModel m_CommonSettings;

@@ -10,6 +10,11 @@ namespace JobSetup.ViewModels.MachineGroupSetup
    /// </summary>
    public class MachineViewModel : NotifyingViewModel
    {
+      public unsafe MachineViewModel(StandardLayouts.NativeTarget* model)
+         : base(model)
+      {
+      }
+
       #region Member Variables
 
       /// <summary>

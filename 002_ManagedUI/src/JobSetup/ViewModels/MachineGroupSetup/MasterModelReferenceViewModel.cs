@@ -5,6 +5,11 @@ namespace JobSetup.ViewModels.MachineGroupSetup
    /// state and then always hands off to the base class.
    /// </summary>
    public class MasterModelReferenceViewModel : global::ManagedUI.Interop.ModelViewModel {
+      public unsafe MasterModelReferenceViewModel(global::IObservableModelProxy* proxy)
+         : base(global::ManagedUI.Interop.NativeBridge.ModelOf<global::Cnc.JobSetup.MachineGroupSetup.Observable.IMasterModelReference>(proxy), proxy)
+      {
+      }
+
       
       #region Members
       private bool m_IsDisposed;

@@ -7,6 +7,11 @@ namespace JobSetup.ViewModels.MachineGroupSetup
    /// references from a level, a file or a selection, remove one, or remove all of them.
    /// </summary>
    public class MasterModelViewModel : global::ManagedUI.Interop.NativeModelViewModelBase2 {
+      public unsafe MasterModelViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.IMasterModel* model)
+         : base(model, null)
+      {
+      }
+
       
       #region Members
       private bool m_IsDisposed;

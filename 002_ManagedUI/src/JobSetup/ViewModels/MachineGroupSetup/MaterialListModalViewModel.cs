@@ -9,12 +9,22 @@ namespace JobSetup.ViewModels.MachineGroupSetup
 
     public class MaterialListModalViewModel : NativeViewModelBase
     {
+        public unsafe MaterialListModalViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialListModal* model)
+            : base(model, null)
+        {
+        }
+
         /// <summary>
         /// The editable view model behind the list source selector, which chooses between library
         /// and current-setup materials.
         /// </summary>
         public class EditableListSourcesViewModel : AssignableValueViewModel2
         {
+            public unsafe EditableListSourcesViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialListModal.IEditableListSources* model)
+                : base(model)
+            {
+            }
+
             private bool m_IsDisposed = false;
 
             [HandleProcessCorruptedStateExceptions]

@@ -97,6 +97,11 @@ namespace JobSetup.ViewModels.MachineGroupSetup
     /// </summary>
     public class PreviewSettingsViewModel : NativeModelViewModelBase
     {
+        public unsafe PreviewSettingsViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.IPreviewSettings* model)
+            : base(model, null)
+        {
+        }
+
         private bool m_IsDisposed;
         private EditableBoolViewModel m_Isolate;
         private EditableBoolViewModel m_ChangeColor;

@@ -11,6 +11,11 @@ namespace JobSetup.ViewModels.MachineGroupSetup
     /// </summary>
     public class SimulationViewModel : ManagedUI.Interop.SimulationViewModelBase
     {
+        public unsafe SimulationViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.ISimulation* model)
+            : base(model, null)
+        {
+        }
+
         /// <summary>
         /// Numeric values are fixed at 0 and 1, so reordering or renumbering the members changes
         /// which mode a stored number selects.
@@ -662,6 +667,11 @@ namespace JobSetup.ViewModels.MachineGroupSetup
         /// </summary>
         public class EditablePositionViewModel : ManagedUI.Interop.PositionValueEditor
         {
+            public unsafe EditablePositionViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.ISimulation.IEditablePosition* model)
+                : base(model)
+            {
+            }
+
             #region IDisposable Support
 
             private bool m_IsDisposed; // To detect redundant calls
@@ -690,6 +700,11 @@ namespace JobSetup.ViewModels.MachineGroupSetup
         /// </summary>
         public class EditableThreadRenderingViewModel : ManagedUI.Interop.RenderingValueEditor
         {
+            public unsafe EditableThreadRenderingViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.ISimulation.IEditableThreadRendering* model)
+                : base(model)
+            {
+            }
+
             #region IDisposable Support
 
             private bool m_IsDisposed; // To detect redundant calls

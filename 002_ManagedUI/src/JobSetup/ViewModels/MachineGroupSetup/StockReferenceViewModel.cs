@@ -3,6 +3,26 @@ namespace JobSetup.ViewModels.MachineGroupSetup
     using System;
     
     public partial class StockReferenceViewModel : global::ManagedUI.Interop.NativeStockReferenceViewModelBase {
+        public unsafe StockReferenceViewModel(global::IObservableModelProxy* proxy)
+            : base(global::ManagedUI.Interop.NativeBridge.ModelOf<global::Cnc.JobSetup.MachineGroupSetup.Observable.IStockReference>(proxy), proxy)
+        {
+            m_Name = new global::ManagedUI.Interop.EditableStringViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(RawNativeModel, "Name"));
+            m_IsEditingName = new global::ManagedUI.Interop.EditableBoolViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(RawNativeModel, "IsEditingName"));
+            m_RenameCommand = new global::QuameFen.MVVM.DelegateCommand(OnRenameCommand, CanRenameCommand);
+            RegisterPropertyDestroyer(DestroyNameProperty);
+            RegisterPropertyDestroyer(DestroyIsEditingNameProperty);
+            RegisterPropertyDestroyer(DestroyRenameCommandProperty);
+        }
+
+        public global::ManagedUI.Interop.EditableStringViewModel Name => m_Name;
+
+        public global::ManagedUI.Interop.EditableBoolViewModel IsEditingName => m_IsEditingName;
+
+        /// <summary>
+        /// How the host defined this stock.
+        /// </summary>
+        public unsafe Source DefineStockBy => (Source)global::ManagedUI.Interop.NativeBridge.HostValue(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(RawNativeModel, "DefineStockBy")).Get();
+
         
         #region Members
         private bool m_IsDisposed;

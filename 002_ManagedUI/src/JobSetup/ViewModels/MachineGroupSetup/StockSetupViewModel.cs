@@ -15,6 +15,11 @@ namespace JobSetup.ViewModels.MachineGroupSetup
 	/// </summary>
 	public class StockSetupViewModel: NativeModelViewModel
 	{
+		public unsafe StockSetupViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.IStockSetup* model)
+			: base(model, null)
+		{
+		}
+
 		bool m_IsDisposed;
 
 		StockReferenceCollection m_StockReferences;
@@ -822,6 +827,11 @@ namespace JobSetup.ViewModels.MachineGroupSetup
 		/// </summary>
 		public class EditableArrowValueTypeViewModel: AssignableValueViewModel
 		{
+			public unsafe EditableArrowValueTypeViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.IStockSetup.IEditableArrowValueType* model)
+				: base(model)
+			{
+			}
+
 			bool m_IsDisposed;
 
 			void ReleaseManaged()
@@ -865,6 +875,11 @@ namespace JobSetup.ViewModels.MachineGroupSetup
 
 		public class EditableRectangularStockAnchorTypeViewModel: RectangularAnchorValue
 		{
+			public unsafe EditableRectangularStockAnchorTypeViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.IStockSetup.IEditableRectangularStockAnchorType* model)
+				: base(model)
+			{
+			}
+
 			bool m_IsDisposed;
 
 			void ReleaseManaged()
@@ -908,6 +923,11 @@ namespace JobSetup.ViewModels.MachineGroupSetup
 
 		public class EditableCylindricalStockAnchorTypeViewModel: CylindricalAnchorValue
 		{
+			public unsafe EditableCylindricalStockAnchorTypeViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.IStockSetup.IEditableCylindricalStockAnchorType* model)
+				: base(model)
+			{
+			}
+
 			bool m_IsDisposed;
 
 			void ReleaseManaged()
@@ -951,6 +971,11 @@ namespace JobSetup.ViewModels.MachineGroupSetup
 
 		public class EditableCylinderAxisViewModel: AssignableValue
 		{
+			public unsafe EditableCylinderAxisViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.IStockSetup.IEditableCylinderAxis* model)
+				: base(model)
+			{
+			}
+
 			bool m_IsDisposed;
 
 			void ReleaseManaged()

@@ -1,0 +1,16 @@
+// Native half of the handles in Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialReferenceCollection.NativeSourceModelHandle.cs: the constructor over the target, and the destroy and
+// finalize pair, which both reset and free the record.
+using System;
+
+public sealed partial class NativeSourceModelHandle
+{
+   private unsafe void DestroyNativePointer()
+   {
+      Module1.DestroyNativeRecord(ref pPtr);
+   }
+
+   private unsafe void FinalizeNativePointer()
+   {
+      Module1.DestroyNativeRecord(ref pPtr);
+   }
+}

@@ -1,0 +1,36 @@
+// Native half of the handles in Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialListModal.IStringMaterialReferenceCollection.NativeObserverHandle2.cs: the constructor over the target, and the destroy and
+// finalize pair, which both reset and free the record.
+using System;
+
+namespace ManagedUI.Interop
+{
+   public sealed partial class NativeObserverHandle2
+   {
+      public unsafe NativeObserverHandle2(global::NativeObserverTarget* target)
+      {
+         global::StandardLayouts.OpaqueRecord1672* storage = (global::StandardLayouts.OpaqueRecord1672*)Module1.@new(16ul);
+         bool constructed = false;
+         global::StandardLayouts.OpaqueRecord1672* record;
+         try {
+            record = Module1.ConstructNativeRecord(storage, target);
+            constructed = true;
+         }
+         finally {
+            if (!constructed) {
+               Module1.delete(storage, 16ul);
+            }
+         }
+         pPtr = record;
+      }
+
+      private unsafe void DestroyNativePointer()
+      {
+         Module1.DestroyNativeRecord(ref pPtr);
+      }
+
+      private unsafe void FinalizeNativePointer()
+      {
+         Module1.DestroyNativeRecord(ref pPtr);
+      }
+   }
+}

@@ -1,0 +1,188 @@
+using System;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Linq;
+using System.Runtime.ExceptionServices;
+using System.Windows.Input;
+using Host;
+using QuameFen.MVVM;
+using StandardLayouts;
+
+namespace ManagedUI.Interop
+{
+	/// <summary>
+	/// Editor of one of the host's editable values: shows its value and flags, mirrors its standard
+	/// and recent values, and writes the value back to the host on Enter.
+	/// </summary>
+	[DebuggerDisplay("{DebuggerDisplay,nq}")]
+	public class EditableValueViewModelBase<T> : NotifyingViewModelBase
+	{
+		private bool m_IsDisposed;
+		private ICommand m_EnterKeyCommand;
+		private ICommand m_DeleteCommand;
+		private readonly ModelObserver m_spStandardValuesObserver;
+		private readonly ModelObserver m_spRecentValuesObserver;
+
+		protected unsafe EditableValueViewModelBase(NativeTarget* model)
+			: base(model, null)
+		{
+			Value host = HostValue;
+			StandardValues = new ObservableCollection<T>(host.StandardValues.Items.Select(item => (T)((Value)item).Get()));
+			RecentValues = new ObservableCollection<T>(host.RecentValues.Items.Select(item => (T)((Value)item).Get()));
+			m_spStandardValuesObserver = new ModelObserver(MirrorInto(StandardValues).Attach<NativeObserverTarget>((void*)host.StandardValues.Native));
+			m_spRecentValuesObserver = new ModelObserver(MirrorInto(RecentValues).Attach<NativeObserverTarget>((void*)host.RecentValues.Native));
+			CopyFromHost();
+			m_EnterKeyCommand = new DelegateCommand(() => HostValue.Set(Value));
+			m_DeleteCommand = new DelegateCommand<T>(value => HostValue.RecentValues.Remove(HostValue.RecentValues.Items.First(item => Equals(((Value)item).Get(), value))));
+			RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
+			RegisterPropertyDestroyer(DestroyDeleteCommandProperty);
+		}
+
+		private static NativeObserverCallbacks MirrorInto(ObservableCollection<T> collection)
+		{
+			return new NativeObserverCallbacks
+			{
+				OnInserted = (index, item) => collection.Insert(index, (T)((Value)item).Get()),
+				OnRemoved = (index, item) => collection.RemoveAt(index),
+			};
+		}
+
+		protected unsafe Value HostValue => (Value)Model.Of(RawNativeModel);
+
+		/// <summary>
+		/// Copies the host's value and flags.
+		/// </summary>
+		private void CopyFromHost()
+		{
+			Value host = HostValue;
+			Value = (T)host.Get();
+			IsEnabled = host.IsEnabled;
+			IsReadOnly = host.IsReadOnly;
+			IsHardLocked = host.IsHardLocked;
+			IsSoftLocked = host.IsSoftLocked;
+			HasSyntaxError = host.HasSyntaxError;
+			HasValue = host.HasValue;
+			UseRecentValues = host.UseRecentValues;
+			CanRemoveRecentValues = host.CanRemoveRecentValues;
+		}
+
+		protected override void OnModelChanged(string name)
+		{
+			CopyFromHost();
+			base.OnModelChanged(name);
+		}
+
+		[Category("EditableValue")] public ICommand EnterKeyCommand => m_EnterKeyCommand;
+
+		[Category("EditableValue")] public ICommand DeleteCommand => m_DeleteCommand;
+
+		private void DestroyEnterKeyCommandProperty()
+		{
+			m_InPropertyDestroyer = true;
+			ICommand oldValue = m_EnterKeyCommand;
+			m_EnterKeyCommand = null;
+			RaisePropertyChanged("EnterKeyCommand");
+			(oldValue as IDisposable)?.Dispose();
+			GC.KeepAlive(this);
+		}
+
+		private void DestroyDeleteCommandProperty()
+		{
+			m_InPropertyDestroyer = true;
+			ICommand oldValue = m_DeleteCommand;
+			m_DeleteCommand = null;
+			RaisePropertyChanged("DeleteCommand");
+			(oldValue as IDisposable)?.Dispose();
+			GC.KeepAlive(this);
+		}
+
+		[Category("EditableValue")] public virtual T Value { get; set; }
+		[Category("EditableValue")] public bool IsEnabled { get; set; }
+		[Category("EditableValue")] public bool IsReadOnly { get; set; }
+		[Category("EditableValue")] public bool IsHardLocked { get; set; }
+		[Category("EditableValue")] public bool IsSoftLocked { get; set; }
+		[Category("EditableValue")] public bool HasSyntaxError { get; set; }
+		[Category("EditableValue")] public bool HasValue { get; set; }
+		[Category("EditableValue")] public ObservableCollection<T> StandardValues { get; set; }
+		[Category("EditableValue")] public bool UseRecentValues { get; set; }
+		[Category("EditableValue")] public bool CanRemoveRecentValues { get; set; }
+		[Category("EditableValue")] public ObservableCollection<T> RecentValues { get; set; }
+
+		protected virtual string DebuggerDisplay => "{" + Value + "}";
+
+		/// <summary>
+		/// Detaches both list observers before resetting their handles.
+		/// </summary>
+		private unsafe void ReleaseValueObservers()
+		{
+			global::Module1.lik(m_spStandardValuesObserver.op_MemberSelection());
+			m_spStandardValuesObserver.reset();
+			global::Module1.lik(m_spRecentValuesObserver.op_MemberSelection());
+			m_spRecentValuesObserver.reset();
+			if (!m_IsDisposed)
+			{
+				m_IsDisposed = true;
+			}
+		}
+
+		[HandleProcessCorruptedStateExceptions]
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				try
+				{
+					ReleaseValueObservers();
+				}
+				finally
+				{
+					try
+					{
+						base.Dispose(true);
+					}
+					finally
+					{
+						try
+						{
+							m_spRecentValuesObserver.Dispose();
+						}
+						finally
+						{
+							m_spStandardValuesObserver.Dispose();
+						}
+					}
+				}
+			}
+			else
+			{
+				base.Dispose(false);
+			}
+		}
+	}
+
+	public class EditableDoubleViewModel : EditableValueViewModelBase<double>
+	{
+		public unsafe EditableDoubleViewModel(NativeTarget* model) : base(model) { }
+	}
+
+	public class EditableBoolViewModel : EditableValueViewModelBase<bool>
+	{
+		public unsafe EditableBoolViewModel(NativeTarget* model) : base(model) { }
+	}
+
+	public class EditableStringViewModel : EditableValueViewModelBase<string>
+	{
+		public unsafe EditableStringViewModel(NativeTarget* model) : base(model) { }
+	}
+
+	public class EditableIntViewModel : EditableValueViewModelBase<int>
+	{
+		public unsafe EditableIntViewModel(NativeTarget* model) : base(model) { }
+	}
+
+	public class EditableColorViewModel : EditableValueViewModelBase<System.Drawing.Color>
+	{
+		public unsafe EditableColorViewModel(NativeTarget* model) : base(model) { }
+	}
+}

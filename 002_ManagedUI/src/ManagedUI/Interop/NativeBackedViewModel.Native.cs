@@ -1,0 +1,51 @@
+// The halves of the view model bases in NativeBackedViewModel.cs that join them to the host: the constructor
+// over the native model and its observer, and the teardown that Dispose(bool) calls.
+using IEditableCylindricalStockAnchorType = Cnc.JobSetup.MachineGroupSetup.Observable.IStockSetup.IEditableCylindricalStockAnchorType;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Windows;
+using System;
+
+namespace ManagedUI.Interop
+{
+	public partial class NativeBackedViewModel
+	{
+		protected unsafe NativeBackedViewModel(IEditableCylindricalStockAnchorType* model, IObservableModelProxy* proxy)
+		{
+			m_spNativeModel = new global::NativeAnchorHandle(model);
+			m_pModelProxy = proxy;
+			m_spModelObserver = new global::NativeModelObserver2(new NativeObserverCallbacks { OnChanged = OnModelChanged }.Attach<global::NativeObserverTarget>(model));
+		}
+
+		/// <summary>
+		/// The host calls this with the name of the child that changed.
+		/// </summary>
+		protected virtual void OnModelChanged(string name)
+		{
+			RaisePropertyChanged(name);
+		}
+
+		/// <summary>
+		/// Runs the property destroyers once, then takes the observer off the host.
+		/// </summary>
+		private void ReleaseModel()
+		{
+			if (!m_IsDisposed)
+			{
+				try
+				{
+					m_PropertyDestroyer?.Invoke();
+				}
+				finally
+				{
+					m_spModelObserver.reset();
+					m_IsDisposed = true;
+				}
+			}
+			GC.KeepAlive(this);
+		}
+	}
+}

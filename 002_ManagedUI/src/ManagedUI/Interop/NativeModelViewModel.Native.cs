@@ -1,0 +1,50 @@
+// The halves of the view model bases in NativeModelViewModel.cs that join them to the host: the constructor
+// over the native model and its observer, and the teardown that Dispose(bool) calls.
+using IStockReferenceCollection = Cnc.JobSetup.MachineGroupSetup.Observable.IStockReferenceCollection;
+using IStockSetup = Cnc.JobSetup.MachineGroupSetup.Observable.IStockSetup;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System;
+
+namespace ManagedUI.Interop
+{
+	public partial class NativeModelViewModel
+	{
+		protected unsafe NativeModelViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.IStockSetup* model, IObservableModelProxy* proxy)
+		{
+			m_spNativeModel = new global::NativeStockSetupHandle(model);
+			m_pModelProxy = proxy;
+			m_spModelObserver = new global::NativeStockSetupObserverHandle(new NativeObserverCallbacks { OnChanged = OnModelChanged }.Attach<global::NativeObserverTarget>(model));
+		}
+
+		/// <summary>
+		/// The host calls this with the name of the child that changed.
+		/// </summary>
+		protected virtual void OnModelChanged(string name)
+		{
+			RaisePropertyChanged(name);
+		}
+
+		/// <summary>
+		/// Runs the property destroyers once, then takes the observer off the host.
+		/// </summary>
+		private void ReleaseResources()
+		{
+			if (!m_IsDisposed)
+			{
+				try
+				{
+					m_PropertyDestroyer?.Invoke();
+				}
+				finally
+				{
+					m_spModelObserver.reset();
+					m_IsDisposed = true;
+				}
+			}
+			GC.KeepAlive(this);
+		}
+	}
+}

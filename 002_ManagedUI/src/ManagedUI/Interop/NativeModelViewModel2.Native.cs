@@ -1,0 +1,52 @@
+// The halves of the view model bases in NativeModelViewModel2.cs that join them to the host: the constructor
+// over the native model and its observer, and the teardown that Dispose(bool) calls.
+using Cnc.IRP2.JobSetup.MachineGroupSetup;
+using QuameFen.MVVM;
+using StandardLayouts;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System;
+using static Cnc.JobSetup.MachineGroupSetup.Observable.IStockSetup;
+
+namespace ManagedUI.Interop
+{
+	public partial class NativeModelViewModel2
+	{
+		protected unsafe NativeModelViewModel2(IEditableCylinderAxis* model, IObservableModelProxy* proxy)
+		{
+			m_spNativeModel = new global::NativeCylinderAxisHandle(model);
+			m_pModelProxy = proxy;
+			m_spModelObserver = new global::NativeSetHandle(new NativeObserverCallbacks { OnChanged = OnModelChanged }.Attach<global::NativeObserverTarget>(model));
+		}
+
+		/// <summary>
+		/// The host calls this with the name of the child that changed.
+		/// </summary>
+		protected virtual void OnModelChanged(string name)
+		{
+			RaisePropertyChanged(name);
+		}
+
+		/// <summary>
+		/// Runs the property destroyers once, then takes the observer off the host.
+		/// </summary>
+		private void qhd()
+		{
+			if (!m_IsDisposed)
+			{
+				try
+				{
+					m_PropertyDestroyer?.Invoke();
+				}
+				finally
+				{
+					m_spModelObserver.reset();
+					m_IsDisposed = true;
+				}
+			}
+			GC.KeepAlive(this);
+		}
+	}
+}

@@ -1,0 +1,39 @@
+using System;
+using System.Runtime.CompilerServices;
+
+/// <summary>
+/// Holds the shared pointer of the material dialog's host model.
+/// </summary>
+public sealed unsafe class MaterialModelHandle : IDisposable
+{
+	private global::StandardLayouts.NativeMaterialModel* pPtr;
+
+	public MaterialModelHandle(global::Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialModal* t)
+	{
+		pPtr = Module1.ConstructNativeRecord((global::StandardLayouts.NativeMaterialModel*)Module1.@new(16ul), t);
+	}
+
+	public global::Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialModal* GetMaterialModel()
+	{
+		global::Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialModal* result = *(global::Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialModal**)pPtr;
+		GC.KeepAlive(this);
+		return result;
+	}
+
+	public void reset()
+	{
+		Module1.ResetNativeRecord(pPtr);
+		GC.KeepAlive(this);
+	}
+
+	public void Dispose()
+	{
+		Module1.DestroyNativeRecord(ref pPtr);
+		GC.SuppressFinalize(this);
+	}
+
+	~MaterialModelHandle()
+	{
+		Module1.DestroyNativeRecord(ref pPtr);
+	}
+}

@@ -1,0 +1,38 @@
+// Native half of the handles in ModelObserver.cs: the constructor over the target, and the destroy and
+// finalize pair, which both reset and free the record.
+using ManagedUI.Interop;
+using StandardLayouts;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System;
+
+public sealed partial class ModelObserver
+{
+	public unsafe ModelObserver(NativeObserverTarget* target)
+	{
+		OpaqueRecord1660* storage = (OpaqueRecord1660*)Module1.@new(16ul);
+		bool constructed = false;
+		OpaqueRecord1660* record;
+		try {
+			record = Module1.ConstructNativeRecord(storage, target);
+			constructed = true;
+		}
+		finally {
+			if (!constructed) {
+				Module1.delete(storage, 16ul);
+			}
+		}
+		pPtr = record;
+	}
+
+	private unsafe void qhf()
+	{
+		Module1.DestroyNativeRecord(ref pPtr);
+	}
+
+	private unsafe void qhg()
+	{
+		Module1.DestroyNativeRecord(ref pPtr);
+	}
+}

@@ -1,0 +1,35 @@
+// Native half of the handles in NativeModelObserver.cs: the constructor over the target, and the destroy and
+// finalize pair, which both reset and free the record.
+using StandardLayouts;
+using System.Runtime.ExceptionServices;
+using System;
+
+public sealed partial class NativeModelObserver
+{
+   public unsafe NativeModelObserver(global::NativeObserverTarget* target)
+   {
+      OpaqueRecord1671* storage = (OpaqueRecord1671*)Module1.@new(16ul);
+      bool constructed = false;
+      OpaqueRecord1671* record;
+      try {
+         record = Module1.ConstructNativeRecord(storage, target);
+         constructed = true;
+      }
+      finally {
+         if (!constructed) {
+            Module1.delete(storage, 16ul);
+         }
+      }
+      pPtr = record;
+   }
+
+   private unsafe void Destroy()
+   {
+      Module1.DestroyNativeRecord(ref pPtr);
+   }
+
+   private unsafe void FinalizeNative()
+   {
+      Module1.DestroyNativeRecord(ref pPtr);
+   }
+}

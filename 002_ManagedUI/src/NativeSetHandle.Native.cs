@@ -1,0 +1,35 @@
+// Native half of the handles in NativeSetHandle.cs: the constructor over the target, and the destroy and
+// finalize pair, which both reset and free the record.
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System;
+
+public sealed partial class NativeSetHandle
+{
+	public unsafe NativeSetHandle(global::NativeObserverTarget* target)
+	{
+		StandardLayouts.OpaqueRecord1689* storage = (StandardLayouts.OpaqueRecord1689*)Module1.@new(16ul);
+		bool constructed = false;
+		StandardLayouts.OpaqueRecord1689* record;
+		try {
+			record = Module1.ConstructNativeRecord(storage, target);
+			constructed = true;
+		}
+		finally {
+			if (!constructed) {
+				Module1.delete(storage, 16ul);
+			}
+		}
+		pPtr = record;
+	}
+
+	private unsafe void ReleaseManaged()
+	{
+		Module1.DestroyNativeRecord(ref pPtr);
+	}
+
+	private unsafe void ReleaseUnmanaged()
+	{
+		Module1.DestroyNativeRecord(ref pPtr);
+	}
+}

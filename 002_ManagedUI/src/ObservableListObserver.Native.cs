@@ -1,0 +1,37 @@
+// Native half of the handles in ObservableListObserver.cs: the constructor over the target, and the destroy and
+// finalize pair, which both reset and free the record.
+using ManagedUI.Interop;
+using StandardLayouts;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System;
+
+public sealed partial class ObservableListObserver
+{
+   public unsafe ObservableListObserver(ObservableListNative* target)
+   {
+      OpaqueRecord1662* storage = (OpaqueRecord1662*)Module1.@new(16ul);
+      bool constructed = false;
+      OpaqueRecord1662* record;
+      try {
+         record = Module1.ConstructNativeRecord(storage, target);
+         constructed = true;
+      }
+      finally {
+         if (!constructed) {
+            Module1.delete(storage, 16ul);
+         }
+      }
+      pPtr = record;
+   }
+
+   private unsafe void FinalizeHandle()
+   {
+      Module1.DestroyNativeRecord(ref pPtr);
+   }
+
+   private unsafe void ReleaseHandle()
+   {
+      Module1.DestroyNativeRecord(ref pPtr);
+   }
+}
