@@ -113,21 +113,23 @@ namespace Host
          }
       }
 
-      public Value(string name, object value, IEnumerable<object> standardValues) : this(name, value, standardValues.ToArray())
-      {
-      }
-
       public object Get() => m_Value;
 
-      /// <summary>Sets the value, remembers it among the recent values, and tells the observers.</summary>
+      /// <summary>
+      /// Sets the value, remembers it among the recent values, runs the host's action for the value
+      /// and tells the observers.
+      /// </summary>
       public void Set(object value)
       {
          m_Value = value;
          if (UseRecentValues && !RecentValues.Items.OfType<Value>().Any(v => Equals(v.Get(), value))) {
             RecentValues.Insert(0, new Value(value?.ToString() ?? "", value));
          }
+         OnSet?.Invoke(this);
          Changed("Value");
       }
+
+      public Action<Value> OnSet { get; set; }
 
       public bool IsEnabled { get; set; } = true;
       public bool IsReadOnly { get; set; }

@@ -2,6 +2,7 @@
 // the host calls back, and the host's commands.
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Input;
 using Host;
 using QuameFen.MVVM;
@@ -43,7 +44,16 @@ namespace ManagedUI.Interop
 		public static ICommand HostCommand(void* model, string name)
 		{
 			Command command = (Command)Model.Of(model)[name];
-			return new DelegateCommand<object>(command.Execute);
+			return new DelegateCommand<object>(parameter => command.Execute(HostParameter(parameter)));
+		}
+
+		/// <summary>
+		/// A view model given to a command reaches the host as its native model.
+		/// </summary>
+		private static object HostParameter(object parameter)
+		{
+			object native = parameter?.GetType().GetProperty("RawNativeModel")?.GetValue(parameter);
+			return native is Pointer pointer ? Model.Of(Pointer.Unbox(pointer)) : parameter;
 		}
 
 		/// <summary>

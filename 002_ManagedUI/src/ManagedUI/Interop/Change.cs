@@ -398,7 +398,33 @@ namespace JobSetup.ViewModels.MachineGroupSetup
 		public unsafe MaterialModalViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialModal* model)
 			: base(model, null)
 		{
+			m_MaterialName = new EditableStringViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "MaterialName"));
+			m_MaterialDescription = new EditableStringViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "MaterialDescription"));
+			m_Density = new EditableDoubleViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "Density"));
+			m_Hardness = new EditableDoubleViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "Hardness"));
+			m_UnitOfHardness = new EditableHardnessUnitViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialModal.IEditableHardnessUnit>(model, "UnitOfHardness"));
+			m_ValueOfISOGroup = new EditableISOGroupValueViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialModal.IEditableISOGroupValue>(model, "ValueOfISOGroup"));
+			RegisterPropertyDestroyer(DestroyMaterialNameProperty);
+			RegisterPropertyDestroyer(DestroyMaterialDescriptionProperty);
+			RegisterPropertyDestroyer(DestroyDensityProperty);
+			RegisterPropertyDestroyer(DestroyHardnessProperty);
+			RegisterPropertyDestroyer(DestroyUnitOfHardnessProperty);
+			RegisterPropertyDestroyer(DestroyValueOfISOGroupProperty);
+			HardnessUnits = (HardnessUnit[])Enum.GetValues(typeof(HardnessUnit));
+			ISOGroupValues = (ISOGroupValue[])Enum.GetValues(typeof(ISOGroupValue));
 		}
+
+		public EditableStringViewModel MaterialName => m_MaterialName;
+
+		public EditableStringViewModel MaterialDescription => m_MaterialDescription;
+
+		public EditableDoubleViewModel Density => m_Density;
+
+		public EditableDoubleViewModel Hardness => m_Hardness;
+
+		public EditableHardnessUnitViewModel UnitOfHardness => m_UnitOfHardness;
+
+		public EditableISOGroupValueViewModel ValueOfISOGroup => m_ValueOfISOGroup;
 
 		private bool m_IsDisposed;
 
@@ -752,6 +778,11 @@ namespace JobSetup.ViewModels.MachineGroupSetup
 	/// </summary>
 	public class MaterialModalContentViewModel : ManagedUI.Interop.TypedModalContentViewModelBase
 	{
+		public unsafe MaterialModalContentViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialModal* model)
+		{
+			m_Content = new MaterialModalViewModel(model);
+		}
+
 		private MaterialModalViewModel m_Content;
 
 		private void __dispose()

@@ -166,9 +166,26 @@ namespace ManagedUI.Interop
 		public unsafe EditableDoubleViewModel(NativeTarget* model) : base(model) { }
 	}
 
-	public class EditableBoolViewModel : EditableValueViewModelBase<bool>
+	public class EditableBoolViewModel : EditableValueViewModelBase<bool?>
 	{
 		public unsafe EditableBoolViewModel(NativeTarget* model) : base(model) { }
+
+		/// <summary>
+		/// A switched value (a check box, a tree item's expansion) has no Enter: it reaches the host
+		/// when it differs from the host's.
+		/// </summary>
+		public override bool? Value
+		{
+			get => base.Value;
+			set
+			{
+				base.Value = value;
+				if (!Equals(HostValue.Get(), value))
+				{
+					HostValue.Set(value);
+				}
+			}
+		}
 	}
 
 	public class EditableStringViewModel : EditableValueViewModelBase<string>

@@ -32,7 +32,36 @@ namespace JobSetup.ViewModels.MachineGroupSetup
         public unsafe EngineeringInformationViewModel(StandardLayouts.NativeTarget* model)
             : base(model, null)
         {
+            m_MaterialName = new ManagedUI.Interop.EditableStringViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "MaterialName"));
+            m_Volume = new ManagedUI.Interop.EditableDoubleViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "Volume"));
+            m_Weight = new ManagedUI.Interop.EditableDoubleViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "Weight"));
+            m_EditMaterialCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "EditMaterialCommand");
+            m_SelectMaterialCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "SelectMaterialCommand");
+            RegisterPropertyDestroyer(DestroyMaterialNameProperty);
+            RegisterPropertyDestroyer(DestroyVolumeProperty);
+            RegisterPropertyDestroyer(DestroyWeightProperty);
+            RegisterPropertyDestroyer(DestroyEditMaterialCommandProperty);
+            RegisterPropertyDestroyer(DestroySelectMaterialCommandProperty);
+            OnModelChanged("CanEditMaterial");
         }
+
+        /// <summary>
+        /// CanEditMaterial follows the host's value of that name.
+        /// </summary>
+        protected override unsafe void OnModelChanged(string name)
+        {
+            if (name == "CanEditMaterial")
+            {
+                CanEditMaterial = (bool)global::ManagedUI.Interop.NativeBridge.HostValue(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(RawNativeModel, name)).Get();
+            }
+            base.OnModelChanged(name);
+        }
+
+        public ManagedUI.Interop.EditableStringViewModel MaterialName => m_MaterialName;
+
+        public ManagedUI.Interop.EditableDoubleViewModel Volume => m_Volume;
+
+        public ManagedUI.Interop.EditableDoubleViewModel Weight => m_Weight;
 
         #region Fields
 

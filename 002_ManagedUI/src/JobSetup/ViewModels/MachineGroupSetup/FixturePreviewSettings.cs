@@ -93,7 +93,28 @@ namespace JobSetup.ViewModels.MachineGroupSetup
         public unsafe FixturePreviewSettingsViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.IFixturePreviewSettings* model)
             : base(model, null)
         {
+            m_ShowWireframe = new EditableBoolViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "ShowWireframe"));
+            m_CommonSettings = new PreviewSettingsViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::Cnc.JobSetup.MachineGroupSetup.Observable.IPreviewSettings>(model, "CommonSettings"));
+            RegisterPropertyDestroyer(DestroyShowWireframeProperty);
+            RegisterPropertyDestroyer(DestroyCommonSettingsProperty);
+            OnModelChanged("IsContentEnabled");
         }
+
+        /// <summary>
+        /// IsContentEnabled follows the host's value of that name.
+        /// </summary>
+        protected override unsafe void OnModelChanged(string name)
+        {
+            if (name == "IsContentEnabled")
+            {
+                IsContentEnabled = (bool)global::ManagedUI.Interop.NativeBridge.HostValue(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(RawNativeModel, name)).Get();
+            }
+            base.OnModelChanged(name);
+        }
+
+        public EditableBoolViewModel ShowWireframe => m_ShowWireframe;
+
+        public PreviewSettingsViewModel CommonSettings => m_CommonSettings;
 
         private bool m_IsDisposed;
         private EditableBoolViewModel m_ShowWireframe;

@@ -13,7 +13,117 @@ namespace JobSetup.ViewModels.MachineGroupSetup
       public unsafe MachineViewModel(StandardLayouts.NativeTarget* model)
          : base(model)
       {
+         m_GroupName = new EditableStringViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "GroupName"));
+         m_NCOutputFolderFull = new EditableStringViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "NCOutputFolderFull"));
+         m_NCOutputFolder = new EditableStringViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "NCOutputFolder"));
+         m_Comment = new EditableStringViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "Comment"));
+         m_Description = new EditableStringViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "Description"));
+         m_MachineDefinitionFilePath = new EditableStringViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "MachineDefinitionFilePath"));
+         m_ControlDefinitionFilePath = new EditableStringViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "ControlDefinitionFilePath"));
+         m_PostFilePathFull = new EditableStringViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "PostFilePathFull"));
+         m_PostFilePath = new EditableStringViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "PostFilePath"));
+         m_ShowHousing = new EditableBoolViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "ShowHousing"));
+         m_ToolLibraryFilePathFull = new EditableStringViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "ToolLibraryFilePathFull"));
+         m_ToolLibraryFilePath = new EditableStringViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "ToolLibraryFilePath"));
+         m_OperationLibraryFilePathFull = new EditableStringViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "OperationLibraryFilePathFull"));
+         m_OperationLibraryFilePath = new EditableStringViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "OperationLibraryFilePath"));
+         m_OperationDefaultsFilePathFull = new EditableStringViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "OperationDefaultsFilePathFull"));
+         m_OperationDefaultsFilePath = new EditableStringViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "OperationDefaultsFilePath"));
+         m_DisplayOperationComments = new EditableBoolViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "DisplayOperationComments"));
+         m_DisplayMachineName = new EditableBoolViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "DisplayMachineName"));
+         m_DisplayGroupName = new EditableBoolViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "DisplayGroupName"));
+         m_DisplayGroupComments = new EditableBoolViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "DisplayGroupComments"));
+         m_ProgramNumberDefault = new EditableIntViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "ProgramNumberDefault"));
+         m_SequenceNumberStart = new EditableDoubleViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "SequenceNumberStart"));
+         m_SequenceNumberIncrement = new EditableDoubleViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "SequenceNumberIncrement"));
+         m_SelectNCOutputFolderCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "SelectNCOutputFolderCommand");
+         m_SelectMachineDefinitionFileCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "SelectMachineDefinitionFileCommand");
+         m_ConfigureMachineCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "ConfigureMachineCommand");
+         m_SelectToolLibraryFileCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "SelectToolLibraryFileCommand");
+         m_LaunchToolManagerCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "LaunchToolManagerCommand");
+         m_SelectOperationLibraryFileCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "SelectOperationLibraryFileCommand");
+         m_EditOperationLibraryCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "EditOperationLibraryCommand");
+         m_SelectOperationDefaultsFileCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "SelectOperationDefaultsFileCommand");
+         m_EditOperationDefaultsCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "EditOperationDefaultsCommand");
+         RegisterPropertyDestroyer(DestroyGroupNameProperty);
+         RegisterPropertyDestroyer(DestroyNCOutputFolderFullProperty);
+         RegisterPropertyDestroyer(DestroyNCOutputFolderProperty);
+         RegisterPropertyDestroyer(DestroyCommentProperty);
+         RegisterPropertyDestroyer(DestroyDescriptionProperty);
+         RegisterPropertyDestroyer(DestroyMachineDefinitionFilePathProperty);
+         RegisterPropertyDestroyer(DestroyControlDefinitionFilePathProperty);
+         RegisterPropertyDestroyer(DestroyPostFilePathFullProperty);
+         RegisterPropertyDestroyer(DestroyPostFilePathProperty);
+         RegisterPropertyDestroyer(DestroyShowHousingProperty);
+         RegisterPropertyDestroyer(DestroyToolLibraryFilePathFullProperty);
+         RegisterPropertyDestroyer(DestroyToolLibraryFilePathProperty);
+         RegisterPropertyDestroyer(DestroyOperationLibraryFilePathFullProperty);
+         RegisterPropertyDestroyer(DestroyOperationLibraryFilePathProperty);
+         RegisterPropertyDestroyer(DestroyOperationDefaultsFilePathFullProperty);
+         RegisterPropertyDestroyer(DestroyOperationDefaultsFilePathProperty);
+         RegisterPropertyDestroyer(DestroyDisplayOperationCommentsProperty);
+         RegisterPropertyDestroyer(DestroyDisplayMachineNameProperty);
+         RegisterPropertyDestroyer(DestroyDisplayGroupNameProperty);
+         RegisterPropertyDestroyer(DestroyDisplayGroupCommentsProperty);
+         RegisterPropertyDestroyer(DestroyProgramNumberDefaultProperty);
+         RegisterPropertyDestroyer(DestroySequenceNumberStartProperty);
+         RegisterPropertyDestroyer(DestroySequenceNumberIncrementProperty);
+         RegisterPropertyDestroyer(DestroySelectNCOutputFolderCommandProperty);
+         RegisterPropertyDestroyer(DestroySelectMachineDefinitionFileCommandProperty);
+         RegisterPropertyDestroyer(DestroyConfigureMachineCommandProperty);
+         RegisterPropertyDestroyer(DestroySelectToolLibraryFileCommandProperty);
+         RegisterPropertyDestroyer(DestroyLaunchToolManagerCommandProperty);
+         RegisterPropertyDestroyer(DestroySelectOperationLibraryFileCommandProperty);
+         RegisterPropertyDestroyer(DestroyEditOperationLibraryCommandProperty);
+         RegisterPropertyDestroyer(DestroySelectOperationDefaultsFileCommandProperty);
+         RegisterPropertyDestroyer(DestroyEditOperationDefaultsCommandProperty);
       }
+
+      public EditableStringViewModel GroupName => m_GroupName;
+
+      public EditableStringViewModel NCOutputFolderFull => m_NCOutputFolderFull;
+
+      public EditableStringViewModel NCOutputFolder => m_NCOutputFolder;
+
+      public EditableStringViewModel Comment => m_Comment;
+
+      public EditableStringViewModel Description => m_Description;
+
+      public EditableStringViewModel MachineDefinitionFilePath => m_MachineDefinitionFilePath;
+
+      public EditableStringViewModel ControlDefinitionFilePath => m_ControlDefinitionFilePath;
+
+      public EditableStringViewModel PostFilePathFull => m_PostFilePathFull;
+
+      public EditableStringViewModel PostFilePath => m_PostFilePath;
+
+      public EditableBoolViewModel ShowHousing => m_ShowHousing;
+
+      public EditableStringViewModel ToolLibraryFilePathFull => m_ToolLibraryFilePathFull;
+
+      public EditableStringViewModel ToolLibraryFilePath => m_ToolLibraryFilePath;
+
+      public EditableStringViewModel OperationLibraryFilePathFull => m_OperationLibraryFilePathFull;
+
+      public EditableStringViewModel OperationLibraryFilePath => m_OperationLibraryFilePath;
+
+      public EditableStringViewModel OperationDefaultsFilePathFull => m_OperationDefaultsFilePathFull;
+
+      public EditableStringViewModel OperationDefaultsFilePath => m_OperationDefaultsFilePath;
+
+      public EditableBoolViewModel DisplayOperationComments => m_DisplayOperationComments;
+
+      public EditableBoolViewModel DisplayMachineName => m_DisplayMachineName;
+
+      public EditableBoolViewModel DisplayGroupName => m_DisplayGroupName;
+
+      public EditableBoolViewModel DisplayGroupComments => m_DisplayGroupComments;
+
+      public EditableIntViewModel ProgramNumberDefault => m_ProgramNumberDefault;
+
+      public EditableDoubleViewModel SequenceNumberStart => m_SequenceNumberStart;
+
+      public EditableDoubleViewModel SequenceNumberIncrement => m_SequenceNumberIncrement;
 
       #region Member Variables
 

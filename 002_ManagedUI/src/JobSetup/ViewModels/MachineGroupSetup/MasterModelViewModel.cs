@@ -10,7 +10,31 @@ namespace JobSetup.ViewModels.MachineGroupSetup
       public unsafe MasterModelViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.IMasterModel* model)
          : base(model, null)
       {
+         m_MasterModelReferences = new global::JobSetup.ViewModels.MachineGroupSetup.MasterModelReferenceViewModelCollection(global::ManagedUI.Interop.NativeBridge.Child<global::Cnc.JobSetup.MachineGroupSetup.Observable.IMasterModelReferenceCollection>(model, "MasterModelReferences"));
+         ((global::System.Collections.Specialized.INotifyCollectionChanged)m_MasterModelReferences).CollectionChanged += OnMasterModelReferencesCollectionChanged;
+         IsMasterModelDefined = m_MasterModelReferences.Count > 0;
+         m_PreviewSettings = new global::JobSetup.ViewModels.MachineGroupSetup.PreviewSettingsViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::Cnc.JobSetup.MachineGroupSetup.Observable.IPreviewSettings>(model, "PreviewSettings"));
+         m_EngineeringInformation = new global::JobSetup.ViewModels.MachineGroupSetup.EngineeringInformationViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "EngineeringInformation"));
+         m_RemoveAllCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "RemoveAllCommand");
+         m_RemoveCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "RemoveCommand");
+         m_AddFromLevelCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "AddFromLevelCommand");
+         m_AddFromFileCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "AddFromFileCommand");
+         m_AddFromSelectionCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "AddFromSelectionCommand");
+         m_EditSelectionCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "EditSelectionCommand");
+         RegisterPropertyDestroyer(DestroyMasterModelReferencesProperty);
+         RegisterPropertyDestroyer(DestroyPreviewSettingsProperty);
+         RegisterPropertyDestroyer(DestroyEngineeringInformationProperty);
+         RegisterPropertyDestroyer(DestroyRemoveAllCommandProperty);
+         RegisterPropertyDestroyer(DestroyRemoveCommandProperty);
+         RegisterPropertyDestroyer(DestroyAddFromLevelCommandProperty);
+         RegisterPropertyDestroyer(DestroyAddFromFileCommandProperty);
+         RegisterPropertyDestroyer(DestroyAddFromSelectionCommandProperty);
+         RegisterPropertyDestroyer(DestroyEditSelectionCommandProperty);
       }
+
+      public global::JobSetup.ViewModels.MachineGroupSetup.PreviewSettingsViewModel PreviewSettings => m_PreviewSettings;
+
+      public global::JobSetup.ViewModels.MachineGroupSetup.EngineeringInformationViewModel EngineeringInformation => m_EngineeringInformation;
 
       
       #region Members

@@ -12,7 +12,22 @@ namespace JobSetup.ViewModels.MachineGroupSetup
         public unsafe MaterialListModalViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialListModal* model)
             : base(model, null)
         {
+            SetMaterialCollection(ref m_Materials, global::ManagedUI.Interop.NativeBridge.Child<global::Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialReferenceCollection>(model, "Materials"));
+            m_ListSource = new EditableListSourcesViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialListModal.IEditableListSources>(model, "ListSource"));
+            m_AddMaterialCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "AddMaterialCommand");
+            m_RemoveMaterialCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "RemoveMaterialCommand");
+            m_EditMaterialCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "EditMaterialCommand");
+            m_SelectionChangedCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "SelectionChangedCommand");
+            RegisterPropertyDestroyer(DestroyMaterialsProperty);
+            RegisterPropertyDestroyer(DestroyListSourceProperty);
+            RegisterPropertyDestroyer(DestroyAddMaterialCommandProperty);
+            RegisterPropertyDestroyer(DestroyRemoveMaterialCommandProperty);
+            RegisterPropertyDestroyer(DestroyEditMaterialCommandProperty);
+            RegisterPropertyDestroyer(DestroySelectionChangedCommandProperty);
+            Sources = (ListSources[])Enum.GetValues(typeof(ListSources));
         }
+
+        public EditableListSourcesViewModel ListSource => m_ListSource;
 
         /// <summary>
         /// The editable view model behind the list source selector, which chooses between library

@@ -100,7 +100,31 @@ namespace JobSetup.ViewModels.MachineGroupSetup
         public unsafe PreviewSettingsViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.IPreviewSettings* model)
             : base(model, null)
         {
+            m_Isolate = new EditableBoolViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "Isolate"));
+            m_ChangeColor = new EditableBoolViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "ChangeColor"));
+            m_ChangeRemainderColor = new EditableBoolViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "ChangeRemainderColor"));
+            m_ModelColor = new EditableColorViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "ModelColor"));
+            m_RemainderColor = new EditableColorViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "RemainderColor"));
+            m_SelectModelColorCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "SelectModelColorCommand");
+            m_SelectRemainderColorCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "SelectRemainderColorCommand");
+            RegisterPropertyDestroyer(DestroyIsolateProperty);
+            RegisterPropertyDestroyer(DestroyChangeColorProperty);
+            RegisterPropertyDestroyer(DestroyChangeRemainderColorProperty);
+            RegisterPropertyDestroyer(DestroyModelColorProperty);
+            RegisterPropertyDestroyer(DestroyRemainderColorProperty);
+            RegisterPropertyDestroyer(DestroySelectModelColorCommandProperty);
+            RegisterPropertyDestroyer(DestroySelectRemainderColorCommandProperty);
         }
+
+        public EditableBoolViewModel Isolate => m_Isolate;
+
+        public EditableBoolViewModel ChangeColor => m_ChangeColor;
+
+        public EditableBoolViewModel ChangeRemainderColor => m_ChangeRemainderColor;
+
+        public EditableColorViewModel ModelColor => m_ModelColor;
+
+        public EditableColorViewModel RemainderColor => m_RemainderColor;
 
         private bool m_IsDisposed;
         private EditableBoolViewModel m_Isolate;

@@ -14,7 +14,117 @@ namespace JobSetup.ViewModels.MachineGroupSetup
         public unsafe SimulationViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.ISimulation* model)
             : base(model, null)
         {
+            m_MachineName = new ManagedUI.Interop.EditableStringViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "MachineName"));
+            AssignMachineReferenceCollection(ref m_MachineReferences, global::ManagedUI.Interop.NativeBridge.Child<global::Cnc.JobSetup.MachineGroupSetup.Observable.IMachineReferenceCollection>(model, "MachineReferences"));
+            m_UseExternalPost = new ManagedUI.Interop.EditableBoolViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "UseExternalPost"));
+            m_ShowMachineHousing = new ManagedUI.Interop.EditableBoolViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "ShowMachineHousing"));
+            m_ShowMachineTable = new ManagedUI.Interop.EditableBoolViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "ShowMachineTable"));
+            m_ShowMachineHead = new ManagedUI.Interop.EditableBoolViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "ShowMachineHead"));
+            m_ShowMachineComponents = new ManagedUI.Interop.EditableBoolViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "ShowMachineComponents"));
+            m_ShowStock = new ManagedUI.Interop.EditableBoolViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "ShowStock"));
+            m_ShowFixtures = new ManagedUI.Interop.EditableBoolViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "ShowFixtures"));
+            m_EnableStockOverride = new ManagedUI.Interop.EditableBoolViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "EnableStockOverride"));
+            m_StockOverrideDescription = new ManagedUI.Interop.EditableStringViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "StockOverrideDescription"));
+            m_PositionMachineBy = new EditablePositionViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::Cnc.JobSetup.MachineGroupSetup.Observable.ISimulation.IEditablePosition>(model, "PositionMachineBy"));
+            m_X = new ManagedUI.Interop.EditableDoubleViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "X"));
+            m_Y = new ManagedUI.Interop.EditableDoubleViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "Y"));
+            m_Z = new ManagedUI.Interop.EditableDoubleViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "Z"));
+            m_TransformIntoWcs = new ManagedUI.Interop.EditableBoolViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "TransformIntoWcs"));
+            m_CurveTolerance = new ManagedUI.Interop.EditableDoubleViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "CurveTolerance"));
+            m_ToolTolerance = new ManagedUI.Interop.EditableDoubleViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "ToolTolerance"));
+            m_WorkpieceTolerance = new ManagedUI.Interop.EditableDoubleViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "WorkpieceTolerance"));
+            m_MachineTolerance = new ManagedUI.Interop.EditableDoubleViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "MachineTolerance"));
+            m_RenderThreadsAs = new EditableThreadRenderingViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::Cnc.JobSetup.MachineGroupSetup.Observable.ISimulation.IEditableThreadRendering>(model, "RenderThreadsAs"));
+            m_UseCompensation = new ManagedUI.Interop.EditableBoolViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "UseCompensation"));
+            m_IsToolCenterPointControlEnabled = new ManagedUI.Interop.EditableBoolViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "IsToolCenterPointControlEnabled"));
+            m_MaximumDistance = new ManagedUI.Interop.EditableDoubleViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "MaximumDistance"));
+            m_MaximumAngleChange = new ManagedUI.Interop.EditableDoubleViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "MaximumAngleChange"));
+            m_OpenPostSettingsCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "OpenPostSettingsCommand");
+            m_SelectStockOverrideFromStockModelCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "SelectStockOverrideFromStockModelCommand");
+            m_SelectStockOverrideFromFileCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "SelectStockOverrideFromFileCommand");
+            m_SelectStockOverrideFromEntityCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "SelectStockOverrideFromEntityCommand");
+            m_SelectPositionCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "SelectPositionCommand");
+            m_ShowLicenseCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "ShowLicenseCommand");
+            RegisterPropertyDestroyer(DestroyMachineNameProperty);
+            RegisterPropertyDestroyer(DestroyMachineReferencesProperty);
+            RegisterPropertyDestroyer(DestroyUseExternalPostProperty);
+            RegisterPropertyDestroyer(DestroyShowMachineHousingProperty);
+            RegisterPropertyDestroyer(DestroyShowMachineTableProperty);
+            RegisterPropertyDestroyer(DestroyShowMachineHeadProperty);
+            RegisterPropertyDestroyer(DestroyShowMachineComponentsProperty);
+            RegisterPropertyDestroyer(DestroyShowStockProperty);
+            RegisterPropertyDestroyer(DestroyShowFixturesProperty);
+            RegisterPropertyDestroyer(DestroyEnableStockOverrideProperty);
+            RegisterPropertyDestroyer(DestroyStockOverrideDescriptionProperty);
+            RegisterPropertyDestroyer(DestroyPositionMachineByProperty);
+            RegisterPropertyDestroyer(DestroyXProperty);
+            RegisterPropertyDestroyer(DestroyYProperty);
+            RegisterPropertyDestroyer(DestroyZProperty);
+            RegisterPropertyDestroyer(DestroyTransformIntoWcsProperty);
+            RegisterPropertyDestroyer(DestroyCurveToleranceProperty);
+            RegisterPropertyDestroyer(DestroyToolToleranceProperty);
+            RegisterPropertyDestroyer(DestroyWorkpieceToleranceProperty);
+            RegisterPropertyDestroyer(DestroyMachineToleranceProperty);
+            RegisterPropertyDestroyer(DestroyRenderThreadsAsProperty);
+            RegisterPropertyDestroyer(DestroyUseCompensationProperty);
+            RegisterPropertyDestroyer(DestroyIsToolCenterPointControlEnabledProperty);
+            RegisterPropertyDestroyer(DestroyMaximumDistanceProperty);
+            RegisterPropertyDestroyer(DestroyMaximumAngleChangeProperty);
+            RegisterPropertyDestroyer(DestroyOpenPostSettingsCommandProperty);
+            RegisterPropertyDestroyer(DestroySelectStockOverrideFromStockModelCommandProperty);
+            RegisterPropertyDestroyer(DestroySelectStockOverrideFromFileCommandProperty);
+            RegisterPropertyDestroyer(DestroySelectStockOverrideFromEntityCommandProperty);
+            RegisterPropertyDestroyer(DestroySelectPositionCommandProperty);
+            RegisterPropertyDestroyer(DestroyShowLicenseCommandProperty);
         }
+
+        public ManagedUI.Interop.EditableStringViewModel MachineName => m_MachineName;
+
+        public ManagedUI.Interop.EditableBoolViewModel UseExternalPost => m_UseExternalPost;
+
+        public ManagedUI.Interop.EditableBoolViewModel ShowMachineHousing => m_ShowMachineHousing;
+
+        public ManagedUI.Interop.EditableBoolViewModel ShowMachineTable => m_ShowMachineTable;
+
+        public ManagedUI.Interop.EditableBoolViewModel ShowMachineHead => m_ShowMachineHead;
+
+        public ManagedUI.Interop.EditableBoolViewModel ShowMachineComponents => m_ShowMachineComponents;
+
+        public ManagedUI.Interop.EditableBoolViewModel ShowStock => m_ShowStock;
+
+        public ManagedUI.Interop.EditableBoolViewModel ShowFixtures => m_ShowFixtures;
+
+        public ManagedUI.Interop.EditableBoolViewModel EnableStockOverride => m_EnableStockOverride;
+
+        public ManagedUI.Interop.EditableStringViewModel StockOverrideDescription => m_StockOverrideDescription;
+
+        public EditablePositionViewModel PositionMachineBy => m_PositionMachineBy;
+
+        public ManagedUI.Interop.EditableDoubleViewModel X => m_X;
+
+        public ManagedUI.Interop.EditableDoubleViewModel Y => m_Y;
+
+        public ManagedUI.Interop.EditableDoubleViewModel Z => m_Z;
+
+        public ManagedUI.Interop.EditableBoolViewModel TransformIntoWcs => m_TransformIntoWcs;
+
+        public ManagedUI.Interop.EditableDoubleViewModel CurveTolerance => m_CurveTolerance;
+
+        public ManagedUI.Interop.EditableDoubleViewModel ToolTolerance => m_ToolTolerance;
+
+        public ManagedUI.Interop.EditableDoubleViewModel WorkpieceTolerance => m_WorkpieceTolerance;
+
+        public ManagedUI.Interop.EditableDoubleViewModel MachineTolerance => m_MachineTolerance;
+
+        public EditableThreadRenderingViewModel RenderThreadsAs => m_RenderThreadsAs;
+
+        public ManagedUI.Interop.EditableBoolViewModel UseCompensation => m_UseCompensation;
+
+        public ManagedUI.Interop.EditableBoolViewModel IsToolCenterPointControlEnabled => m_IsToolCenterPointControlEnabled;
+
+        public ManagedUI.Interop.EditableDoubleViewModel MaximumDistance => m_MaximumDistance;
+
+        public ManagedUI.Interop.EditableDoubleViewModel MaximumAngleChange => m_MaximumAngleChange;
 
         /// <summary>
         /// Numeric values are fixed at 0 and 1, so reordering or renumbering the members changes

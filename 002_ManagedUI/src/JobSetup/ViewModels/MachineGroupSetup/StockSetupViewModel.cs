@@ -18,7 +18,115 @@ namespace JobSetup.ViewModels.MachineGroupSetup
 		public unsafe StockSetupViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.IStockSetup* model)
 			: base(model, null)
 		{
+			AssignStockReferences(ref m_StockReferences, global::ManagedUI.Interop.NativeBridge.Child<global::Cnc.JobSetup.MachineGroupSetup.Observable.IStockReferenceCollection>(model, "StockReferences"));
+			((global::System.Collections.Specialized.INotifyCollectionChanged)m_StockReferences).CollectionChanged += OnStockReferencesCollectionChanged;
+			OnStockReferencesCollectionChanged(m_StockReferences, null);
+			m_OriginX = new EditableDoubleViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "OriginX"));
+			m_OriginY = new EditableDoubleViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "OriginY"));
+			m_OriginZ = new EditableDoubleViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "OriginZ"));
+			m_RectangularStockAnchor = new EditableRectangularStockAnchorTypeViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::Cnc.JobSetup.MachineGroupSetup.Observable.IStockSetup.IEditableRectangularStockAnchorType>(model, "RectangularStockAnchor"));
+			m_CylindricalStockAnchor = new EditableCylindricalStockAnchorTypeViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::Cnc.JobSetup.MachineGroupSetup.Observable.IStockSetup.IEditableCylindricalStockAnchorType>(model, "CylindricalStockAnchor"));
+			m_CylindricalAxis = new EditableCylinderAxisViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::Cnc.JobSetup.MachineGroupSetup.Observable.IStockSetup.IEditableCylinderAxis>(model, "CylindricalAxis"));
+			m_RectangularLength = new EditableDoubleViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "RectangularLength"));
+			m_RectangularWidth = new EditableDoubleViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "RectangularWidth"));
+			m_RectangularHeight = new EditableDoubleViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "RectangularHeight"));
+			m_CylindricalRadius = new EditableDoubleViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "CylindricalRadius"));
+			m_CylindricalHeight = new EditableDoubleViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "CylindricalHeight"));
+			m_ArrowValues = new EditableArrowValueTypeViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::Cnc.JobSetup.MachineGroupSetup.Observable.IStockSetup.IEditableArrowValueType>(model, "ArrowValues"));
+			m_BothDirections = new EditableBoolViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "BothDirections"));
+			m_PlaneReferences = new PlaneReferenceViewModelCollection();
+			m_Distance = new EditableDoubleViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "Distance"));
+			m_Tolerance = new EditableDoubleViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "Tolerance"));
+			m_ShowWireframeEntities = new EditableBoolViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "ShowWireframeEntities"));
+			m_ShowStockPlane = new EditableBoolViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "ShowStockPlane"));
+			m_EngineeringInformation = new EngineeringInformationViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "EngineeringInformation"));
+			m_StockColor = new EditableColorViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "StockColor"));
+			m_SetAsActiveStockCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "SetAsActiveStockCommand");
+			m_AddRectangularCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "AddRectangularCommand");
+			m_AddCylindricalCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "AddCylindricalCommand");
+			m_AddFromTwoCornersCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "AddFromTwoCornersCommand");
+			m_AddFromBoundingBoxCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "AddFromBoundingBoxCommand");
+			m_AddFromFileCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "AddFromFileCommand");
+			m_AddFromSelectionCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "AddFromSelectionCommand");
+			m_EditSelectionCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "EditSelectionCommand");
+			m_SelectStockGraphicsCoordinateCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "SelectStockGraphicsCoordinateCommand");
+			m_CreateNewPlaneCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "CreateNewPlaneCommand");
+			m_RemoveAllCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "RemoveAllCommand");
+			m_RemoveCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "RemoveCommand");
+			m_SelectStockColorCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "SelectStockColorCommand");
+			RegisterPropertyDestroyer(DestroyStockReferencesProperty);
+			RegisterPropertyDestroyer(DestroyOriginXProperty);
+			RegisterPropertyDestroyer(DestroyOriginYProperty);
+			RegisterPropertyDestroyer(DestroyOriginZProperty);
+			RegisterPropertyDestroyer(DestroyRectangularStockAnchorProperty);
+			RegisterPropertyDestroyer(DestroyCylindricalStockAnchorProperty);
+			RegisterPropertyDestroyer(DestroyCylindricalAxisProperty);
+			RegisterPropertyDestroyer(DestroyRectangularLengthProperty);
+			RegisterPropertyDestroyer(DestroyRectangularWidthProperty);
+			RegisterPropertyDestroyer(DestroyRectangularHeightProperty);
+			RegisterPropertyDestroyer(DestroyCylindricalRadiusProperty);
+			RegisterPropertyDestroyer(DestroyCylindricalHeightProperty);
+			RegisterPropertyDestroyer(DestroyArrowValuesProperty);
+			RegisterPropertyDestroyer(DestroyBothDirectionsProperty);
+			RegisterPropertyDestroyer(DestroyPlaneReferencesProperty);
+			RegisterPropertyDestroyer(DestroyDistanceProperty);
+			RegisterPropertyDestroyer(DestroyToleranceProperty);
+			RegisterPropertyDestroyer(DestroyShowWireframeEntitiesProperty);
+			RegisterPropertyDestroyer(DestroyShowStockPlaneProperty);
+			RegisterPropertyDestroyer(DestroyEngineeringInformationProperty);
+			RegisterPropertyDestroyer(DestroyStockColorProperty);
+			RegisterPropertyDestroyer(DestroySetAsActiveStockCommandProperty);
+			RegisterPropertyDestroyer(DestroyAddRectangularCommandProperty);
+			RegisterPropertyDestroyer(DestroyAddCylindricalCommandProperty);
+			RegisterPropertyDestroyer(DestroyAddFromTwoCornersCommandProperty);
+			RegisterPropertyDestroyer(DestroyAddFromBoundingBoxCommandProperty);
+			RegisterPropertyDestroyer(DestroyAddFromFileCommandProperty);
+			RegisterPropertyDestroyer(DestroyAddFromSelectionCommandProperty);
+			RegisterPropertyDestroyer(DestroyEditSelectionCommandProperty);
+			RegisterPropertyDestroyer(DestroySelectStockGraphicsCoordinateCommandProperty);
+			RegisterPropertyDestroyer(DestroyCreateNewPlaneCommandProperty);
+			RegisterPropertyDestroyer(DestroyRemoveAllCommandProperty);
+			RegisterPropertyDestroyer(DestroyRemoveCommandProperty);
+			RegisterPropertyDestroyer(DestroySelectStockColorCommandProperty);
 		}
+
+		public EditableDoubleViewModel OriginX => m_OriginX;
+
+		public EditableDoubleViewModel OriginY => m_OriginY;
+
+		public EditableDoubleViewModel OriginZ => m_OriginZ;
+
+		public EditableRectangularStockAnchorTypeViewModel RectangularStockAnchor => m_RectangularStockAnchor;
+
+		public EditableCylindricalStockAnchorTypeViewModel CylindricalStockAnchor => m_CylindricalStockAnchor;
+
+		public EditableCylinderAxisViewModel CylindricalAxis => m_CylindricalAxis;
+
+		public EditableDoubleViewModel RectangularLength => m_RectangularLength;
+
+		public EditableDoubleViewModel RectangularWidth => m_RectangularWidth;
+
+		public EditableDoubleViewModel RectangularHeight => m_RectangularHeight;
+
+		public EditableDoubleViewModel CylindricalRadius => m_CylindricalRadius;
+
+		public EditableDoubleViewModel CylindricalHeight => m_CylindricalHeight;
+
+		public EditableArrowValueTypeViewModel ArrowValues => m_ArrowValues;
+
+		public EditableBoolViewModel BothDirections => m_BothDirections;
+
+		public EditableDoubleViewModel Distance => m_Distance;
+
+		public EditableDoubleViewModel Tolerance => m_Tolerance;
+
+		public EditableBoolViewModel ShowWireframeEntities => m_ShowWireframeEntities;
+
+		public EditableBoolViewModel ShowStockPlane => m_ShowStockPlane;
+
+		public EngineeringInformationViewModel EngineeringInformation => m_EngineeringInformation;
+
+		public EditableColorViewModel StockColor => m_StockColor;
 
 		bool m_IsDisposed;
 
