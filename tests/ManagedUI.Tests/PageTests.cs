@@ -1,0 +1,202 @@
+using System.Collections.Specialized;
+using System.Drawing;
+using System.Linq;
+using Cnc.IRP2.JobSetup.MachineGroupSetup;
+using Cnc.JobSetup.MachineGroupSetup.Observable;
+using Host;
+using JobSetup.ViewModels;
+using JobSetup.ViewModels.MachineGroupSetup;
+using ManagedUI.Interop;
+using Xunit;
+
+public unsafe class PageTests
+{
+   private readonly Model m_Group = MachineGroupBuilder.Build();
+
+   private static object HostValue(Model model, string name) => ((Value)model[name]).Get();
+
+   private static int Runs(Model model, string command) => ((Command)model[command]).Runs;
+
+   [Fact]
+   public void MasterModelReferencesFollowTheHost()
+   {
+      Model master = m_Group["MasterModel"];
+      Collection references = (Collection)master["MasterModelReferences"];
+      MasterModelViewModel page = new MasterModelViewModel(master.As<IMasterModel>());
+      Assert.False(page.IsMasterModelDefined);
+
+      page.AddFromLevelCommand.Execute(null);
+      page.AddFromSelectionCommand.Execute(null);
+      references.Insert(1, new Model("Inserted"));
+      Assert.Equal(new[] { "Level 1", "Inserted", "Selection 2" }, page.MasterModelReferences.Select(r => Model.Of(r.RawNativeModel).Name));
+      Assert.True(page.IsMasterModelDefined);
+
+      Model removed = references.Items[1];
+      page.RemoveCommand.Execute(page.MasterModelReferences[1]);
+      Assert.Equal(2, references.Count);
+      Assert.Equal(0, removed.HeldReferences);
+      page.RemoveAllCommand.Execute(null);
+      Assert.Empty(page.MasterModelReferences);
+      Assert.False(page.IsMasterModelDefined);
+
+      Settings.Values["Color"] = Color.Red;
+      page.PreviewSettings.SelectModelColorCommand.Execute(null);
+      Assert.Equal(Color.Red, page.PreviewSettings.ModelColor.Value);
+      Assert.Equal("Steel", page.EngineeringInformation.MaterialName.Value);
+      Assert.True(page.EngineeringInformation.CanEditMaterial);
+
+      page.Dispose();
+      Assert.Equal(0, master.HeldReferences);
+   }
+
+   [Fact]
+   public void TornDownCollectionDropsChangeEvents()
+   {
+      Collection references = (Collection)m_Group["MasterModel"]["MasterModelReferences"];
+      MasterModelReferenceViewModelCollection collection = new MasterModelReferenceViewModelCollection(references.As<IMasterModelReferenceCollection>());
+      int events = 0;
+      ((INotifyCollectionChanged)collection).CollectionChanged += (sender, e) => events++;
+      references.Insert(0, new Model("Part"));
+      collection.Dispose();
+      references.Insert(1, new Model("Late"));
+      Assert.Equal(1, events);
+      Assert.Single(collection);
+      Assert.Equal(0, references.HeldReferences);
+   }
+
+   [Fact]
+   public void StockSetupCommandsReachTheHost()
+   {
+      Model stock = m_Group["StockSetup"];
+      using StockSetupViewModel page = new StockSetupViewModel(stock.As<IStockSetup>());
+      page.AddRectangularCommand.Execute(null);
+      page.AddCylindricalCommand.Execute(null);
+      page.AddFromTwoCornersCommand.Execute(null);
+      page.AddFromBoundingBoxCommand.Execute(null);
+      page.AddFromFileCommand.Execute(null);
+      page.AddFromSelectionCommand.Execute(null);
+      Assert.Equal(new[] { "Rectangular", "Cylindrical", "Rectangular", "Rectangular", "File", "Selection" }, page.StockReferences.Select(r => r.DefineStockBy.ToString()));
+      Assert.Equal(StockReferenceViewModel.Source.Rectangular, page.StockSource);
+
+      page.RemoveCommand.Execute(page.StockReferences[0]);
+      Assert.Equal(StockReferenceViewModel.Source.Cylindrical, page.StockSource);
+      page.SetAsActiveStockCommand.Execute(page.StockReferences[1]);
+      Assert.Equal(new[] { false, true, false, false, false }, ((Collection)stock["StockReferences"]).Items.Select(r => (bool)HostValue(r, "IsActive")));
+      page.StockReferences[2].RenameCommand.Execute(null);
+      Assert.True(page.StockReferences[2].IsEditingName.Value);
+
+      page.CreateNewPlaneCommand.Execute(null);
+      page.SelectStockGraphicsCoordinateCommand.Execute(null);
+      Assert.Equal(1, ((Collection)stock["Planes"]).Count);
+      Assert.Equal(1, Runs(stock, "SelectStockGraphicsCoordinateCommand"));
+      page.RemoveAllCommand.Execute(null);
+      Assert.Equal(StockReferenceViewModel.Source.Undefined, page.StockSource);
+   }
+
+   [Fact]
+   public void WorkholdingTreeMirrorsTheHost()
+   {
+      Model workholding = m_Group["Workholding"];
+      WorkholdingViewModel page = new WorkholdingViewModel(workholding.As<IWorkholding>());
+      FixtureReferenceViewModel vise = page.RootGroup.Children[0];
+      Assert.Equal(new[] { "Vise", "Clamp" }, page.RootGroup.Children.Select(f => Model.Of(f.RawNativeModel).Name));
+      Assert.Equal(2, vise.Children.Count);
+
+      Model hostVise = ((Collection)workholding["RootGroup"]["Children"]).Items[0];
+      ((Value)hostVise["IsActive"]).Set(true);
+      Assert.True(vise.IsActive.Value);
+      vise.IsSelected = true;
+      vise.IsExpanded.Value = true;
+      Assert.True((bool)HostValue(hostVise, "IsSelected"));
+      Assert.True((bool)HostValue(hostVise, "IsExpanded"));
+
+      page.Dispose();
+      Assert.Equal(0, workholding.HeldReferences);
+   }
+
+   [Fact]
+   public void MachineSelectCommandReachesHostAndPage()
+   {
+      Model machine = m_Group["Machine"];
+      MachineViewModel page = new MachineViewModel(machine.As<StandardLayouts.NativeTarget>());
+      Settings.Values["SelectedPath"] = "/out/programs";
+      page.SelectNCOutputFolderCommand.Execute(null);
+      Assert.Equal("programs", page.NCOutputFolder.Value);
+      Assert.Equal("/out/programs", page.NCOutputFolderFull.Value);
+      Assert.Equal("/out/programs", HostValue(machine, "NCOutputFolderFull"));
+
+      page.Comment.Value = "first op";
+      page.Comment.EnterKeyCommand.Execute(null);
+      Assert.Equal("first op", HostValue(machine, "Comment"));
+      page.Dispose();
+      Assert.Equal(0, machine.HeldReferences);
+   }
+
+   [Fact]
+   public void SimulationAndSafetyZoneFollowTheHost()
+   {
+      Model simulation = m_Group["Simulation"];
+      Model zone = m_Group["SafetyZone"];
+      SimulationViewModel page = new SimulationViewModel(simulation.As<ISimulation>());
+      SafetyZoneViewModel safety = new SafetyZoneViewModel(zone.As<StandardLayouts.NativeTarget>());
+      Assert.Equal(2, page.MachineReferences.Count);
+
+      page.PositionMachineBy.AssignValueCommand.Execute("Manual");
+      Assert.Equal(SimulationViewModel.Position.Manual, (SimulationViewModel.Position)HostValue(simulation, "PositionMachineBy"));
+      page.RenderThreadsAs.AssignValueCommand.Execute("Simple");
+      Assert.Equal(SimulationViewModel.ThreadRendering.Simple, page.RenderThreadsAs.Value);
+      Settings.Values["Position"] = new[] { 1.0, 2.0, 3.0 };
+      page.SelectPositionCommand.Execute(null);
+      Assert.Equal(3.0, page.Z.Value);
+      Settings.Values["Entity"] = "Solid 4";
+      page.SelectStockOverrideFromEntityCommand.Execute(null);
+      Assert.Equal("Solid 4", page.StockOverrideDescription.Value);
+      page.ShowLicenseCommand.Execute(null);
+      Assert.Equal(1, Runs(simulation, "ShowLicenseCommand"));
+
+      using (StockModelReferenceViewModel stockModel = new StockModelReferenceViewModel((IObservableModelProxy*)((Collection)simulation["StockModelReferences"]).Items[0].Proxy)) {
+         Assert.Equal("Stock model 1", Model.Of(stockModel.RawNativeModel).Name);
+      }
+
+      Assert.Equal(new[] { SafetyZoneViewModel.RotationAxis.FiveAxis, SafetyZoneViewModel.RotationAxis.X, SafetyZoneViewModel.RotationAxis.Y, SafetyZoneViewModel.RotationAxis.Z }, safety.RotationAxes);
+      safety.AxisOfRotation.AssignValueCommand.Execute("Y");
+      Assert.Equal(SafetyZoneViewModel.RotationAxis.Y, (SafetyZoneViewModel.RotationAxis)HostValue(zone, "AxisOfRotation"));
+      safety.OpenSafetyZoneCommand.Execute(null);
+      Assert.Equal(1, Runs(zone, "OpenSafetyZoneCommand"));
+
+      page.Dispose();
+      safety.Dispose();
+      Assert.Equal(0, m_Group.HeldReferences);
+   }
+
+   [Fact]
+   public void MaterialDialogsFollowTheHost()
+   {
+      Model materialModal = m_Group["MaterialModal"];
+      Model listModal = m_Group["MaterialListModal"];
+      MaterialModalContentViewModel dialog = new MaterialModalContentViewModel(materialModal.As<IMaterialModal>());
+      MaterialModalViewModel material = dialog.TypedContent;
+      Assert.Equal("Carbon steel", material.MaterialDescription.Value);
+      Assert.Equal(MaterialModalViewModel.ISOGroupValue.P, material.ValueOfISOGroup.Value);
+      Assert.Equal(4, material.HardnessUnits.Count());
+      material.UnitOfHardness.AssignValueCommand.Execute("HRB");
+      Assert.Equal(MaterialModalViewModel.HardnessUnit.HRB, (MaterialModalViewModel.HardnessUnit)HostValue(materialModal, "UnitOfHardness"));
+
+      MaterialListModalViewModel list = new MaterialListModalViewModel(listModal.As<IMaterialListModal>());
+      Assert.Equal(3, list.Materials.Count);
+      list.ListSource.AssignValueCommand.Execute("millCurrent");
+      Assert.Single(list.Materials);
+      Settings.Values["Material"] = "Copper";
+      list.AddMaterialCommand.Execute(null);
+      list.SelectionChangedCommand.Execute(list.Materials[1]);
+      Assert.Equal("Copper", ((Collection)listModal["Materials"]).Selected.Name);
+      list.EditMaterialCommand.Execute(list.Materials[1]);
+      Assert.Equal("Copper", material.MaterialName.Value);
+      list.RemoveMaterialCommand.Execute(list.Materials[0]);
+      Assert.Equal(new[] { "Copper" }, list.Materials.Select(m => Model.Of(m.RawNativeModel).Name));
+
+      dialog.Dispose();
+      list.Dispose();
+      Assert.Equal(0, m_Group.HeldReferences);
+   }
+}
