@@ -46,7 +46,12 @@ internal static unsafe class Program
       page.RectangularLength.Value = 120;
       page.RectangularLength.EnterKeyCommand.Execute(null);
       page.RectangularStockAnchor.AssignValueCommand.Execute("BottomLeftFront");
-      Show("host length and anchor after edit", ((Value)s_Group["StockSetup"]["RectangularLength"]).Get() + ", " + page.RectangularStockAnchor.Value);
+      page.CylindricalStockAnchor.AssignValueCommand.Execute("Bottom");
+      page.CylindricalAxis.AssignValueCommand.Execute("X");
+      page.ArrowValues.AssignValueCommand.Execute("Absolute");
+      page.ShowStockPlane.Value = true;
+      Model host = s_Group["StockSetup"];
+      Show("host after edits", string.Join(", ", new[] { "RectangularLength", "RectangularStockAnchor", "CylindricalStockAnchor", "CylindricalAxis", "ArrowValues", "ShowStockPlane" }.Select(name => name + " " + ((Value)host[name]).Get())));
       page.AddCylindricalCommand.Execute(null);
       page.AddFromFileCommand.Execute(null);
       Show("references", string.Join(", ", page.StockReferences.Select(r => r.Name.Value + " (" + r.DefineStockBy + ")")) + "; stock source " + page.StockSource);
@@ -85,6 +90,11 @@ internal static unsafe class Program
       Settings.Values["SelectedPath"] = "/libraries/inch.tooldb";
       page.SelectToolLibraryFileCommand.Execute(null);
       Show("tool library after select", page.ToolLibraryFilePath.Value + " (" + page.ToolLibraryFilePathFull.Value + ")");
+      page.Comment.Value = "roughing";
+      page.Comment.EnterKeyCommand.Execute(null);
+      page.ProgramNumberDefault.Value = 1000;
+      page.ProgramNumberDefault.EnterKeyCommand.Execute(null);
+      Show("host comment, program number", ((Value)s_Group["Machine"]["Comment"]).Get() + ", " + ((Value)s_Group["Machine"]["ProgramNumberDefault"]).Get());
    }
 
    private static void SimulationPage()
@@ -96,10 +106,14 @@ internal static unsafe class Program
       page.CurveTolerance.Value = 0.005;
       page.CurveTolerance.EnterKeyCommand.Execute(null);
       page.PositionMachineBy.AssignValueCommand.Execute("Manual");
+      page.RenderThreadsAs.AssignValueCommand.Execute("Simple");
+      zone.Shape.AssignValueCommand.Execute("Cylindrical");
+      zone.AxisOfRotation.AssignValueCommand.Execute("Y");
       Settings.Values["StockModel"] = 0;
       page.SelectStockOverrideFromStockModelCommand.Execute(null);
       Show("curve tolerance, position, stock override", page.CurveTolerance.Value + ", " + page.PositionMachineBy.Value + ", " + page.StockOverrideDescription.Value);
-      Show("safety zone shape, axes", zone.Shape.Value + ", " + string.Join(" ", zone.RotationAxes));
+      Show("threads rendered", page.RenderThreadsAs.Value);
+      Show("safety zone shape, axis, axes", zone.Shape.Value + ", " + zone.AxisOfRotation.Value + ", " + string.Join(" ", zone.RotationAxes));
    }
 
    private static void MaterialDialogs()

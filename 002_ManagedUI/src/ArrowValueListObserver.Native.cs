@@ -1,10 +1,6 @@
-// Native half of the handles in ArrowValueListObserver.cs: the constructor over the target, and the destroy and
-// finalize pair, which both reset and free the record.
-using ManagedUI.Interop;
+// Native half of the handles in ArrowValueListObserver.cs: the constructor over the target, and the
+// destroy and finalize pair, which both reset and free the record.
 using StandardLayouts;
-using System.Runtime.ExceptionServices;
-using System.Runtime.InteropServices;
-using System;
 
 public sealed partial class ArrowValueListObserver
 {

@@ -1,10 +1,7 @@
-// Native half of the handles in ArrowValueObserver.cs: the constructor over the target, and the destroy and
-// finalize pair, which both reset and free the record.
+// Native half of the handles in ArrowValueObserver.cs: the constructor over the target, and the
+// destroy and finalize pair, which both reset and free the record.
 using IEditableArrowValueType = Cnc.JobSetup.MachineGroupSetup.Observable.IStockSetup.IEditableArrowValueType;
 using StandardLayouts;
-using System.Runtime.ExceptionServices;
-using System.Runtime.InteropServices;
-using System;
 
 public sealed partial class ArrowValueObserver
 {

@@ -1,6 +1,6 @@
-// Native half of the handles in Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialReferenceCollection.IStringMaterialReferenceCollection.NativeRecentValuesHandle.cs: the constructor over the target, and the destroy and
-// finalize pair, which both reset and free the record.
-using System;
+// Native half of the handles in Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialReferenceCollect
+// ion.IStringMaterialReferenceCollection.NativeRecentValuesHandle.cs: the constructor over the
+// target, and the destroy and finalize pair, which both reset and free the record.
 
 public sealed partial class NativeRecentValuesHandle
 {

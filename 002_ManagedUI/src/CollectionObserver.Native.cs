@@ -1,7 +1,6 @@
-// Native half of the handles in CollectionObserver.cs: the constructor over the target, and the destroy and
-// finalize pair, which both reset and free the record.
+// Native half of the handles in CollectionObserver.cs: the constructor over the target, and the
+// destroy and finalize pair, which both reset and free the record.
 using IEditableThreadRendering = Cnc.JobSetup.MachineGroupSetup.Observable.ISimulation.IEditableThreadRendering;
-using System;
 
 public sealed partial class NativeModelReference2
 {

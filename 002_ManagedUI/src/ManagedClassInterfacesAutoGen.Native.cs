@@ -1,11 +1,7 @@
-// Native half of the handles in ManagedClassInterfacesAutoGen.cs: the constructor over the target, and the destroy and
-// finalize pair, which both reset and free the record.
+// Native half of the handles in ManagedClassInterfacesAutoGen.cs: the constructor over the target,
+// and the destroy and finalize pair, which both reset and free the record.
 using Cnc.JobSetup.MachineGroupSetup.Observable;
-using ManagedUI.Interop;
 using StandardLayouts;
-using System.Runtime.CompilerServices;
-using System.Runtime.ExceptionServices;
-using System;
 
 public sealed partial class SimulationHandle
 {

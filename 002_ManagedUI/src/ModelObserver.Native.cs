@@ -1,11 +1,6 @@
-// Native half of the handles in ModelObserver.cs: the constructor over the target, and the destroy and
-// finalize pair, which both reset and free the record.
-using ManagedUI.Interop;
+// Native half of the handles in ModelObserver.cs: the constructor over the target, and the destroy
+// and finalize pair, which both reset and free the record.
 using StandardLayouts;
-using System.Runtime.CompilerServices;
-using System.Runtime.ExceptionServices;
-using System.Runtime.InteropServices;
-using System;
 
 public sealed partial class ModelObserver
 {

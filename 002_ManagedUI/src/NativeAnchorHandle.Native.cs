@@ -1,10 +1,6 @@
-// Native half of the handles in NativeAnchorHandle.cs: the constructor over the target, and the destroy and
-// finalize pair, which both reset and free the record.
+// Native half of the handles in NativeAnchorHandle.cs: the constructor over the target, and the
+// destroy and finalize pair, which both reset and free the record.
 using IEditableCylindricalStockAnchorType = Cnc.JobSetup.MachineGroupSetup.Observable.IStockSetup.IEditableCylindricalStockAnchorType;
-using System.Runtime.CompilerServices;
-using System.Runtime.ExceptionServices;
-using System.Runtime.InteropServices;
-using System;
 
 public sealed partial class NativeAnchorHandle
 {

@@ -1,8 +1,5 @@
-// Native half of the handles in NativeCursor.cs: the constructor over the target, and the destroy and
-// finalize pair, which both reset and free the record.
-using StandardLayouts;
-using System.Runtime.ExceptionServices;
-using System;
+// Native half of the handles in NativeCursor.cs: the constructor over the target, and the destroy
+// and finalize pair, which both reset and free the record.
 
 public sealed partial class NativeCursor
 {

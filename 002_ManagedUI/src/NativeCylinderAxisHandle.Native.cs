@@ -1,10 +1,6 @@
-// Native half of the handles in NativeCylinderAxisHandle.cs: the constructor over the target, and the destroy and
-// finalize pair, which both reset and free the record.
+// Native half of the handles in NativeCylinderAxisHandle.cs: the constructor over the target, and
+// the destroy and finalize pair, which both reset and free the record.
 using IEditableCylinderAxis = Cnc.JobSetup.MachineGroupSetup.Observable.IStockSetup.IEditableCylinderAxis;
-using System.Runtime.CompilerServices;
-using System.Runtime.ExceptionServices;
-using System.Runtime.InteropServices;
-using System;
 
 public sealed partial class NativeCylinderAxisHandle
 {

@@ -1,10 +1,5 @@
-// Native half of the handles in NativeCylindricalValuesObserver.cs: the constructor over the target, and the destroy and
-// finalize pair, which both reset and free the record.
-using ManagedUI.Interop;
-using System.Runtime.CompilerServices;
-using System.Runtime.ExceptionServices;
-using System.Runtime.InteropServices;
-using System;
+// Native half of the handles in NativeCylindricalValuesObserver.cs: the constructor over the
+// target, and the destroy and finalize pair, which both reset and free the record.
 
 public sealed partial class NativeCylindricalValuesObserver
 {

@@ -1,7 +1,5 @@
-// Native half of the handles in NativeHandles.cs: the constructor over the target, and the destroy and
-// finalize pair, which both reset and free the record.
-using System.Runtime.CompilerServices;
-using System;
+// Native half of the handles in NativeHandles.cs: the constructor over the target, and the destroy
+// and finalize pair, which both reset and free the record.
 
 public sealed partial class NativeMasterModelHandle
 {

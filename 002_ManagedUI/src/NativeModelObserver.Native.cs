@@ -1,8 +1,6 @@
-// Native half of the handles in NativeModelObserver.cs: the constructor over the target, and the destroy and
-// finalize pair, which both reset and free the record.
+// Native half of the handles in NativeModelObserver.cs: the constructor over the target, and the
+// destroy and finalize pair, which both reset and free the record.
 using StandardLayouts;
-using System.Runtime.ExceptionServices;
-using System;
 
 public sealed partial class NativeModelObserver
 {

@@ -1,9 +1,5 @@
-// Native half of the handles in NativePointerHandles.cs: the constructor over the target, and the destroy and
-// finalize pair, which both reset and free the record.
-using System.Runtime.CompilerServices;
-using System.Runtime.ExceptionServices;
-using System.Runtime.InteropServices;
-using System;
+// Native half of the handles in NativePointerHandles.cs: the constructor over the target, and the
+// destroy and finalize pair, which both reset and free the record.
 
 public sealed partial class ShapeTypeHandle
 {

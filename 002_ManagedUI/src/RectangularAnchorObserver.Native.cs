@@ -1,10 +1,7 @@
-// Native half of the handles in RectangularAnchorObserver.cs: the constructor over the target, and the destroy and
-// finalize pair, which both reset and free the record.
+// Native half of the handles in RectangularAnchorObserver.cs: the constructor over the target, and
+// the destroy and finalize pair, which both reset and free the record.
 using IEditableRectangularStockAnchorType = Cnc.JobSetup.MachineGroupSetup.Observable.IStockSetup.IEditableRectangularStockAnchorType;
 using StandardLayouts;
-using System.Runtime.ExceptionServices;
-using System.Runtime.InteropServices;
-using System;
 
 public sealed partial class RectangularAnchorObserver
 {

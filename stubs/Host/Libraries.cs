@@ -1,5 +1,5 @@
 // Stand-in for the maker's non-WPF libraries that the panel names (QuameFen.MVVM,
-// MCCoreBase.ViewModels.Planes, Cnc.IRP2.JobSetup.MachineGroupSetup): only the members it calls.
+// MCCoreBase.ViewModels.Planes): only the members it calls.
 using System;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
@@ -44,8 +44,4 @@ namespace MCCoreBase.ViewModels.Planes
    {
       public void Dispose() => Clear();
    }
-}
-
-namespace Cnc.IRP2.JobSetup.MachineGroupSetup
-{
 }

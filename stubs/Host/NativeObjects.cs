@@ -18,7 +18,9 @@ namespace Host
       {
          IntPtr* native = (IntPtr*)NativeMemory.AllocZeroed((nuint)Math.Max(sizeof(T), sizeof(IntPtr)));
          *native = GCHandle.ToIntPtr(GCHandle.Alloc(target));
-         s_References[(IntPtr)native] = 0;
+         lock (s_References) {
+            s_References[(IntPtr)native] = 0;
+         }
          return (T*)native;
       }
 
@@ -34,32 +36,39 @@ namespace Host
 
       public static int References(void* native)
       {
-         return s_References.TryGetValue((IntPtr)native, out int count) ? count : 0;
+         lock (s_References) {
+            return s_References.TryGetValue((IntPtr)native, out int count) ? count : 0;
+         }
       }
 
       public static void AddRef(void* native)
       {
          if (native != null) {
-            s_References[(IntPtr)native] = References(native) + 1;
+            lock (s_References) {
+               s_References[(IntPtr)native] = References(native) + 1;
+            }
          }
       }
 
       /// <summary>
       /// Drops one reference. An object that the host does not own (an observer, a cursor) is taken
       /// off the host and freed with its last reference; the host's models live as long as the host.
+      /// A handle's finalizer may call this too, hence the lock.
       /// </summary>
       public static void Release(void* native)
       {
          if (native == null) {
             return;
          }
-         int count = References(native) - 1;
-         s_References[(IntPtr)native] = count;
-         if (count <= 0 && !(Resolve(native) is Model)) {
-            Model.Detach(native);
-            s_References.Remove((IntPtr)native);
-            GCHandle.FromIntPtr(*(IntPtr*)native).Free();
-            NativeMemory.Free(native);
+         lock (s_References) {
+            int count = References(native) - 1;
+            s_References[(IntPtr)native] = count;
+            if (count <= 0 && !(Resolve(native) is Model)) {
+               Model.Detach(native);
+               s_References.Remove((IntPtr)native);
+               GCHandle.FromIntPtr(*(IntPtr*)native).Free();
+               NativeMemory.Free(native);
+            }
          }
       }
    }

@@ -1,12 +1,6 @@
 // Native half of the handles in Change.cs: the constructor over the target, and the destroy and
 // finalize pair, which both reset and free the record.
 using ManagedUI.Interop;
-using System.Collections.Generic;
-using System.Collections;
-using System.ComponentModel;
-using System.Diagnostics;
-using System.Runtime.InteropServices;
-using System.Windows.Input;
 using System;
 
 namespace ManagedUI.Interop
@@ -182,7 +176,8 @@ namespace ManagedUI.Interop
 		}
 
 		/// <summary>
-		/// Runs the property destroyers once, then takes the observer off the host.
+		/// Runs the property destroyers once, then resets the observer, whose last reference takes it
+		/// off the host.
 		/// </summary>
 		private void __dispose()
 		{

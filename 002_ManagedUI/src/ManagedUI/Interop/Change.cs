@@ -398,12 +398,12 @@ namespace JobSetup.ViewModels.MachineGroupSetup
 		public unsafe MaterialModalViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialModal* model)
 			: base(model, null)
 		{
-			m_MaterialName = new EditableStringViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "MaterialName"));
-			m_MaterialDescription = new EditableStringViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "MaterialDescription"));
-			m_Density = new EditableDoubleViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "Density"));
-			m_Hardness = new EditableDoubleViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "Hardness"));
-			m_UnitOfHardness = new EditableHardnessUnitViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialModal.IEditableHardnessUnit>(model, "UnitOfHardness"));
-			m_ValueOfISOGroup = new EditableISOGroupValueViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialModal.IEditableISOGroupValue>(model, "ValueOfISOGroup"));
+			m_MaterialName = new EditableStringViewModel(NativeBridge.Child<StandardLayouts.NativeTarget>(model, "MaterialName"));
+			m_MaterialDescription = new EditableStringViewModel(NativeBridge.Child<StandardLayouts.NativeTarget>(model, "MaterialDescription"));
+			m_Density = new EditableDoubleViewModel(NativeBridge.Child<StandardLayouts.NativeTarget>(model, "Density"));
+			m_Hardness = new EditableDoubleViewModel(NativeBridge.Child<StandardLayouts.NativeTarget>(model, "Hardness"));
+			m_UnitOfHardness = new EditableHardnessUnitViewModel(NativeBridge.Child<Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialModal.IEditableHardnessUnit>(model, "UnitOfHardness"));
+			m_ValueOfISOGroup = new EditableISOGroupValueViewModel(NativeBridge.Child<Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialModal.IEditableISOGroupValue>(model, "ValueOfISOGroup"));
 			RegisterPropertyDestroyer(DestroyMaterialNameProperty);
 			RegisterPropertyDestroyer(DestroyMaterialDescriptionProperty);
 			RegisterPropertyDestroyer(DestroyDensityProperty);
@@ -1149,7 +1149,7 @@ namespace JobSetup.ViewModels
 	public class MaterialReferenceViewModel : ManagedUI.Interop.ObservableViewModelBase
 	{
 		public unsafe MaterialReferenceViewModel(global::IObservableModelProxy* proxy)
-			: base(global::ManagedUI.Interop.NativeBridge.ModelOf<global::Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialReference>(proxy), proxy)
+			: base(NativeBridge.ModelOf<global::Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialReference>(proxy), proxy)
 		{
 		}
 

@@ -1,10 +1,5 @@
-// The half of EditableValueViewModelBase2 that joins it to the host: its value lists, commands and the copy of the
-// host's value.
-using System.Collections.ObjectModel;
-using System.ComponentModel;
-using System.Runtime.ExceptionServices;
-using System.Windows.Input;
-using System;
+// The half of EditableValueViewModelBase2 that joins it to the host: its value lists, commands and
+// the copy of the host's value.
 
 namespace ManagedUI.Interop
 {

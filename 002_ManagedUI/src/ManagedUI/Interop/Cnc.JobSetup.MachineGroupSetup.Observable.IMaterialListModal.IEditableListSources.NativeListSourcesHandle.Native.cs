@@ -1,6 +1,6 @@
-// Native half of the handles in Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialListModal.IEditableListSources.NativeListSourcesHandle.cs: the constructor over the target, and the destroy and
+// Native half of the handles in Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialListModal.IEdita
+// bleListSources.NativeListSourcesHandle.cs: the constructor over the target, and the destroy and
 // finalize pair, which both reset and free the record.
-using System;
 
 namespace ManagedUI.Interop
 {

@@ -1,6 +1,6 @@
-// Native half of the handles in Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialListModal.IStringMaterialReferenceCollection.NativeObserverHandle2.cs: the constructor over the target, and the destroy and
-// finalize pair, which both reset and free the record.
-using System;
+// Native half of the handles in Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialListModal.IStrin
+// gMaterialReferenceCollection.NativeObserverHandle2.cs: the constructor over the target, and the
+// destroy and finalize pair, which both reset and free the record.
 
 namespace ManagedUI.Interop
 {

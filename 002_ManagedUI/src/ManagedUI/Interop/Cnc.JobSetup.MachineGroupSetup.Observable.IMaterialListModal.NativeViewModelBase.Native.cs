@@ -1,5 +1,7 @@
-// The halves of the view model bases in Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialListModal.NativeViewModelBase.cs that join them to the host: the constructor
-// over the native model and its observer, and the teardown that Dispose(bool) calls.
+// The halves of the view model bases in
+// Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialListModal.NativeViewModelBase.cs that join
+// them to the host: the constructor over the native model and its observer, and the teardown that
+// Dispose(bool) calls.
 using System;
 
 namespace ManagedUI.Interop
@@ -22,7 +24,8 @@ namespace ManagedUI.Interop
 		}
 
 		/// <summary>
-		/// Runs the property destroyers once, then takes the observer off the host.
+		/// Runs the property destroyers once, then resets the observer, whose last reference takes it
+		/// off the host.
 		/// </summary>
 		private void OnDispose()
 		{

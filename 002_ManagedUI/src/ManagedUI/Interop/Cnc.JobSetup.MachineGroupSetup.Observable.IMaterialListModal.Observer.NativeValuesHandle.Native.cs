@@ -1,6 +1,7 @@
-// Native half of the handles in Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialListModal.Observer.NativeValuesHandle.cs: the constructor over the target, and the destroy and
-// finalize pair, which both reset and free the record.
-using System;
+// Native half of the handles in
+// Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialListModal.Observer.NativeValuesHandle.cs: the
+// constructor over the target, and the destroy and finalize pair, which both reset and free the
+// record.
 
 namespace ManagedUI.Interop
 {

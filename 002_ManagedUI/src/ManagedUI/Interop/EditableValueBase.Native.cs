@@ -1,16 +1,5 @@
-// The half of EditableValueBase that joins it to the host: its value lists, commands and the copy of the
-// host's value.
-using Cnc.IRP2.JobSetup.MachineGroupSetup;
-using JobSetup.ViewModels.MachineGroupSetup;
-using QuameFen.MVVM;
-using StandardLayouts;
-using System.Collections.ObjectModel;
-using System.ComponentModel;
-using System.Diagnostics;
-using System.Runtime.ExceptionServices;
-using System.Runtime.InteropServices;
-using System.Windows.Input;
-using System;
+// The half of EditableValueBase that joins it to the host: its value lists, commands and the copy
+// of the host's value.
 using static Cnc.JobSetup.MachineGroupSetup.Observable.IStockSetup;
 
 namespace ManagedUI.Interop

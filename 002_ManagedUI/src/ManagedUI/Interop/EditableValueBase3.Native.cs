@@ -1,13 +1,5 @@
-// The half of EditableValueBase3 that joins it to the host: its value lists, commands and the copy of the
-// host's value.
-using JobSetup.ViewModels.MachineGroupSetup;
-using StandardLayouts;
-using System.Collections.ObjectModel;
-using System.ComponentModel;
-using System.Diagnostics;
-using System.Runtime.ExceptionServices;
-using System.Windows.Input;
-using System;
+// The half of EditableValueBase3 that joins it to the host: its value lists, commands and the copy
+// of the host's value.
 
 namespace ManagedUI.Interop
 {

@@ -1,14 +1,6 @@
-// The half of EditableValueViewModel that joins it to the host: its value lists, commands and the copy of the
-// host's value.
+// The half of EditableValueViewModel that joins it to the host: its value lists, commands and the
+// copy of the host's value.
 using ArrowValueType = JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.ArrowValueType;
-using StandardLayouts;
-using System.Collections.ObjectModel;
-using System.ComponentModel;
-using System.Diagnostics;
-using System.Runtime.ExceptionServices;
-using System.Runtime.InteropServices;
-using System.Windows.Input;
-using System;
 
 namespace ManagedUI.Interop
 {

@@ -16,7 +16,7 @@ namespace ManagedUI.Interop
 	/// and recent values, and writes the value back to the host on Enter.
 	/// </summary>
 	[DebuggerDisplay("{DebuggerDisplay,nq}")]
-	public class EditableValueViewModelBase<T> : NotifyingViewModelBase
+	public class EditableTypedValueViewModel<T> : NotifyingViewModelBase
 	{
 		private bool m_IsDisposed;
 		private ICommand m_EnterKeyCommand;
@@ -24,7 +24,7 @@ namespace ManagedUI.Interop
 		private readonly ModelObserver m_spStandardValuesObserver;
 		private readonly ModelObserver m_spRecentValuesObserver;
 
-		protected unsafe EditableValueViewModelBase(NativeTarget* model)
+		protected unsafe EditableTypedValueViewModel(NativeTarget* model)
 			: base(model, null)
 		{
 			Value host = HostValue;
@@ -161,12 +161,12 @@ namespace ManagedUI.Interop
 		}
 	}
 
-	public class EditableDoubleViewModel : EditableValueViewModelBase<double>
+	public class EditableDoubleViewModel : EditableTypedValueViewModel<double>
 	{
 		public unsafe EditableDoubleViewModel(NativeTarget* model) : base(model) { }
 	}
 
-	public class EditableBoolViewModel : EditableValueViewModelBase<bool?>
+	public class EditableBoolViewModel : EditableTypedValueViewModel<bool?>
 	{
 		public unsafe EditableBoolViewModel(NativeTarget* model) : base(model) { }
 
@@ -188,17 +188,17 @@ namespace ManagedUI.Interop
 		}
 	}
 
-	public class EditableStringViewModel : EditableValueViewModelBase<string>
+	public class EditableStringViewModel : EditableTypedValueViewModel<string>
 	{
 		public unsafe EditableStringViewModel(NativeTarget* model) : base(model) { }
 	}
 
-	public class EditableIntViewModel : EditableValueViewModelBase<int>
+	public class EditableIntViewModel : EditableTypedValueViewModel<int>
 	{
 		public unsafe EditableIntViewModel(NativeTarget* model) : base(model) { }
 	}
 
-	public class EditableColorViewModel : EditableValueViewModelBase<System.Drawing.Color>
+	public class EditableColorViewModel : EditableTypedValueViewModel<System.Drawing.Color>
 	{
 		public unsafe EditableColorViewModel(NativeTarget* model) : base(model) { }
 	}

@@ -1,6 +1,6 @@
-// The form of the MachineReferenceCollection constructor that SimulationViewModelBase calls: it hands
-// on to the constructor that the class has, then mirrors the host's machines with the collection
-// mechanism of ObservableModelCollection.
+// The form of the MachineReferenceCollection constructor that SimulationViewModelBase calls: it
+// hands on to the constructor that the class has, then mirrors the host's machines with the
+// collection mechanism of ObservableModelCollection.
 using System;
 
 namespace ManagedUI.Interop

@@ -157,33 +157,33 @@ namespace JobSetup.ViewModels.MachineGroupSetup
   /// </summary>
   public class SafetyZoneViewModel : ZoneViewModelBase
   {
-      public unsafe SafetyZoneViewModel(StandardLayouts.NativeTarget* model)
-          : base(model)
-      {
-         m_EnableSafetyZone = new ManagedUI.Interop.EditableBoolViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "EnableSafetyZone"));
-         m_Shape = new SafetyZoneViewModel.EditableShapeTypeViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::Cnc.JobSetup.MachineGroupSetup.Observable.ISafetyZone.IEditableShapeType>(model, "Shape"));
-         m_AxisOfRotation = new SafetyZoneViewModel.EditableRotationAxisViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::Cnc.JobSetup.MachineGroupSetup.Observable.ISafetyZone.IEditableRotationAxis>(model, "AxisOfRotation"));
-         m_AngleStep = new ManagedUI.Interop.EditableDoubleViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "AngleStep"));
-         m_FeedRate = new ManagedUI.Interop.EditableDoubleViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "FeedRate"));
-         m_OpenSafetyZoneCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "OpenSafetyZoneCommand");
-         RegisterPropertyDestroyer(DestroyEnableSafetyZoneProperty);
-         RegisterPropertyDestroyer(DestroyShapeProperty);
-         RegisterPropertyDestroyer(DestroyAxisOfRotationProperty);
-         RegisterPropertyDestroyer(DestroyAngleStepProperty);
-         RegisterPropertyDestroyer(DestroyFeedRateProperty);
-         RegisterPropertyDestroyer(DestroyOpenSafetyZoneCommandProperty);
-         RotationAxes = (RotationAxis[])Enum.GetValues(typeof(RotationAxis));
-      }
+    public unsafe SafetyZoneViewModel(StandardLayouts.NativeTarget* model)
+      : base(model)
+    {
+      m_EnableSafetyZone = new ManagedUI.Interop.EditableBoolViewModel(NativeBridge.Child<StandardLayouts.NativeTarget>(model, "EnableSafetyZone"));
+      m_Shape = new SafetyZoneViewModel.EditableShapeTypeViewModel(NativeBridge.Child<Cnc.JobSetup.MachineGroupSetup.Observable.ISafetyZone.IEditableShapeType>(model, "Shape"));
+      m_AxisOfRotation = new SafetyZoneViewModel.EditableRotationAxisViewModel(NativeBridge.Child<Cnc.JobSetup.MachineGroupSetup.Observable.ISafetyZone.IEditableRotationAxis>(model, "AxisOfRotation"));
+      m_AngleStep = new ManagedUI.Interop.EditableDoubleViewModel(NativeBridge.Child<StandardLayouts.NativeTarget>(model, "AngleStep"));
+      m_FeedRate = new ManagedUI.Interop.EditableDoubleViewModel(NativeBridge.Child<StandardLayouts.NativeTarget>(model, "FeedRate"));
+      m_OpenSafetyZoneCommand = NativeBridge.HostCommand(model, "OpenSafetyZoneCommand");
+      RegisterPropertyDestroyer(DestroyEnableSafetyZoneProperty);
+      RegisterPropertyDestroyer(DestroyShapeProperty);
+      RegisterPropertyDestroyer(DestroyAxisOfRotationProperty);
+      RegisterPropertyDestroyer(DestroyAngleStepProperty);
+      RegisterPropertyDestroyer(DestroyFeedRateProperty);
+      RegisterPropertyDestroyer(DestroyOpenSafetyZoneCommandProperty);
+      RotationAxes = (RotationAxis[])Enum.GetValues(typeof(RotationAxis));
+    }
 
-      public ManagedUI.Interop.EditableBoolViewModel EnableSafetyZone => m_EnableSafetyZone;
+    public ManagedUI.Interop.EditableBoolViewModel EnableSafetyZone => m_EnableSafetyZone;
 
-      public SafetyZoneViewModel.EditableShapeTypeViewModel Shape => m_Shape;
+    public SafetyZoneViewModel.EditableShapeTypeViewModel Shape => m_Shape;
 
-      public SafetyZoneViewModel.EditableRotationAxisViewModel AxisOfRotation => m_AxisOfRotation;
+    public SafetyZoneViewModel.EditableRotationAxisViewModel AxisOfRotation => m_AxisOfRotation;
 
-      public ManagedUI.Interop.EditableDoubleViewModel AngleStep => m_AngleStep;
+    public ManagedUI.Interop.EditableDoubleViewModel AngleStep => m_AngleStep;
 
-      public ManagedUI.Interop.EditableDoubleViewModel FeedRate => m_FeedRate;
+    public ManagedUI.Interop.EditableDoubleViewModel FeedRate => m_FeedRate;
 
     private bool m_IsDisposed;
 
@@ -218,10 +218,10 @@ namespace JobSetup.ViewModels.MachineGroupSetup
     /// </summary>
     public class EditableShapeTypeViewModel : AssignableValue2
     {
-        public unsafe EditableShapeTypeViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.ISafetyZone.IEditableShapeType* model)
-            : base(model)
-        {
-        }
+      public unsafe EditableShapeTypeViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.ISafetyZone.IEditableShapeType* model)
+        : base(model)
+      {
+      }
 
       private bool m_IsDisposed;
 
@@ -281,10 +281,10 @@ namespace JobSetup.ViewModels.MachineGroupSetup
     /// </summary>
     public class EditableRotationAxisViewModel : EditableEnumValueViewModel
     {
-        public unsafe EditableRotationAxisViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.ISafetyZone.IEditableRotationAxis* model)
-            : base(model)
-        {
-        }
+      public unsafe EditableRotationAxisViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.ISafetyZone.IEditableRotationAxis* model)
+        : base(model)
+      {
+      }
 
       private bool m_IsDisposed;
 

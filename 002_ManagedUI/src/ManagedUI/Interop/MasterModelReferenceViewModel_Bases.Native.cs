@@ -1,8 +1,6 @@
-// The halves of the view model bases in MasterModelReferenceViewModel_Bases.cs that join them to the host: the constructor
-// over the native model and its observer, and the teardown that Dispose(bool) calls.
-using System.ComponentModel;
-using System.Runtime.CompilerServices;
-using System.Runtime.InteropServices;
+// The halves of the view model bases in MasterModelReferenceViewModel_Bases.cs that join them to
+// the host: the constructor over the native model and its observer, and the teardown that
+// Dispose(bool) calls.
 using System;
 
 namespace ManagedUI.Interop
@@ -25,7 +23,8 @@ namespace ManagedUI.Interop
 		}
 
 		/// <summary>
-		/// Runs the property destroyers once, then takes the observer off the host.
+		/// Runs the property destroyers once, then resets the observer, whose last reference takes it
+		/// off the host.
 		/// </summary>
 		private void ReleaseNativeModel()
 		{
@@ -63,7 +62,8 @@ namespace ManagedUI.Interop
 		}
 
 		/// <summary>
-		/// Runs the property destroyers once, then takes the observer off the host.
+		/// Runs the property destroyers once, then resets the observer, whose last reference takes it
+		/// off the host.
 		/// </summary>
 		private void ReleaseNativeModel()
 		{

@@ -1,7 +1,5 @@
-// The halves of the view model bases in ModelViewModel.2.cs that join them to the host: the constructor
-// over the native model and its observer, and the teardown that Dispose(bool) calls.
-using System.ComponentModel;
-using System.Runtime.ExceptionServices;
+// The halves of the view model bases in ModelViewModel.2.cs that join them to the host: the
+// constructor over the native model and its observer, and the teardown that Dispose(bool) calls.
 using System;
 
 namespace ManagedUI.Interop
@@ -24,7 +22,8 @@ namespace ManagedUI.Interop
 		}
 
 		/// <summary>
-		/// Runs the property destroyers once, then takes the observer off the host.
+		/// Runs the property destroyers once, then resets the observer, whose last reference takes it
+		/// off the host.
 		/// </summary>
 		private void Destroy()
 		{

@@ -1,11 +1,6 @@
-// The halves of the view model bases in NativeModelViewModel.cs that join them to the host: the constructor
-// over the native model and its observer, and the teardown that Dispose(bool) calls.
-using IStockReferenceCollection = Cnc.JobSetup.MachineGroupSetup.Observable.IStockReferenceCollection;
+// The halves of the view model bases in NativeModelViewModel.cs that join them to the host: the
+// constructor over the native model and its observer, and the teardown that Dispose(bool) calls.
 using IStockSetup = Cnc.JobSetup.MachineGroupSetup.Observable.IStockSetup;
-using System.ComponentModel;
-using System.Runtime.CompilerServices;
-using System.Runtime.ExceptionServices;
-using System.Runtime.InteropServices;
 using System;
 
 namespace ManagedUI.Interop
@@ -28,7 +23,8 @@ namespace ManagedUI.Interop
 		}
 
 		/// <summary>
-		/// Runs the property destroyers once, then takes the observer off the host.
+		/// Runs the property destroyers once, then resets the observer, whose last reference takes it
+		/// off the host.
 		/// </summary>
 		private void ReleaseResources()
 		{

@@ -1,12 +1,5 @@
-// The halves of the view model bases in NativeModelViewModel2.cs that join them to the host: the constructor
-// over the native model and its observer, and the teardown that Dispose(bool) calls.
-using Cnc.IRP2.JobSetup.MachineGroupSetup;
-using QuameFen.MVVM;
-using StandardLayouts;
-using System.ComponentModel;
-using System.Runtime.CompilerServices;
-using System.Runtime.ExceptionServices;
-using System.Runtime.InteropServices;
+// The halves of the view model bases in NativeModelViewModel2.cs that join them to the host: the
+// constructor over the native model and its observer, and the teardown that Dispose(bool) calls.
 using System;
 using static Cnc.JobSetup.MachineGroupSetup.Observable.IStockSetup;
 
@@ -30,7 +23,8 @@ namespace ManagedUI.Interop
 		}
 
 		/// <summary>
-		/// Runs the property destroyers once, then takes the observer off the host.
+		/// Runs the property destroyers once, then resets the observer, whose last reference takes it
+		/// off the host.
 		/// </summary>
 		private void qhd()
 		{

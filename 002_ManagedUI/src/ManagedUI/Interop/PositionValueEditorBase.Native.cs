@@ -1,10 +1,5 @@
-// The half of PositionValueEditorBase that joins it to the host: its value lists, commands and the copy of the
-// host's value.
-using System.Collections.ObjectModel;
-using System.ComponentModel;
-using System.Diagnostics;
-using System.Windows.Input;
-using System;
+// The half of PositionValueEditorBase that joins it to the host: its value lists, commands and the
+// copy of the host's value.
 using static JobSetup.ViewModels.MachineGroupSetup.SimulationViewModel;
 
 namespace ManagedUI.Interop

@@ -1,14 +1,5 @@
-// The half of RectangularAnchorValueBase that joins it to the host: its value lists, commands and the copy of the
-// host's value.
-using System.Collections.ObjectModel;
-using System.ComponentModel;
-using System.Diagnostics;
-using System.Runtime.CompilerServices;
-using System.Runtime.ExceptionServices;
-using System.Runtime.InteropServices;
-using System.Windows.Input;
-using System.Windows;
-using System;
+// The half of RectangularAnchorValueBase that joins it to the host: its value lists, commands and
+// the copy of the host's value.
 using static JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel;
 
 namespace ManagedUI.Interop

@@ -1,10 +1,6 @@
-// The halves of the view model bases in RotationAxisViewModelBase.cs that join them to the host: the constructor
-// over the native model and its observer, and the teardown that Dispose(bool) calls.
-using System.ComponentModel;
-using System.Runtime.CompilerServices;
-using System.Runtime.ExceptionServices;
-using System.Runtime.InteropServices;
-using System.Windows;
+// The halves of the view model bases in RotationAxisViewModelBase.cs that join them to the host:
+// the constructor over the native model and its observer, and the teardown that Dispose(bool)
+// calls.
 using System;
 
 namespace ManagedUI.Interop
@@ -27,7 +23,8 @@ namespace ManagedUI.Interop
 		}
 
 		/// <summary>
-		/// Runs the property destroyers once, then takes the observer off the host.
+		/// Runs the property destroyers once, then resets the observer, whose last reference takes it
+		/// off the host.
 		/// </summary>
 		private void DestroyAllProperties()
 		{

@@ -1,12 +1,5 @@
-// The half of EditableValueBase2 that joins it to the host: its value lists, commands and the copy of the
-// host's value.
-using System.Collections.ObjectModel;
-using System.Diagnostics;
-using System.Runtime.ExceptionServices;
-using System.Runtime.InteropServices;
-using System.Windows.Input;
-using System.Windows;
-using System;
+// The half of EditableValueBase2 that joins it to the host: its value lists, commands and the copy
+// of the host's value.
 
 namespace ManagedUI.Interop
 {

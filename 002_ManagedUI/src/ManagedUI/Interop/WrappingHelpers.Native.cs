@@ -1,11 +1,7 @@
-// Native half of the handles in WrappingHelpers.cs: the constructor over the target, and the destroy and
-// finalize pair, which both reset and free the record.
+// Native half of the handles in WrappingHelpers.cs: the constructor over the target, and the
+// destroy and finalize pair, which both reset and free the record.
 using JobSetup.ViewModels.MachineGroupSetup;
 using System.Collections.ObjectModel;
-using System.Collections.Specialized;
-using System.Reflection;
-using System.Runtime.ExceptionServices;
-using System.Runtime.InteropServices;
 using System;
 
 public sealed partial class NativeObjectHandle

@@ -32,11 +32,11 @@ namespace JobSetup.ViewModels.MachineGroupSetup
         public unsafe EngineeringInformationViewModel(StandardLayouts.NativeTarget* model)
             : base(model, null)
         {
-            m_MaterialName = new ManagedUI.Interop.EditableStringViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "MaterialName"));
-            m_Volume = new ManagedUI.Interop.EditableDoubleViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "Volume"));
-            m_Weight = new ManagedUI.Interop.EditableDoubleViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "Weight"));
-            m_EditMaterialCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "EditMaterialCommand");
-            m_SelectMaterialCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "SelectMaterialCommand");
+            m_MaterialName = new ManagedUI.Interop.EditableStringViewModel(NativeBridge.Child<StandardLayouts.NativeTarget>(model, "MaterialName"));
+            m_Volume = new ManagedUI.Interop.EditableDoubleViewModel(NativeBridge.Child<StandardLayouts.NativeTarget>(model, "Volume"));
+            m_Weight = new ManagedUI.Interop.EditableDoubleViewModel(NativeBridge.Child<StandardLayouts.NativeTarget>(model, "Weight"));
+            m_EditMaterialCommand = NativeBridge.HostCommand(model, "EditMaterialCommand");
+            m_SelectMaterialCommand = NativeBridge.HostCommand(model, "SelectMaterialCommand");
             RegisterPropertyDestroyer(DestroyMaterialNameProperty);
             RegisterPropertyDestroyer(DestroyVolumeProperty);
             RegisterPropertyDestroyer(DestroyWeightProperty);
@@ -52,7 +52,7 @@ namespace JobSetup.ViewModels.MachineGroupSetup
         {
             if (name == "CanEditMaterial")
             {
-                CanEditMaterial = (bool)global::ManagedUI.Interop.NativeBridge.HostValue(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(RawNativeModel, name)).Get();
+                CanEditMaterial = (bool)NativeBridge.HostValue(NativeBridge.Child<StandardLayouts.NativeTarget>(RawNativeModel, name)).Get();
             }
             base.OnModelChanged(name);
         }

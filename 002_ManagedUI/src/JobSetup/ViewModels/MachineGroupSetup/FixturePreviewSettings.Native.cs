@@ -1,6 +1,5 @@
-// Native half of the handles in FixturePreviewSettings.cs: the constructor over the target, and the destroy and
-// finalize pair, which both reset and free the record.
-using ManagedUI.Interop;
+// Native half of the handles in FixturePreviewSettings.cs: the constructor over the target, and the
+// destroy and finalize pair, which both reset and free the record.
 
 public sealed partial class FixturePreviewSettingsHandle
 {

@@ -93,8 +93,8 @@ namespace JobSetup.ViewModels.MachineGroupSetup
         public unsafe FixturePreviewSettingsViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.IFixturePreviewSettings* model)
             : base(model, null)
         {
-            m_ShowWireframe = new EditableBoolViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "ShowWireframe"));
-            m_CommonSettings = new PreviewSettingsViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::Cnc.JobSetup.MachineGroupSetup.Observable.IPreviewSettings>(model, "CommonSettings"));
+            m_ShowWireframe = new EditableBoolViewModel(NativeBridge.Child<StandardLayouts.NativeTarget>(model, "ShowWireframe"));
+            m_CommonSettings = new PreviewSettingsViewModel(NativeBridge.Child<Cnc.JobSetup.MachineGroupSetup.Observable.IPreviewSettings>(model, "CommonSettings"));
             RegisterPropertyDestroyer(DestroyShowWireframeProperty);
             RegisterPropertyDestroyer(DestroyCommonSettingsProperty);
             OnModelChanged("IsContentEnabled");
@@ -107,7 +107,7 @@ namespace JobSetup.ViewModels.MachineGroupSetup
         {
             if (name == "IsContentEnabled")
             {
-                IsContentEnabled = (bool)global::ManagedUI.Interop.NativeBridge.HostValue(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(RawNativeModel, name)).Get();
+                IsContentEnabled = (bool)NativeBridge.HostValue(NativeBridge.Child<StandardLayouts.NativeTarget>(RawNativeModel, name)).Get();
             }
             base.OnModelChanged(name);
         }

@@ -10,11 +10,11 @@ namespace JobSetup.ViewModels.MachineGroupSetup
       public unsafe MasterModelViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.IMasterModel* model)
          : base(model, null)
       {
-         m_MasterModelReferences = new global::JobSetup.ViewModels.MachineGroupSetup.MasterModelReferenceViewModelCollection(global::ManagedUI.Interop.NativeBridge.Child<global::Cnc.JobSetup.MachineGroupSetup.Observable.IMasterModelReferenceCollection>(model, "MasterModelReferences"));
+         m_MasterModelReferences = new MasterModelReferenceViewModelCollection(global::ManagedUI.Interop.NativeBridge.Child<Cnc.JobSetup.MachineGroupSetup.Observable.IMasterModelReferenceCollection>(model, "MasterModelReferences"));
          ((global::System.Collections.Specialized.INotifyCollectionChanged)m_MasterModelReferences).CollectionChanged += OnMasterModelReferencesCollectionChanged;
          IsMasterModelDefined = m_MasterModelReferences.Count > 0;
-         m_PreviewSettings = new global::JobSetup.ViewModels.MachineGroupSetup.PreviewSettingsViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::Cnc.JobSetup.MachineGroupSetup.Observable.IPreviewSettings>(model, "PreviewSettings"));
-         m_EngineeringInformation = new global::JobSetup.ViewModels.MachineGroupSetup.EngineeringInformationViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "EngineeringInformation"));
+         m_PreviewSettings = new PreviewSettingsViewModel(global::ManagedUI.Interop.NativeBridge.Child<Cnc.JobSetup.MachineGroupSetup.Observable.IPreviewSettings>(model, "PreviewSettings"));
+         m_EngineeringInformation = new EngineeringInformationViewModel(global::ManagedUI.Interop.NativeBridge.Child<StandardLayouts.NativeTarget>(model, "EngineeringInformation"));
          m_RemoveAllCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "RemoveAllCommand");
          m_RemoveCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "RemoveCommand");
          m_AddFromLevelCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "AddFromLevelCommand");
@@ -32,9 +32,9 @@ namespace JobSetup.ViewModels.MachineGroupSetup
          RegisterPropertyDestroyer(DestroyEditSelectionCommandProperty);
       }
 
-      public global::JobSetup.ViewModels.MachineGroupSetup.PreviewSettingsViewModel PreviewSettings => m_PreviewSettings;
+      public PreviewSettingsViewModel PreviewSettings => m_PreviewSettings;
 
-      public global::JobSetup.ViewModels.MachineGroupSetup.EngineeringInformationViewModel EngineeringInformation => m_EngineeringInformation;
+      public EngineeringInformationViewModel EngineeringInformation => m_EngineeringInformation;
 
       
       #region Members

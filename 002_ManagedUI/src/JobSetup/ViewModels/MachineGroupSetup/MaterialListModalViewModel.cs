@@ -12,12 +12,12 @@ namespace JobSetup.ViewModels.MachineGroupSetup
         public unsafe MaterialListModalViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialListModal* model)
             : base(model, null)
         {
-            SetMaterialCollection(ref m_Materials, global::ManagedUI.Interop.NativeBridge.Child<global::Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialReferenceCollection>(model, "Materials"));
-            m_ListSource = new EditableListSourcesViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialListModal.IEditableListSources>(model, "ListSource"));
-            m_AddMaterialCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "AddMaterialCommand");
-            m_RemoveMaterialCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "RemoveMaterialCommand");
-            m_EditMaterialCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "EditMaterialCommand");
-            m_SelectionChangedCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "SelectionChangedCommand");
+            SetMaterialCollection(ref m_Materials, NativeBridge.Child<Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialReferenceCollection>(model, "Materials"));
+            m_ListSource = new EditableListSourcesViewModel(NativeBridge.Child<Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialListModal.IEditableListSources>(model, "ListSource"));
+            m_AddMaterialCommand = NativeBridge.HostCommand(model, "AddMaterialCommand");
+            m_RemoveMaterialCommand = NativeBridge.HostCommand(model, "RemoveMaterialCommand");
+            m_EditMaterialCommand = NativeBridge.HostCommand(model, "EditMaterialCommand");
+            m_SelectionChangedCommand = NativeBridge.HostCommand(model, "SelectionChangedCommand");
             RegisterPropertyDestroyer(DestroyMaterialsProperty);
             RegisterPropertyDestroyer(DestroyListSourceProperty);
             RegisterPropertyDestroyer(DestroyAddMaterialCommandProperty);

@@ -1,8 +1,5 @@
-// Native half of the handles in PreviewSettings.cs: the constructor over the target, and the destroy and
-// finalize pair, which both reset and free the record.
-using ManagedUI.Interop;
-using System.ComponentModel;
-using System.Windows.Input;
+// Native half of the handles in PreviewSettings.cs: the constructor over the target, and the
+// destroy and finalize pair, which both reset and free the record.
 
 public sealed partial class PreviewSettingsHandle
 {

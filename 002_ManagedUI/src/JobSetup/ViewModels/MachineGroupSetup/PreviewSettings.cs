@@ -100,13 +100,13 @@ namespace JobSetup.ViewModels.MachineGroupSetup
         public unsafe PreviewSettingsViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.IPreviewSettings* model)
             : base(model, null)
         {
-            m_Isolate = new EditableBoolViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "Isolate"));
-            m_ChangeColor = new EditableBoolViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "ChangeColor"));
-            m_ChangeRemainderColor = new EditableBoolViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "ChangeRemainderColor"));
-            m_ModelColor = new EditableColorViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "ModelColor"));
-            m_RemainderColor = new EditableColorViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(model, "RemainderColor"));
-            m_SelectModelColorCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "SelectModelColorCommand");
-            m_SelectRemainderColorCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "SelectRemainderColorCommand");
+            m_Isolate = new EditableBoolViewModel(NativeBridge.Child<StandardLayouts.NativeTarget>(model, "Isolate"));
+            m_ChangeColor = new EditableBoolViewModel(NativeBridge.Child<StandardLayouts.NativeTarget>(model, "ChangeColor"));
+            m_ChangeRemainderColor = new EditableBoolViewModel(NativeBridge.Child<StandardLayouts.NativeTarget>(model, "ChangeRemainderColor"));
+            m_ModelColor = new EditableColorViewModel(NativeBridge.Child<StandardLayouts.NativeTarget>(model, "ModelColor"));
+            m_RemainderColor = new EditableColorViewModel(NativeBridge.Child<StandardLayouts.NativeTarget>(model, "RemainderColor"));
+            m_SelectModelColorCommand = NativeBridge.HostCommand(model, "SelectModelColorCommand");
+            m_SelectRemainderColorCommand = NativeBridge.HostCommand(model, "SelectRemainderColorCommand");
             RegisterPropertyDestroyer(DestroyIsolateProperty);
             RegisterPropertyDestroyer(DestroyChangeColorProperty);
             RegisterPropertyDestroyer(DestroyChangeRemainderColorProperty);

@@ -6,8 +6,8 @@ namespace JobSetup.ViewModels.MachineGroupSetup
         public unsafe StockReferenceViewModel(global::IObservableModelProxy* proxy)
             : base(global::ManagedUI.Interop.NativeBridge.ModelOf<global::Cnc.JobSetup.MachineGroupSetup.Observable.IStockReference>(proxy), proxy)
         {
-            m_Name = new global::ManagedUI.Interop.EditableStringViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(RawNativeModel, "Name"));
-            m_IsEditingName = new global::ManagedUI.Interop.EditableBoolViewModel(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(RawNativeModel, "IsEditingName"));
+            m_Name = new global::ManagedUI.Interop.EditableStringViewModel(global::ManagedUI.Interop.NativeBridge.Child<StandardLayouts.NativeTarget>(RawNativeModel, "Name"));
+            m_IsEditingName = new global::ManagedUI.Interop.EditableBoolViewModel(global::ManagedUI.Interop.NativeBridge.Child<StandardLayouts.NativeTarget>(RawNativeModel, "IsEditingName"));
             m_RenameCommand = new global::QuameFen.MVVM.DelegateCommand(OnRenameCommand, CanRenameCommand);
             RegisterPropertyDestroyer(DestroyNameProperty);
             RegisterPropertyDestroyer(DestroyIsEditingNameProperty);
@@ -21,7 +21,7 @@ namespace JobSetup.ViewModels.MachineGroupSetup
         /// <summary>
         /// How the host defined this stock.
         /// </summary>
-        public unsafe Source DefineStockBy => (Source)global::ManagedUI.Interop.NativeBridge.HostValue(global::ManagedUI.Interop.NativeBridge.Child<global::StandardLayouts.NativeTarget>(RawNativeModel, "DefineStockBy")).Get();
+        public unsafe Source DefineStockBy => (Source)global::ManagedUI.Interop.NativeBridge.HostValue(global::ManagedUI.Interop.NativeBridge.Child<StandardLayouts.NativeTarget>(RawNativeModel, "DefineStockBy")).Get();
 
         
         #region Members
