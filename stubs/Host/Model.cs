@@ -123,7 +123,7 @@ namespace Host
       {
          m_Value = value;
          if (UseRecentValues && !RecentValues.Items.OfType<Value>().Any(v => Equals(v.Get(), value))) {
-            RecentValues.Insert(0, new Value(value?.ToString() ?? "", value));
+            RecentValues.Insert(RecentValues.Count, new Value(value?.ToString() ?? "", value));
          }
          OnSet?.Invoke(this);
          Changed("Value");

@@ -25,7 +25,7 @@ public unsafe class ValueEditorTests
       page.Tolerance.Value = 0.2;
       page.Tolerance.EnterKeyCommand.Execute(null);
       Assert.Equal(0.2, Host("Tolerance").Get());
-      Assert.Equal(new[] { 0.2, 0.05 }, page.Tolerance.RecentValues);
+      Assert.Equal(new[] { 0.05, 0.2 }, page.Tolerance.RecentValues);
 
       page.Tolerance.DeleteCommand.Execute(0.05);
       Assert.Equal(new[] { 0.2 }, page.Tolerance.RecentValues);

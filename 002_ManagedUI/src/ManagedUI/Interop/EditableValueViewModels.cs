@@ -2,7 +2,6 @@ using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Diagnostics;
-using System.Linq;
 using System.Runtime.ExceptionServices;
 using System.Windows.Input;
 using Host;
@@ -27,25 +26,15 @@ namespace ManagedUI.Interop
 		protected unsafe EditableTypedValueViewModel(NativeTarget* model)
 			: base(model, null)
 		{
-			Value host = HostValue;
-			StandardValues = new ObservableCollection<T>(host.StandardValues.Items.Select(item => (T)((Value)item).Get()));
-			RecentValues = new ObservableCollection<T>(host.RecentValues.Items.Select(item => (T)((Value)item).Get()));
-			m_spStandardValuesObserver = new ModelObserver(MirrorInto(StandardValues).Attach<NativeObserverTarget>((void*)host.StandardValues.Native));
-			m_spRecentValuesObserver = new ModelObserver(MirrorInto(RecentValues).Attach<NativeObserverTarget>((void*)host.RecentValues.Native));
+			StandardValues = new ObservableCollection<T>();
+			RecentValues = new ObservableCollection<T>();
+			m_spStandardValuesObserver = new ModelObserver(NativeBridge.ObserveValues<NativeObserverTarget>(model, false, value => StandardValues.Add((T)NativeBridge.ValueOf((void*)value)), value => StandardValues.Remove((T)NativeBridge.ValueOf((void*)value))));
+			m_spRecentValuesObserver = new ModelObserver(NativeBridge.ObserveValues<NativeObserverTarget>(model, true, value => RecentValues.Add((T)NativeBridge.ValueOf((void*)value)), value => RecentValues.Remove((T)NativeBridge.ValueOf((void*)value))));
 			CopyFromHost();
 			m_EnterKeyCommand = new DelegateCommand(() => HostValue.Set(Value));
-			m_DeleteCommand = new DelegateCommand<T>(value => HostValue.RecentValues.Remove(HostValue.RecentValues.Items.First(item => Equals(((Value)item).Get(), value))));
+			m_DeleteCommand = new DelegateCommand<T>(value => NativeBridge.RemoveRecentValue(model, value));
 			RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
 			RegisterPropertyDestroyer(DestroyDeleteCommandProperty);
-		}
-
-		private static NativeObserverCallbacks MirrorInto(ObservableCollection<T> collection)
-		{
-			return new NativeObserverCallbacks
-			{
-				OnInserted = (index, item) => collection.Insert(index, (T)((Value)item).Get()),
-				OnRemoved = (index, item) => collection.RemoveAt(index),
-			};
 		}
 
 		protected unsafe Value HostValue => (Value)Model.Of(RawNativeModel);
