@@ -23,16 +23,18 @@ internal static unsafe class Program
    {
       Console.WriteLine("Master model page");
       using MasterModelViewModel page = new MasterModelViewModel(Page<IMasterModel>("MasterModel"));
-      Show("references", page.MasterModelReferences.Count + ", defined " + page.IsMasterModelDefined);
+      void list(string step) => Show(step, "[" + string.Join(", ", page.MasterModelReferences.Select(r => Model.Of(r.RawNativeModel).Name)) + "], defined " + page.IsMasterModelDefined);
+      list("references");
       page.AddFromLevelCommand.Execute(null);
       Settings.Values["SelectedPath"] = "/parts/bracket.step";
       page.AddFromFileCommand.Execute(null);
-      Show("after add from level and file", string.Join(", ", page.MasterModelReferences.Select(r => Model.Of(r.RawNativeModel).Name)) + ", defined " + page.IsMasterModelDefined);
+      page.AddFromSelectionCommand.Execute(null);
+      list("after add from level, file and selection");
       page.RemoveCommand.Execute(page.MasterModelReferences[0]);
-      Show("after remove", page.MasterModelReferences.Count);
+      list("after remove");
       page.RemoveAllCommand.Execute(null);
-      Show("after remove all", page.MasterModelReferences.Count + ", defined " + page.IsMasterModelDefined);
-      Show("preview isolate", page.PreviewSettings.Isolate.Value);
+      list("after remove all");
+      Show("preview isolate, model colour", page.PreviewSettings.Isolate.Value + ", " + page.PreviewSettings.ModelColor.Value.Name);
       Show("engineering material", page.EngineeringInformation.MaterialName.Value);
    }
 
@@ -40,6 +42,7 @@ internal static unsafe class Program
    {
       Console.WriteLine("Stock setup page");
       using StockSetupViewModel page = new StockSetupViewModel(Page<IStockSetup>("StockSetup"));
+      void list(string step) => Show(step, "[" + string.Join(", ", page.StockReferences.Select(r => r.Name.Value + (r.IsEditingName.Value == true ? " (editing)" : ""))) + "], stock source " + page.StockSource);
       Show("length x width x height", page.RectangularLength.Value + " x " + page.RectangularWidth.Value + " x " + page.RectangularHeight.Value);
       Show("anchor, axis, arrows", page.RectangularStockAnchor.Value + ", " + page.CylindricalAxis.Value + ", " + page.ArrowValues.Value);
       Show("tolerance standard values", string.Join(" ", page.Tolerance.StandardValues));
@@ -50,16 +53,19 @@ internal static unsafe class Program
       page.CylindricalAxis.AssignValueCommand.Execute("X");
       page.ArrowValues.AssignValueCommand.Execute("Absolute");
       page.ShowStockPlane.Value = true;
-      Model host = s_Group["StockSetup"];
-      Show("host after edits", string.Join(", ", new[] { "RectangularLength", "RectangularStockAnchor", "CylindricalStockAnchor", "CylindricalAxis", "ArrowValues", "ShowStockPlane" }.Select(name => name + " " + ((Value)host[name]).Get())));
-      page.AddCylindricalCommand.Execute(null);
-      page.AddFromFileCommand.Execute(null);
-      Show("references", string.Join(", ", page.StockReferences.Select(r => r.Name.Value + " (" + r.DefineStockBy + ")")) + "; stock source " + page.StockSource);
-      page.StockReferences[1].RenameCommand.Execute(null);
-      Show("second reference editing its name", page.StockReferences[1].IsEditingName.Value);
       Settings.Values["Color"] = Color.Orange;
       page.SelectStockColorCommand.Execute(null);
-      Show("stock colour", page.StockColor.Value.Name);
+      Model host = s_Group["StockSetup"];
+      Show("host after edits", string.Join(", ", new[] { "RectangularLength", "RectangularStockAnchor", "CylindricalStockAnchor", "CylindricalAxis", "ArrowValues", "ShowStockPlane", "StockColor" }.Select(name => name + " " + ((Value)host[name]).Get())));
+      list("references");
+      page.AddRectangularCommand.Execute(null);
+      list("after add rectangular");
+      page.AddFromFileCommand.Execute(null);
+      list("after add from file");
+      page.StockReferences[1].RenameCommand.Execute(null);
+      list("after rename");
+      page.RemoveAllCommand.Execute(null);
+      list("after remove all");
    }
 
    private static void WorkholdingPage()

@@ -53,8 +53,8 @@ namespace Cnc.IRP2.JobSetup.MachineGroupSetup
       {
          Model settings = new Model(name);
          Values(settings, ("Isolate", false), ("ChangeColor", false), ("ChangeRemainderColor", false), ("ModelColor", Color.Gray), ("RemainderColor", Color.LightGray));
-         Command(settings, "SelectModelColorCommand", _ => ((Value)settings["ModelColor"]).Set(Setting<Color>("Color")));
-         Command(settings, "SelectRemainderColorCommand", _ => ((Value)settings["RemainderColor"]).Set(Setting<Color>("Color")));
+         Command(settings, "SelectModelColorCommand");
+         Command(settings, "SelectRemainderColorCommand");
          return settings;
       }
 
@@ -63,7 +63,7 @@ namespace Cnc.IRP2.JobSetup.MachineGroupSetup
          Model information = new Model("EngineeringInformation");
          Values(information, ("MaterialName", "Steel"), ("Volume", 0.0), ("Weight", 0.0), ("CanEditMaterial", true));
          Command(information, "EditMaterialCommand");
-         Command(information, "SelectMaterialCommand", _ => ((Value)information["MaterialName"]).Set(Setting<string>("Material")));
+         Command(information, "SelectMaterialCommand");
          return information;
       }
 
@@ -73,9 +73,11 @@ namespace Cnc.IRP2.JobSetup.MachineGroupSetup
          Collection references = master.Add(new Collection("MasterModelReferences"));
          master.Add(PreviewSettings("PreviewSettings"));
          master.Add(EngineeringInformation());
-         Command(master, "AddFromLevelCommand", _ => references.Insert(references.Count, new Model("Level " + (references.Count + 1))));
-         Command(master, "AddFromFileCommand", _ => references.Insert(references.Count, new Model(Path.GetFileName(Setting<string>("SelectedPath")))));
-         Command(master, "AddFromSelectionCommand", _ => references.Insert(references.Count, new Model("Selection " + (references.Count + 1))));
+         // Source is the host's number of MasterModelReferenceViewModel.Source.
+         void add(string name, int source) => references.Insert(references.Count, Named(name, ("Source", source)));
+         Command(master, "AddFromLevelCommand", _ => add("Level " + (references.Count + 1), 0));
+         Command(master, "AddFromFileCommand", _ => add(Path.GetFileName(Setting<string>("SelectedPath")), 1));
+         Command(master, "AddFromSelectionCommand", _ => add("Selection " + (references.Count + 1), 2));
          Command(master, "EditSelectionCommand");
          Command(master, "RemoveCommand", parameter => references.Remove(Given(references, parameter)));
          Command(master, "RemoveAllCommand", _ => references.Clear());

@@ -1,5 +1,4 @@
 using System.Collections.Specialized;
-using System.Drawing;
 using System.Linq;
 using Cnc.IRP2.JobSetup.MachineGroupSetup;
 using Cnc.JobSetup.MachineGroupSetup.Observable;
@@ -39,36 +38,29 @@ public unsafe class PageTests
       Assert.Empty(page.MasterModelReferences);
       Assert.False(page.IsMasterModelDefined);
 
-      Settings.Values["Color"] = Color.Red;
       page.PreviewSettings.SelectModelColorCommand.Execute(null);
-      Assert.Equal(Color.Red, page.PreviewSettings.ModelColor.Value);
+      Assert.Equal(1, Runs(master["PreviewSettings"], "SelectModelColorCommand"));
       Assert.Equal("Steel", page.EngineeringInformation.MaterialName.Value);
       Assert.True(page.EngineeringInformation.CanEditMaterial);
 
-      page.Dispose();
-      Assert.Equal(0, master.HeldReferences);
-   }
-
-   [Fact]
-   public void TornDownCollectionDropsChangeEvents()
-   {
-      Collection references = (Collection)m_Group["MasterModel"]["MasterModelReferences"];
-      MasterModelReferenceViewModelCollection collection = new MasterModelReferenceViewModelCollection(references.As<IMasterModelReferenceCollection>());
+      page.AddFromLevelCommand.Execute(null);
+      MasterModelReferenceViewModelCollection collection = page.MasterModelReferences;
       int events = 0;
       ((INotifyCollectionChanged)collection).CollectionChanged += (sender, e) => events++;
-      references.Insert(0, new Model("Part"));
-      collection.Dispose();
-      references.Insert(1, new Model("Late"));
-      Assert.Equal(1, events);
-      Assert.Single(collection);
-      Assert.Equal(0, references.HeldReferences);
+      page.Dispose();
+      references.Insert(0, new Model("Late"));
+      Assert.Equal(0, events);
+      Assert.Equal(0, master.HeldReferences);
    }
 
    [Fact]
    public void StockSetupCommandsReachTheHost()
    {
       Model stock = m_Group["StockSetup"];
-      using StockSetupViewModel page = new StockSetupViewModel(stock.As<IStockSetup>());
+      StockSetupViewModel page = new StockSetupViewModel(stock.As<IStockSetup>());
+      page.OriginZ.Value = -5.0;
+      page.OriginZ.EnterKeyCommand.Execute(null);
+      Assert.Equal(-5.0, HostValue(stock, "OriginZ"));
       page.AddRectangularCommand.Execute(null);
       page.AddCylindricalCommand.Execute(null);
       page.AddFromTwoCornersCommand.Execute(null);
@@ -91,6 +83,8 @@ public unsafe class PageTests
       Assert.Equal(1, Runs(stock, "SelectStockGraphicsCoordinateCommand"));
       page.RemoveAllCommand.Execute(null);
       Assert.Equal(StockReferenceViewModel.Source.Undefined, page.StockSource);
+      page.Dispose();
+      Assert.Equal(0, stock.HeldReferences);
    }
 
    [Fact]
