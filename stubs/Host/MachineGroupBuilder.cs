@@ -124,7 +124,7 @@ namespace Cnc.IRP2.JobSetup.MachineGroupSetup
 
       private static Model Fixture(string name, params Model[] children)
       {
-         Model fixture = Named(name, ("Name", name), ("IsSelected", false), ("IsExpanded", false), ("IsActive", false), ("IsEditingName", false));
+         Model fixture = Named(name, ("IsSelected", false), ("IsExpanded", false), ("IsActive", false), ("IsEditingName", false));
          Collection collection = fixture.Add(new Collection("Children"));
          foreach (Model child in children) {
             collection.Insert(collection.Count, child);
@@ -179,10 +179,10 @@ namespace Cnc.IRP2.JobSetup.MachineGroupSetup
       {
          Model simulation = new Model("Simulation");
          Collection machines = simulation.Add(new Collection("MachineReferences"));
-         machines.Insert(0, Named("Mill 3-axis", ("Name", "Mill 3-axis")));
-         machines.Insert(1, Named("Mill 5-axis", ("Name", "Mill 5-axis")));
+         machines.Insert(0, new Model("Mill 3-axis"));
+         machines.Insert(1, new Model("Mill 5-axis"));
          Collection stockModels = simulation.Add(new Collection("StockModelReferences"));
-         stockModels.Insert(0, Named("Stock model 1", ("Name", "Stock model 1")));
+         stockModels.Insert(0, new Model("Stock model 1"));
          Values(simulation, ("MachineName", "Mill 3-axis"), ("UseExternalPost", false), ("ShowMachineHousing", true), ("ShowMachineTable", true), ("ShowMachineHead", true),
             ("ShowMachineComponents", true), ("ShowStock", true), ("ShowFixtures", true), ("EnableStockOverride", false), ("StockOverrideDescription", ""),
             ("PositionMachineBy", 0), ("X", 0.0), ("Y", 0.0), ("Z", 0.0), ("TransformIntoWcs", false), ("CurveTolerance", 0.01), ("ToolTolerance", 0.01),
@@ -231,7 +231,7 @@ namespace Cnc.IRP2.JobSetup.MachineGroupSetup
          source.OnSet = value => {
             materials.Clear();
             foreach (string name in sources[(int)value.Get()]) {
-               materials.Insert(materials.Count, Named(name, ("Name", name)));
+               materials.Insert(materials.Count, new Model(name));
             }
          };
          source.OnSet(source);
@@ -239,7 +239,7 @@ namespace Cnc.IRP2.JobSetup.MachineGroupSetup
             string name = Setting<string>("Material");
             int index = (int)source.Get();
             sources[index] = sources[index].Append(name).ToArray();
-            materials.Insert(materials.Count, Named(name, ("Name", name)));
+            materials.Insert(materials.Count, new Model(name));
          });
          Command(list, "RemoveMaterialCommand", parameter => {
             Model material = Given(materials, parameter);
