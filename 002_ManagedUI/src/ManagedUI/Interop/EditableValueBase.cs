@@ -112,10 +112,10 @@ public abstract partial class EditableValueBase : NativeModelViewModel2, IDispos
 		set;
 	}
 
-	private ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylinderAxis> m_StandardValues;
+	private ObservableCollection<StockSetupViewModel.CylinderAxis> m_StandardValues;
 
 	[Category("EditableValue")]
-	public ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylinderAxis> StandardValues
+	public ObservableCollection<StockSetupViewModel.CylinderAxis> StandardValues
 	{
 		get
 		{
@@ -145,10 +145,10 @@ public abstract partial class EditableValueBase : NativeModelViewModel2, IDispos
 		set;
 	}
 
-	private ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylinderAxis> m_RecentValues;
+	private ObservableCollection<StockSetupViewModel.CylinderAxis> m_RecentValues;
 
 	[Category("EditableValue")]
-	public ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylinderAxis> RecentValues
+	public ObservableCollection<StockSetupViewModel.CylinderAxis> RecentValues
 	{
 		get
 		{
@@ -231,7 +231,7 @@ public abstract partial class EditableValueBase : NativeModelViewModel2, IDispos
 	/// Implementations map a native value record into the given collection; the record pointer is
 	/// owned by the caller.
 	/// </summary>
-	protected abstract unsafe void AddCollectionValue(ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylinderAxis> collection, OpaqueRecord1640* spValue);
+	protected abstract unsafe void AddCollectionValue(ObservableCollection<StockSetupViewModel.CylinderAxis> collection, OpaqueRecord1640* spValue);
 
-	protected abstract unsafe void RemoveCollectionValue(ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylinderAxis> collection, OpaqueRecord1640* spValue);
+	protected abstract unsafe void RemoveCollectionValue(ObservableCollection<StockSetupViewModel.CylinderAxis> collection, OpaqueRecord1640* spValue);
 }

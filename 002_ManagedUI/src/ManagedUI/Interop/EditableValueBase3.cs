@@ -30,8 +30,8 @@ namespace ManagedUI.Interop {
     private ICommand m_EnterKeyCommand;
     private ICommand m_DeleteCommand;
     private SafetyZoneViewModel.RotationAxis m_Value;
-    private ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.RotationAxis> m_StandardValues;
-    private ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.RotationAxis> m_RecentValues;
+    private ObservableCollection<SafetyZoneViewModel.RotationAxis> m_StandardValues;
+    private ObservableCollection<SafetyZoneViewModel.RotationAxis> m_RecentValues;
 
     #endregion Members
 
@@ -40,13 +40,13 @@ namespace ManagedUI.Interop {
     /// <summary>
     /// Adds a native value to the given collection.
     /// </summary>
-    protected abstract unsafe void AddCollectionValue(ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.RotationAxis> collection, 
+    protected abstract unsafe void AddCollectionValue(ObservableCollection<SafetyZoneViewModel.RotationAxis> collection, 
       OpaqueRecord1635* spValue);
 
     /// <summary>
     /// Removes a native value from the given collection.
     /// </summary>
-    protected abstract unsafe void RemoveCollectionValue(ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.RotationAxis> collection, 
+    protected abstract unsafe void RemoveCollectionValue(ObservableCollection<SafetyZoneViewModel.RotationAxis> collection, 
       OpaqueRecord1635* spValue);
 
     #endregion Methods
@@ -160,7 +160,7 @@ namespace ManagedUI.Interop {
     /// </summary>
     /// <category>EditableValue</category>
     [Category("EditableValue")]
-    public ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.RotationAxis> StandardValues
+    public ObservableCollection<SafetyZoneViewModel.RotationAxis> StandardValues
     {
       get { return this.m_StandardValues; }
       set
@@ -188,7 +188,7 @@ namespace ManagedUI.Interop {
     /// </summary>
     /// <category>EditableValue</category>
     [Category("EditableValue")]
-    public ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.RotationAxis> RecentValues
+    public ObservableCollection<SafetyZoneViewModel.RotationAxis> RecentValues
     {
       get { return this.m_RecentValues; }
       set
