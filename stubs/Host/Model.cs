@@ -64,28 +64,41 @@ namespace Host
       }
 
       /// <summary>References that the panel holds on this model and everything below it.</summary>
-      public int HeldReferences => NativeObjects.References((void*)Native) + NativeObjects.References((void*)Proxy) + m_Children.Sum(c => c.HeldReferences);
+      public virtual int HeldReferences => NativeObjects.References((void*)Native) + NativeObjects.References((void*)Proxy) + m_Children.Sum(c => c.HeldReferences);
 
       public int ObserverCount => m_Observers.Count;
 
+      /// <summary>Observers come and go on the finalizer thread too, hence the lock.</summary>
       public void Attach(void* observer)
       {
-         m_Observers.Add((IntPtr)observer);
-         s_Watched[(IntPtr)observer] = this;
+         lock (s_Watched) {
+            m_Observers.Add((IntPtr)observer);
+            s_Watched[(IntPtr)observer] = this;
+         }
       }
 
       /// <summary>Takes an observer off the model that it watches.</summary>
       public static void Detach(void* observer)
       {
-         if (observer != null && s_Watched.Remove((IntPtr)observer, out Model model)) {
-            model.m_Observers.Remove((IntPtr)observer);
+         lock (s_Watched) {
+            if (observer != null && s_Watched.Remove((IntPtr)observer, out Model model)) {
+               model.m_Observers.Remove((IntPtr)observer);
+            }
          }
       }
 
       protected void Notify(Action<IObserver> call)
       {
-         foreach (IntPtr observer in m_Observers.ToArray()) {
-            if (m_Observers.Contains(observer) && NativeObjects.Resolve((void*)observer) is IObserver target) {
+         IntPtr[] observers;
+         lock (s_Watched) {
+            observers = m_Observers.ToArray();
+         }
+         foreach (IntPtr observer in observers) {
+            IObserver target;
+            lock (s_Watched) {
+               target = m_Observers.Contains(observer) ? NativeObjects.Resolve((void*)observer) as IObserver : null;
+            }
+            if (target != null) {
                call(target);
             }
          }
@@ -177,6 +190,8 @@ namespace Host
             Notify(o => o.Removed(index, item));
          }
       }
+
+      public override int HeldReferences => base.HeldReferences + m_Items.Sum(i => i.HeldReferences);
 
       public void Clear()
       {
