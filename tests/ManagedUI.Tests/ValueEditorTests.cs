@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Cnc.IRP2.JobSetup.MachineGroupSetup;
 using Cnc.JobSetup.MachineGroupSetup.Observable;
 using Host;
@@ -43,6 +44,21 @@ public unsafe class ValueEditorTests
       Assert.Equal(Assert.ThrowsAny<ArgumentException>(() => Enum.Parse(typeof(StockSetupViewModel.CylinderAxis), "W")).Message, error.Message);
       Assert.Equal(StockSetupViewModel.CylinderAxis.X, page.CylindricalAxis.Value);
       Assert.Equal(StockSetupViewModel.CylinderAxis.X, (StockSetupViewModel.CylinderAxis)Host("CylindricalAxis").Get());
+   }
+
+   [Fact]
+   public void ChoiceReachesHostAsItsNumberSoRecentValuesAndDeleteAgree()
+   {
+      using StockSetupViewModel page = new StockSetupViewModel(m_Stock.As<IStockSetup>());
+      Host("CylindricalAxis").Set(1);
+      page.CylindricalAxis.AssignValueCommand.Execute("X");
+      page.CylindricalAxis.AssignValueCommand.Execute("Y");
+      Assert.Equal(new[] { StockSetupViewModel.CylinderAxis.Y, StockSetupViewModel.CylinderAxis.X }, page.CylindricalAxis.RecentValues);
+      Assert.Equal(1, Host("CylindricalAxis").Get());
+
+      page.CylindricalAxis.DeleteCommand.Execute(StockSetupViewModel.CylinderAxis.Y);
+      Assert.Equal(new[] { StockSetupViewModel.CylinderAxis.X }, page.CylindricalAxis.RecentValues);
+      Assert.Equal(new object[] { 0 }, Host("CylindricalAxis").RecentValues.Items.Select(v => ((Value)v).Get()));
    }
 
    [Fact]

@@ -100,6 +100,16 @@ namespace ManagedUI.Interop
 		public static Value HostValue(void* model) => (Value)Model.Of(model);
 
 		/// <summary>
+		/// Writes the value to the host, a choice as the number that the host holds.
+		/// </summary>
+		public static void SetValue(void* model, object value) => HostValue(model).Set(HostNumber(value));
+
+		private static object HostNumber(object value)
+		{
+			return value is Enum ? Convert.ChangeType(value, Enum.GetUnderlyingType(value.GetType())) : value;
+		}
+
+		/// <summary>
 		/// Removes the recent value that equals value from the host's list.
 		/// </summary>
 		public static void RemoveRecentValue(void* model, object value)
@@ -107,7 +117,7 @@ namespace ManagedUI.Interop
 			Collection recent = HostValue(model).RecentValues;
 			foreach (Model item in recent.Items)
 			{
-				if (Equals(((Value)item).Get(), value))
+				if (Equals(((Value)item).Get(), HostNumber(value)))
 				{
 					recent.Remove(item);
 					return;

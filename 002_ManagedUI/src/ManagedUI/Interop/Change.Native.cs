@@ -210,7 +210,7 @@ namespace ManagedUI.Interop
 			m_spStandardValuesObserver = new global::ManagedUI.Interop.NativeHandleWrapper(NativeBridge.ObserveValues<global::ManagedUI.Interop.NativeObservable>(model, false, value => AddCollectionValue(m_StandardValues, (StandardLayouts.OpaqueRecord1634*)value), value => RemoveCollectionValue(m_StandardValues, (StandardLayouts.OpaqueRecord1634*)value)));
 			m_spRecentValuesObserver = new global::ManagedUI.Interop.NativeHandleWrapper(NativeBridge.ObserveValues<global::ManagedUI.Interop.NativeObservable>(model, true, value => AddCollectionValue(m_RecentValues, (StandardLayouts.OpaqueRecord1634*)value), value => RemoveCollectionValue(m_RecentValues, (StandardLayouts.OpaqueRecord1634*)value)));
 			CopyHostValue();
-			m_EnterKeyCommand = new QuameFen.MVVM.DelegateCommand(() => NativeBridge.HostValue(RawNativeModel).Set(Value));
+			m_EnterKeyCommand = new QuameFen.MVVM.DelegateCommand(() => NativeBridge.SetValue(RawNativeModel, Value));
 			m_DeleteCommand = new QuameFen.MVVM.DelegateCommand<global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.ISOGroupValue>(value => NativeBridge.RemoveRecentValue(RawNativeModel, value));
 			RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
 		}
@@ -250,7 +250,7 @@ namespace ManagedUI.Interop
 			m_AssignValueCommand = new QuameFen.MVVM.DelegateCommand<string>(value =>
 			{
 				OnAssignValueCommand(value);
-				NativeBridge.HostValue(RawNativeModel).Set(Value);
+				NativeBridge.SetValue(RawNativeModel, Value);
 			});
 			RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
 		}

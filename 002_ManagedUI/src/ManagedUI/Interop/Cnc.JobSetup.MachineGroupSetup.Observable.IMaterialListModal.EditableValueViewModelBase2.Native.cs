@@ -13,7 +13,7 @@ namespace ManagedUI.Interop
 			m_spStandardValuesObserver = new global::ManagedUI.Interop.NativeValuesHandle(NativeBridge.ObserveValues<global::ManagedUI.Interop.NativeListSourcesModel>(model, false, value => AddCollectionValue(StandardValues, (StandardLayouts.OpaqueRecord1632*)value), value => RemoveCollectionValue(StandardValues, (StandardLayouts.OpaqueRecord1632*)value)));
 			m_spRecentValuesObserver = new global::ManagedUI.Interop.NativeValuesHandle(NativeBridge.ObserveValues<global::ManagedUI.Interop.NativeListSourcesModel>(model, true, value => AddCollectionValue(RecentValues, (StandardLayouts.OpaqueRecord1632*)value), value => RemoveCollectionValue(RecentValues, (StandardLayouts.OpaqueRecord1632*)value)));
 			CopyHostValue();
-			m_EnterKeyCommand = new QuameFen.MVVM.DelegateCommand(() => NativeBridge.HostValue(RawNativeModel).Set(Value));
+			m_EnterKeyCommand = new QuameFen.MVVM.DelegateCommand(() => NativeBridge.SetValue(RawNativeModel, Value));
 			m_DeleteCommand = new QuameFen.MVVM.DelegateCommand<global::JobSetup.ViewModels.MachineGroupSetup.MaterialListModalViewModel.ListSources>(value => NativeBridge.RemoveRecentValue(RawNativeModel, value));
 			RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
 		}

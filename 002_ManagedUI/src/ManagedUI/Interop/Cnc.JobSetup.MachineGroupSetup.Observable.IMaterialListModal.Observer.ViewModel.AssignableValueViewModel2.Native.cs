@@ -9,7 +9,7 @@ namespace ManagedUI.Interop
 			m_AssignValueCommand = new QuameFen.MVVM.DelegateCommand<string>(value =>
 			{
 				OnAssignValueCommand(value);
-				NativeBridge.HostValue(RawNativeModel).Set(Value);
+				NativeBridge.SetValue(RawNativeModel, Value);
 			});
 			RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
 		}

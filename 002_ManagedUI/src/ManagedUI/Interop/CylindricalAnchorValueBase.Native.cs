@@ -14,7 +14,7 @@ namespace ManagedUI.Interop
 			m_spStandardValuesObserver = new NativeCylindricalValuesObserver(NativeBridge.ObserveValues<global::NativeValueEntry>(model, false, value => AddCollectionValue(StandardValues, (StandardLayouts.OpaqueRecord1641*)value), value => RemoveCollectionValue(StandardValues, (StandardLayouts.OpaqueRecord1641*)value)));
 			m_spRecentValuesObserver = new NativeCylindricalValuesObserver(NativeBridge.ObserveValues<global::NativeValueEntry>(model, true, value => AddCollectionValue(RecentValues, (StandardLayouts.OpaqueRecord1641*)value), value => RemoveCollectionValue(RecentValues, (StandardLayouts.OpaqueRecord1641*)value)));
 			CopyHostValue();
-			m_EnterKeyCommand = new QuameFen.MVVM.DelegateCommand(() => NativeBridge.HostValue(RawNativeModel).Set(Value));
+			m_EnterKeyCommand = new QuameFen.MVVM.DelegateCommand(() => NativeBridge.SetValue(RawNativeModel, Value));
 			m_DeleteCommand = new QuameFen.MVVM.DelegateCommand<CylindricalStockAnchorType>(value => NativeBridge.RemoveRecentValue(RawNativeModel, value));
 			RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
 		}

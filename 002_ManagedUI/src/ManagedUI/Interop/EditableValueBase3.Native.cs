@@ -13,7 +13,7 @@ namespace ManagedUI.Interop
 			m_spStandardValuesObserver = new ValueGroupHandle(NativeBridge.ObserveValues<global::ManagedUI.Interop.ValueGroup>(model, false, value => AddCollectionValue(m_StandardValues, (StandardLayouts.OpaqueRecord1635*)value), value => RemoveCollectionValue(m_StandardValues, (StandardLayouts.OpaqueRecord1635*)value)));
 			m_spRecentValuesObserver = new ValueGroupHandle(NativeBridge.ObserveValues<global::ManagedUI.Interop.ValueGroup>(model, true, value => AddCollectionValue(m_RecentValues, (StandardLayouts.OpaqueRecord1635*)value), value => RemoveCollectionValue(m_RecentValues, (StandardLayouts.OpaqueRecord1635*)value)));
 			CopyHostValue();
-			m_EnterKeyCommand = new QuameFen.MVVM.DelegateCommand(() => NativeBridge.HostValue(RawNativeModel).Set(Value));
+			m_EnterKeyCommand = new QuameFen.MVVM.DelegateCommand(() => NativeBridge.SetValue(RawNativeModel, Value));
 			m_DeleteCommand = new QuameFen.MVVM.DelegateCommand<global::JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.RotationAxis>(value => NativeBridge.RemoveRecentValue(RawNativeModel, value));
 			RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
 		}

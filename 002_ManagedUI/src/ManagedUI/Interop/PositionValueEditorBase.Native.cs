@@ -14,7 +14,7 @@ namespace ManagedUI.Interop
 			m_spStandardValuesObserver = new ValueProxyHandle(NativeBridge.ObserveValues<global::ValueProxy>(model, false, value => AddCollectionValue(StandardValues, (StandardLayouts.OpaqueRecord1637*)value), value => RemoveCollectionValue(StandardValues, (StandardLayouts.OpaqueRecord1637*)value)));
 			m_spRecentValuesObserver = new ValueProxyHandle(NativeBridge.ObserveValues<global::ValueProxy>(model, true, value => AddCollectionValue(RecentValues, (StandardLayouts.OpaqueRecord1637*)value), value => RemoveCollectionValue(RecentValues, (StandardLayouts.OpaqueRecord1637*)value)));
 			CopyHostValue();
-			m_EnterKeyCommand = new QuameFen.MVVM.DelegateCommand(() => NativeBridge.HostValue(RawNativeModel).Set(Value));
+			m_EnterKeyCommand = new QuameFen.MVVM.DelegateCommand(() => NativeBridge.SetValue(RawNativeModel, Value));
 			m_DeleteCommand = new QuameFen.MVVM.DelegateCommand<Position>(value => NativeBridge.RemoveRecentValue(RawNativeModel, value));
 			RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
 		}

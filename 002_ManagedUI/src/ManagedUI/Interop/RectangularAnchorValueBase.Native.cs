@@ -14,7 +14,7 @@ namespace ManagedUI.Interop
 			m_spStandardValuesObserver = new ObservableListObserver(NativeBridge.ObserveValues<global::ObservableListNative>(model, false, value => AddCollectionValue(StandardValues, (StandardLayouts.OpaqueRecord1642*)value), value => RemoveCollectionValue(StandardValues, (StandardLayouts.OpaqueRecord1642*)value)));
 			m_spRecentValuesObserver = new ObservableListObserver(NativeBridge.ObserveValues<global::ObservableListNative>(model, true, value => AddCollectionValue(RecentValues, (StandardLayouts.OpaqueRecord1642*)value), value => RemoveCollectionValue(RecentValues, (StandardLayouts.OpaqueRecord1642*)value)));
 			CopyHostValue();
-			m_EnterKeyCommand = new QuameFen.MVVM.DelegateCommand(() => NativeBridge.HostValue(RawNativeModel).Set(Value));
+			m_EnterKeyCommand = new QuameFen.MVVM.DelegateCommand(() => NativeBridge.SetValue(RawNativeModel, Value));
 			m_DeleteCommand = new QuameFen.MVVM.DelegateCommand<RectangularStockAnchorType>(value => NativeBridge.RemoveRecentValue(RawNativeModel, value));
 			RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
 		}

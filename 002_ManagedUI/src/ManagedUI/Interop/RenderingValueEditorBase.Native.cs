@@ -14,7 +14,7 @@ namespace ManagedUI.Interop
 			m_spStandardValuesObserver = new NativeRenderingObserverReference(NativeBridge.ObserveValues<global::ManagedUI.Interop.NativeRenderingList>(model, false, value => AddCollectionValue(StandardValues, (StandardLayouts.OpaqueRecord1638*)value), value => RemoveCollectionValue(StandardValues, (StandardLayouts.OpaqueRecord1638*)value)));
 			m_spRecentValuesObserver = new NativeRenderingObserverReference(NativeBridge.ObserveValues<global::ManagedUI.Interop.NativeRenderingList>(model, true, value => AddCollectionValue(RecentValues, (StandardLayouts.OpaqueRecord1638*)value), value => RemoveCollectionValue(RecentValues, (StandardLayouts.OpaqueRecord1638*)value)));
 			CopyHostValue();
-			m_EnterKeyCommand = new QuameFen.MVVM.DelegateCommand(() => NativeBridge.HostValue(RawNativeModel).Set(Value));
+			m_EnterKeyCommand = new QuameFen.MVVM.DelegateCommand(() => NativeBridge.SetValue(RawNativeModel, Value));
 			m_DeleteCommand = new QuameFen.MVVM.DelegateCommand<ThreadRendering>(value => NativeBridge.RemoveRecentValue(RawNativeModel, value));
 			RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
 		}

@@ -13,7 +13,7 @@ namespace ManagedUI.Interop
 			m_spStandardValuesObserver = new ValueListHandle(NativeBridge.ObserveValues<global::ManagedUI.Interop.ValueList>(model, false, value => AddCollectionValue(m_StandardValues, (StandardLayouts.OpaqueRecord1636*)value), value => RemoveCollectionValue(m_StandardValues, (StandardLayouts.OpaqueRecord1636*)value)));
 			m_spRecentValuesObserver = new ValueListHandle(NativeBridge.ObserveValues<global::ManagedUI.Interop.ValueList>(model, true, value => AddCollectionValue(m_RecentValues, (StandardLayouts.OpaqueRecord1636*)value), value => RemoveCollectionValue(m_RecentValues, (StandardLayouts.OpaqueRecord1636*)value)));
 			CopyHostValue();
-			m_EnterKeyCommand = new QuameFen.MVVM.DelegateCommand(() => NativeBridge.HostValue(RawNativeModel).Set(Value));
+			m_EnterKeyCommand = new QuameFen.MVVM.DelegateCommand(() => NativeBridge.SetValue(RawNativeModel, Value));
 			m_DeleteCommand = new QuameFen.MVVM.DelegateCommand<global::JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.ShapeType>(value => NativeBridge.RemoveRecentValue(RawNativeModel, value));
 			RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
 		}
@@ -53,7 +53,7 @@ namespace ManagedUI.Interop
 			m_AssignValueCommand = new QuameFen.MVVM.DelegateCommand<string>(value =>
 			{
 				OnAssignValueCommand(value);
-				NativeBridge.HostValue(RawNativeModel).Set(Value);
+				NativeBridge.SetValue(RawNativeModel, Value);
 			});
 			RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
 		}

@@ -315,7 +315,7 @@ namespace ManagedUI.Interop
 			m_spStandardValuesObserver = new global::NativeValueObserver(NativeBridge.ObserveValues<global::ManagedUI.Interop.NativeValueCollection>(model, false, value => AddCollectionValue(m_StandardValues, (StandardLayouts.OpaqueRecord1633*)value), value => RemoveCollectionValue(m_StandardValues, (StandardLayouts.OpaqueRecord1633*)value)));
 			m_spRecentValuesObserver = new global::NativeValueObserver(NativeBridge.ObserveValues<global::ManagedUI.Interop.NativeValueCollection>(model, true, value => AddCollectionValue(m_RecentValues, (StandardLayouts.OpaqueRecord1633*)value), value => RemoveCollectionValue(m_RecentValues, (StandardLayouts.OpaqueRecord1633*)value)));
 			CopyHostValue();
-			m_EnterKeyCommand = new QuameFen.MVVM.DelegateCommand(() => NativeBridge.HostValue(RawNativeModel).Set(Value));
+			m_EnterKeyCommand = new QuameFen.MVVM.DelegateCommand(() => NativeBridge.SetValue(RawNativeModel, Value));
 			m_DeleteCommand = new QuameFen.MVVM.DelegateCommand<global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.HardnessUnit>(value => NativeBridge.RemoveRecentValue(RawNativeModel, value));
 			RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
 		}
@@ -355,7 +355,7 @@ namespace ManagedUI.Interop
 			m_AssignValueCommand = new QuameFen.MVVM.DelegateCommand<string>(value =>
 			{
 				OnAssignValueCommand(value);
-				NativeBridge.HostValue(RawNativeModel).Set(Value);
+				NativeBridge.SetValue(RawNativeModel, Value);
 			});
 			RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
 		}
