@@ -3,6 +3,7 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
+using Host;
 
 namespace QuameFen.MVVM
 {
@@ -39,9 +40,36 @@ namespace QuameFen.MVVM
 
 namespace MCCoreBase.ViewModels.Planes
 {
-   /// <summary>The planes that the stock page lists.</summary>
-   public class PlaneReferenceViewModelCollection : ObservableCollection<string>, IDisposable
+   /// <summary>
+   /// The host program's planes, by name: it follows the host's inserts and removals until disposed.
+   /// </summary>
+   public unsafe class PlaneReferenceViewModelCollection : ObservableCollection<string>, IDisposable, IObserver
    {
-      public void Dispose() => Clear();
+      private IntPtr m_Observer;
+
+      public PlaneReferenceViewModelCollection()
+      {
+         foreach (Model plane in Workspace.Planes.Items) {
+            Add(plane.Name);
+         }
+         m_Observer = (IntPtr)NativeObjects.Allocate<IntPtr>(this);
+         NativeObjects.AddRef((void*)m_Observer);
+         Workspace.Planes.Attach((void*)m_Observer);
+      }
+
+      void IObserver.Changed(string name)
+      {
+      }
+
+      void IObserver.Inserted(int index, Model item) => Insert(index, item.Name);
+
+      void IObserver.Removed(int index, Model item) => RemoveAt(index);
+
+      public void Dispose()
+      {
+         NativeObjects.Release((void*)m_Observer);
+         m_Observer = IntPtr.Zero;
+         Clear();
+      }
    }
 }

@@ -94,7 +94,7 @@ namespace Cnc.IRP2.JobSetup.MachineGroupSetup
       {
          Model stock = new Model("StockSetup");
          Collection references = stock.Add(new Collection("StockReferences"));
-         Collection planes = stock.Add(new Collection("Planes"));
+         Collection planes = Workspace.Planes;
          Values(stock, ("OriginX", 0.0), ("OriginY", 0.0), ("OriginZ", 0.0), ("RectangularStockAnchor", 0), ("CylindricalStockAnchor", 0), ("CylindricalAxis", 2),
             ("RectangularLength", 100.0), ("RectangularWidth", 50.0), ("RectangularHeight", 25.0), ("CylindricalRadius", 20.0), ("CylindricalHeight", 40.0),
             ("ArrowValues", 0), ("BothDirections", false), ("Distance", 0.0), ("ShowWireframeEntities", true), ("ShowStockPlane", false), ("StockColor", Color.SteelBlue));
@@ -105,7 +105,7 @@ namespace Cnc.IRP2.JobSetup.MachineGroupSetup
          Command(stock, "AddCylindricalCommand", add("Cylindrical", 2));
          Command(stock, "AddFromTwoCornersCommand", add("Two corners", 1));
          Command(stock, "AddFromBoundingBoxCommand", add("Bounding box", 1));
-         Command(stock, "AddFromFileCommand", add("File", 3));
+         Command(stock, "AddFromFileCommand", _ => references.Insert(references.Count, StockReference(Path.GetFileName(Setting<string>("SelectedPath")), 3)));
          Command(stock, "AddFromSelectionCommand", add("Selection", 4));
          Command(stock, "RemoveCommand", parameter => references.Remove(Given(references, parameter)));
          Command(stock, "RemoveAllCommand", _ => references.Clear());

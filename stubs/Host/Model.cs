@@ -26,6 +26,14 @@ namespace Host
       public static readonly Dictionary<string, object> Values = new Dictionary<string, object>();
    }
 
+   /// <summary>
+   /// What the host program holds once, for every machine group: its planes.
+   /// </summary>
+   public static class Workspace
+   {
+      public static readonly Collection Planes = new Collection("Planes");
+   }
+
    public unsafe class Model
    {
       private static readonly Dictionary<IntPtr, Model> s_Watched = new Dictionary<IntPtr, Model>();

@@ -8,6 +8,7 @@ using JobSetup.ViewModels.MachineGroupSetup;
 using ManagedUI.Interop;
 using Xunit;
 
+[Collection("Workspace")]
 public unsafe class PageTests
 {
    private readonly Model m_Group = MachineGroupBuilder.Build();
@@ -65,9 +66,11 @@ public unsafe class PageTests
       page.AddCylindricalCommand.Execute(null);
       page.AddFromTwoCornersCommand.Execute(null);
       page.AddFromBoundingBoxCommand.Execute(null);
+      Settings.Values["SelectedPath"] = "/parts/blank.step";
       page.AddFromFileCommand.Execute(null);
       page.AddFromSelectionCommand.Execute(null);
       Assert.Equal(new[] { "Rectangular", "Cylindrical", "Rectangular", "Rectangular", "File", "Selection" }, page.StockReferences.Select(r => r.DefineStockBy.ToString()));
+      Assert.Equal("blank.step", page.StockReferences[4].Name.Value);
       Assert.Equal(StockReferenceViewModel.Source.Rectangular, page.StockSource);
 
       page.RemoveCommand.Execute(page.StockReferences[0]);
@@ -78,13 +81,18 @@ public unsafe class PageTests
       Assert.True(page.StockReferences[2].IsEditingName.Value);
 
       page.CreateNewPlaneCommand.Execute(null);
+      page.CreateNewPlaneCommand.Execute(null);
+      Workspace.Planes.Insert(2, new Model("Top"));
+      Assert.Equal(new[] { "Plane 1", "Plane 2", "Top" }, page.PlaneReferences);
+      Workspace.Planes.Remove(Workspace.Planes.Items[0]);
+      Assert.Equal(new[] { "Plane 2", "Top" }, page.PlaneReferences);
       page.SelectStockGraphicsCoordinateCommand.Execute(null);
-      Assert.Equal(1, ((Collection)stock["Planes"]).Count);
       Assert.Equal(1, Runs(stock, "SelectStockGraphicsCoordinateCommand"));
       page.RemoveAllCommand.Execute(null);
       Assert.Equal(StockReferenceViewModel.Source.Undefined, page.StockSource);
       page.Dispose();
       Assert.Equal(0, stock.HeldReferences);
+      Assert.Equal(0, Workspace.Planes.ObserverCount);
    }
 
    [Fact]

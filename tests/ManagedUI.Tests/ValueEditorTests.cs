@@ -7,6 +7,7 @@ using Host;
 using JobSetup.ViewModels.MachineGroupSetup;
 using Xunit;
 
+[Collection("Workspace")]
 public unsafe class ValueEditorTests
 {
    private readonly Model m_Stock = MachineGroupBuilder.Build()["StockSetup"];
