@@ -8,7 +8,7 @@ namespace JobSetup.ViewModels.MachineGroupSetup
 	public class MachineReferenceViewModel : NotifyingViewModelBase
 	{
 		public unsafe MachineReferenceViewModel(IObservableModelProxy* proxy)
-			: base((StandardLayouts.NativeTarget*)proxy, proxy)
+			: base(NativeBridge.ModelOf<StandardLayouts.NativeTarget>(proxy), proxy)
 		{
 		}
 	}

@@ -10,9 +10,9 @@ namespace JobSetup.ViewModels.MachineGroupSetup
       public unsafe MasterModelViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.IMasterModel* model)
          : base(model, null)
       {
-         m_MasterModelReferences = new MasterModelReferenceViewModelCollection(global::ManagedUI.Interop.NativeBridge.Child<Cnc.JobSetup.MachineGroupSetup.Observable.IMasterModelReferenceCollection>(model, "MasterModelReferences"));
+         InitializeReferenceCollection(ref m_MasterModelReferences, global::ManagedUI.Interop.NativeBridge.Child<Cnc.JobSetup.MachineGroupSetup.Observable.IMasterModelReferenceCollection>(model, "MasterModelReferences"));
          ((global::System.Collections.Specialized.INotifyCollectionChanged)m_MasterModelReferences).CollectionChanged += OnMasterModelReferencesCollectionChanged;
-         IsMasterModelDefined = m_MasterModelReferences.Count > 0;
+         OnMasterModelReferencesCollectionChanged(m_MasterModelReferences, null);
          m_PreviewSettings = new PreviewSettingsViewModel(global::ManagedUI.Interop.NativeBridge.Child<Cnc.JobSetup.MachineGroupSetup.Observable.IPreviewSettings>(model, "PreviewSettings"));
          m_EngineeringInformation = new EngineeringInformationViewModel(global::ManagedUI.Interop.NativeBridge.Child<StandardLayouts.NativeTarget>(model, "EngineeringInformation"));
          m_RemoveAllCommand = global::ManagedUI.Interop.NativeBridge.HostCommand(model, "RemoveAllCommand");
