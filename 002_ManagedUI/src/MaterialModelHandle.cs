@@ -20,12 +20,6 @@ public sealed unsafe class MaterialModelHandle : IDisposable
 		return result;
 	}
 
-	public void reset()
-	{
-		Module1.ResetNativeRecord(pPtr);
-		GC.KeepAlive(this);
-	}
-
 	public void Dispose()
 	{
 		Module1.DestroyNativeRecord(ref pPtr);

@@ -19,13 +19,11 @@ namespace QuameFen.MVVM
          m_CanExecute = canExecute;
       }
 
-      public event EventHandler CanExecuteChanged;
+      public event EventHandler CanExecuteChanged { add { } remove { } }
 
       public bool CanExecute(object parameter) => m_CanExecute == null || m_CanExecute((T)parameter);
 
       public void Execute(object parameter) => m_Execute((T)parameter);
-
-      public void RaiseCanExecuteChanged() => CanExecuteChanged?.Invoke(this, EventArgs.Empty);
    }
 
    /// <summary>A command without a parameter.</summary>

@@ -73,11 +73,10 @@ namespace Cnc.IRP2.JobSetup.MachineGroupSetup
          Collection references = master.Add(new Collection("MasterModelReferences"));
          master.Add(PreviewSettings("PreviewSettings"));
          master.Add(EngineeringInformation());
-         // Source is the host's number of MasterModelReferenceViewModel.Source.
-         void add(string name, int source) => references.Insert(references.Count, Named(name, ("Source", source)));
-         Command(master, "AddFromLevelCommand", _ => add("Level " + (references.Count + 1), 0));
-         Command(master, "AddFromFileCommand", _ => add(Path.GetFileName(Setting<string>("SelectedPath")), 1));
-         Command(master, "AddFromSelectionCommand", _ => add("Selection " + (references.Count + 1), 2));
+         void add(string name) => references.Insert(references.Count, Named(name));
+         Command(master, "AddFromLevelCommand", _ => add("Level " + (references.Count + 1)));
+         Command(master, "AddFromFileCommand", _ => add(Path.GetFileName(Setting<string>("SelectedPath"))));
+         Command(master, "AddFromSelectionCommand", _ => add("Selection " + (references.Count + 1)));
          Command(master, "EditSelectionCommand");
          Command(master, "RemoveCommand", parameter => references.Remove(Given(references, parameter)));
          Command(master, "RemoveAllCommand", _ => references.Clear());
