@@ -4,30 +4,33 @@ using StandardLayouts;
 
 public sealed partial class ArrowValueListObserver
 {
-   public unsafe ArrowValueListObserver(ArrowValueListNative* target)
-   {
-      OpaqueRecord1659* storage = (OpaqueRecord1659*)Module1.@new(16ul);
-      bool constructed = false;
-      OpaqueRecord1659* record;
-      try {
-         record = Module1.ConstructNativeRecord(storage, target);
-         constructed = true;
+  public unsafe ArrowValueListObserver(ArrowValueListNative* target)
+  {
+    OpaqueRecord1659* storage = (OpaqueRecord1659*)Module1.@new(16ul);
+    bool constructed = false;
+    OpaqueRecord1659* record;
+    try
+    {
+      record = Module1.ConstructNativeRecord(storage, target);
+      constructed = true;
+    }
+    finally
+    {
+      if (!constructed)
+      {
+        Module1.delete(storage, 16ul);
       }
-      finally {
-         if (!constructed) {
-            Module1.delete(storage, 16ul);
-         }
-      }
-      pPtr = record;
-   }
+    }
+    pPtr = record;
+  }
 
-   private unsafe void FinalizeHandle()
-   {
-      Module1.DestroyNativeRecord(ref pPtr);
-   }
+  private unsafe void FinalizeHandle()
+  {
+    Module1.DestroyNativeRecord(ref pPtr);
+  }
 
-   private unsafe void ReleaseHandle()
-   {
-      Module1.DestroyNativeRecord(ref pPtr);
-   }
+  private unsafe void ReleaseHandle()
+  {
+    Module1.DestroyNativeRecord(ref pPtr);
+  }
 }

@@ -5,30 +5,33 @@ using StandardLayouts;
 
 public sealed partial class ArrowValueObserver
 {
-   public unsafe ArrowValueObserver(IEditableArrowValueType* target)
-   {
-      OpaqueRecord1610* storage = (OpaqueRecord1610*)Module1.@new(16ul);
-      bool constructed = false;
-      OpaqueRecord1610* record;
-      try {
-         record = Module1.ConstructNativeRecord(storage, target);
-         constructed = true;
+  public unsafe ArrowValueObserver(IEditableArrowValueType* target)
+  {
+    OpaqueRecord1610* storage = (OpaqueRecord1610*)Module1.@new(16ul);
+    bool constructed = false;
+    OpaqueRecord1610* record;
+    try
+    {
+      record = Module1.ConstructNativeRecord(storage, target);
+      constructed = true;
+    }
+    finally
+    {
+      if (!constructed)
+      {
+        Module1.delete(storage, 16ul);
       }
-      finally {
-         if (!constructed) {
-            Module1.delete(storage, 16ul);
-         }
-      }
-      pPtr = record;
-   }
+    }
+    pPtr = record;
+  }
 
-   private unsafe void FinalizeHandle()
-   {
-      Module1.DestroyNativeRecord(ref pPtr);
-   }
+  private unsafe void FinalizeHandle()
+  {
+    Module1.DestroyNativeRecord(ref pPtr);
+  }
 
-   private unsafe void ReleaseHandle()
-   {
-      Module1.DestroyNativeRecord(ref pPtr);
-   }
+  private unsafe void ReleaseHandle()
+  {
+    Module1.DestroyNativeRecord(ref pPtr);
+  }
 }

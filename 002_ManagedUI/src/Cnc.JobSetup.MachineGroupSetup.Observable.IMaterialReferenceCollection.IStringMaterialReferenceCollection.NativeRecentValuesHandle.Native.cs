@@ -4,30 +4,33 @@
 
 public sealed partial class NativeRecentValuesHandle
 {
-   public unsafe NativeRecentValuesHandle(global::ManagedUI.Interop.NativeRecentValuesModel* target)
-   {
-      global::StandardLayouts.OpaqueRecord1648* storage = (global::StandardLayouts.OpaqueRecord1648*)Module1.@new(16ul);
-      bool constructed = false;
-      global::StandardLayouts.OpaqueRecord1648* record;
-      try {
-         record = Module1.ConstructNativeRecord(storage, target);
-         constructed = true;
-      }
-      finally {
-         if (!constructed) {
-            Module1.delete(storage, 16ul);
-         }
-      }
-      pPtr = record;
-   }
+    public unsafe NativeRecentValuesHandle(global::ManagedUI.Interop.NativeRecentValuesModel* target)
+    {
+        global::StandardLayouts.OpaqueRecord1648* storage = (global::StandardLayouts.OpaqueRecord1648*)Module1.@new(16ul);
+        bool constructed = false;
+        global::StandardLayouts.OpaqueRecord1648* record;
+        try
+        {
+            record = Module1.ConstructNativeRecord(storage, target);
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                Module1.delete(storage, 16ul);
+            }
+        }
+        pPtr = record;
+    }
 
-   private unsafe void DestroyNativePointer()
-   {
-      Module1.DestroyNativeRecord(ref pPtr);
-   }
+    private unsafe void DestroyNativePointer()
+    {
+        Module1.DestroyNativeRecord(ref pPtr);
+    }
 
-   private unsafe void FinalizeNativePointer()
-   {
-      Module1.DestroyNativeRecord(ref pPtr);
-   }
+    private unsafe void FinalizeNativePointer()
+    {
+        Module1.DestroyNativeRecord(ref pPtr);
+    }
 }

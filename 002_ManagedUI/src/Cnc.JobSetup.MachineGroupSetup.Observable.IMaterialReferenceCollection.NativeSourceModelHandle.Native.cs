@@ -4,13 +4,13 @@
 
 public sealed partial class NativeSourceModelHandle
 {
-   private unsafe void DestroyNativePointer()
-   {
-      Module1.DestroyNativeRecord(ref pPtr);
-   }
+    private unsafe void DestroyNativePointer()
+    {
+        Module1.DestroyNativeRecord(ref pPtr);
+    }
 
-   private unsafe void FinalizeNativePointer()
-   {
-      Module1.DestroyNativeRecord(ref pPtr);
-   }
+    private unsafe void FinalizeNativePointer()
+    {
+        Module1.DestroyNativeRecord(ref pPtr);
+    }
 }

@@ -3,43 +3,46 @@
 
 public sealed partial class NativeHandle
 {
-   private unsafe void DestroyWrapper()
-   {
-      Module1.DestroyNativeRecord(ref pPtr);
-   }
+    private unsafe void DestroyWrapper()
+    {
+        Module1.DestroyNativeRecord(ref pPtr);
+    }
 
-   private unsafe void FinalizeWrapper()
-   {
-      Module1.DestroyNativeRecord(ref pPtr);
-   }
+    private unsafe void FinalizeWrapper()
+    {
+        Module1.DestroyNativeRecord(ref pPtr);
+    }
 }
 
 public sealed partial class NativeObserverHandle3
 {
-   public unsafe NativeObserverHandle3(ManagedUI.Interop.NativeObservableTarget* target)
-   {
-      StandardLayouts.OpaqueRecord1646* storage = (StandardLayouts.OpaqueRecord1646*)Module1.@new(16ul);
-      bool constructed = false;
-      StandardLayouts.OpaqueRecord1646* record;
-      try {
-         record = Module1.ConstructNativeRecord(storage, target);
-         constructed = true;
-      }
-      finally {
-         if (!constructed) {
-            Module1.delete(storage, 16ul);
-         }
-      }
-      pPtr = record;
-   }
+    public unsafe NativeObserverHandle3(ManagedUI.Interop.NativeObservableTarget* target)
+    {
+        StandardLayouts.OpaqueRecord1646* storage = (StandardLayouts.OpaqueRecord1646*)Module1.@new(16ul);
+        bool constructed = false;
+        StandardLayouts.OpaqueRecord1646* record;
+        try
+        {
+            record = Module1.ConstructNativeRecord(storage, target);
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                Module1.delete(storage, 16ul);
+            }
+        }
+        pPtr = record;
+    }
 
-   private unsafe void DestroyWrapper()
-   {
-      Module1.DestroyNativeRecord(ref pPtr);
-   }
+    private unsafe void DestroyWrapper()
+    {
+        Module1.DestroyNativeRecord(ref pPtr);
+    }
 
-   private unsafe void FinalizeWrapper()
-   {
-      Module1.DestroyNativeRecord(ref pPtr);
-   }
+    private unsafe void FinalizeWrapper()
+    {
+        Module1.DestroyNativeRecord(ref pPtr);
+    }
 }

@@ -9,12 +9,15 @@ public sealed partial class NativeModelReference2
 		StandardLayouts.OpaqueRecord1605* storage = (StandardLayouts.OpaqueRecord1605*)Module1.@new(16ul);
 		bool constructed = false;
 		StandardLayouts.OpaqueRecord1605* record;
-		try {
+		try
+		{
 			record = Module1.ConstructNativeRecord(storage, target);
 			constructed = true;
 		}
-		finally {
-			if (!constructed) {
+		finally
+		{
+			if (!constructed)
+			{
 				Module1.delete(storage, 16ul);
 			}
 		}
@@ -39,12 +42,15 @@ public sealed partial class NativeObserverReference
 		StandardLayouts.OpaqueRecord1683* storage = (StandardLayouts.OpaqueRecord1683*)Module1.@new(16ul);
 		bool constructed = false;
 		StandardLayouts.OpaqueRecord1683* record;
-		try {
+		try
+		{
 			record = Module1.ConstructNativeRecord(storage, target);
 			constructed = true;
 		}
-		finally {
-			if (!constructed) {
+		finally
+		{
+			if (!constructed)
+			{
 				Module1.delete(storage, 16ul);
 			}
 		}
@@ -69,12 +75,15 @@ public sealed partial class NativeRenderingObserverReference
 		StandardLayouts.OpaqueRecord1658* storage = (StandardLayouts.OpaqueRecord1658*)Module1.@new(16ul);
 		bool constructed = false;
 		StandardLayouts.OpaqueRecord1658* record;
-		try {
+		try
+		{
 			record = Module1.ConstructNativeRecord(storage, target);
 			constructed = true;
 		}
-		finally {
-			if (!constructed) {
+		finally
+		{
+			if (!constructed)
+			{
 				Module1.delete(storage, 16ul);
 			}
 		}

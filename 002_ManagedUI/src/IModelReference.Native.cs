@@ -3,60 +3,66 @@
 
 public sealed partial class NativeStockModelHandle
 {
-   public unsafe NativeStockModelHandle(Cnc.JobSetup.MachineGroupSetup.Observable.IStockModelReference* target)
-   {
-      StandardLayouts.OpaqueRecord1608* storage = (StandardLayouts.OpaqueRecord1608*)Module1.@new(16ul);
-      bool constructed = false;
-      StandardLayouts.OpaqueRecord1608* record;
-      try {
-         record = Module1.ConstructNativeRecord(storage, target);
-         constructed = true;
-      }
-      finally {
-         if (!constructed) {
-            Module1.delete(storage, 16ul);
-         }
-      }
-      pPtr = record;
-   }
+    public unsafe NativeStockModelHandle(Cnc.JobSetup.MachineGroupSetup.Observable.IStockModelReference* target)
+    {
+        StandardLayouts.OpaqueRecord1608* storage = (StandardLayouts.OpaqueRecord1608*)Module1.@new(16ul);
+        bool constructed = false;
+        StandardLayouts.OpaqueRecord1608* record;
+        try
+        {
+            record = Module1.ConstructNativeRecord(storage, target);
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                Module1.delete(storage, 16ul);
+            }
+        }
+        pPtr = record;
+    }
 
-   private unsafe void DestroyWrapper()
-   {
-      Module1.DestroyNativeRecord(ref pPtr);
-   }
+    private unsafe void DestroyWrapper()
+    {
+        Module1.DestroyNativeRecord(ref pPtr);
+    }
 
-   private unsafe void FinalizeWrapper()
-   {
-      Module1.DestroyNativeRecord(ref pPtr);
-   }
+    private unsafe void FinalizeWrapper()
+    {
+        Module1.DestroyNativeRecord(ref pPtr);
+    }
 }
 
 public sealed partial class NativeModelObserverHandle
 {
-   public unsafe NativeModelObserverHandle(global::NativeObserverTarget* target)
-   {
-      StandardLayouts.OpaqueRecord1686* storage = (StandardLayouts.OpaqueRecord1686*)Module1.@new(16ul);
-      bool constructed = false;
-      StandardLayouts.OpaqueRecord1686* record;
-      try {
-         record = Module1.ConstructNativeRecord(storage, target);
-         constructed = true;
-      }
-      finally {
-         if (!constructed) {
-            Module1.delete(storage, 16ul);
-         }
-      }
-      pPtr = record;
-   }
+    public unsafe NativeModelObserverHandle(global::NativeObserverTarget* target)
+    {
+        StandardLayouts.OpaqueRecord1686* storage = (StandardLayouts.OpaqueRecord1686*)Module1.@new(16ul);
+        bool constructed = false;
+        StandardLayouts.OpaqueRecord1686* record;
+        try
+        {
+            record = Module1.ConstructNativeRecord(storage, target);
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                Module1.delete(storage, 16ul);
+            }
+        }
+        pPtr = record;
+    }
 
-   private unsafe void DestroyWrapper()
-   {
-      Module1.DestroyNativeRecord(ref pPtr);
-   }
+    private unsafe void DestroyWrapper()
+    {
+        Module1.DestroyNativeRecord(ref pPtr);
+    }
 
-   private unsafe void FinalizeWrapper()
-   {
-      Module1.DestroyNativeRecord(ref pPtr);
-   }
+    private unsafe void FinalizeWrapper()
+    {
+        Module1.DestroyNativeRecord(ref pPtr);
+    }
 }

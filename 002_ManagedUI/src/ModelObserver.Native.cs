@@ -9,12 +9,15 @@ public sealed partial class ModelObserver
 		OpaqueRecord1660* storage = (OpaqueRecord1660*)Module1.@new(16ul);
 		bool constructed = false;
 		OpaqueRecord1660* record;
-		try {
+		try
+		{
 			record = Module1.ConstructNativeRecord(storage, target);
 			constructed = true;
 		}
-		finally {
-			if (!constructed) {
+		finally
+		{
+			if (!constructed)
+			{
 				Module1.delete(storage, 16ul);
 			}
 		}

@@ -8,12 +8,15 @@ public sealed partial class NativeCylindricalValuesObserver
 		StandardLayouts.OpaqueRecord1661* storage = (StandardLayouts.OpaqueRecord1661*)Module1.@new(16ul);
 		bool constructed = false;
 		StandardLayouts.OpaqueRecord1661* record;
-		try {
+		try
+		{
 			record = Module1.ConstructNativeRecord(storage, target);
 			constructed = true;
 		}
-		finally {
-			if (!constructed) {
+		finally
+		{
+			if (!constructed)
+			{
 				Module1.delete(storage, 16ul);
 			}
 		}

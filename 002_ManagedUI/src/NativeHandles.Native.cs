@@ -1,10 +1,8 @@
 // Native half of the handles in NativeHandles.cs: the constructor over the target, and the destroy
 // and finalize pair, which both reset and free the record.
 
-public sealed partial class NativeMasterModelHandle
-{
-   public unsafe NativeMasterModelHandle(global::Cnc.JobSetup.MachineGroupSetup.Observable.IMasterModel* target)
-   {
+public sealed partial class NativeMasterModelHandle {
+   public unsafe NativeMasterModelHandle(global::Cnc.JobSetup.MachineGroupSetup.Observable.IMasterModel* target) {
       global::StandardLayouts.NativeMasterModel* storage = (global::StandardLayouts.NativeMasterModel*)Module1.@new(16ul);
       bool constructed = false;
       global::StandardLayouts.NativeMasterModel* record;
@@ -20,21 +18,17 @@ public sealed partial class NativeMasterModelHandle
       pPtr = record;
    }
 
-   private unsafe void DestroyPointer()
-   {
+   private unsafe void DestroyPointer() {
       Module1.DestroyNativeRecord(ref pPtr);
    }
 
-   private unsafe void FinalizePointer()
-   {
+   private unsafe void FinalizePointer() {
       Module1.DestroyNativeRecord(ref pPtr);
    }
 }
 
-public sealed partial class NativeMasterModelObserverHandle
-{
-   public unsafe NativeMasterModelObserverHandle(global::NativeObserverTarget* target)
-   {
+public sealed partial class NativeMasterModelObserverHandle {
+   public unsafe NativeMasterModelObserverHandle(global::NativeObserverTarget* target) {
       global::StandardLayouts.OpaqueRecord1670* storage = (global::StandardLayouts.OpaqueRecord1670*)Module1.@new(16ul);
       bool constructed = false;
       global::StandardLayouts.OpaqueRecord1670* record;
@@ -50,21 +44,17 @@ public sealed partial class NativeMasterModelObserverHandle
       pPtr = record;
    }
 
-   private unsafe void DestroyPointer()
-   {
+   private unsafe void DestroyPointer() {
       Module1.DestroyNativeRecord(ref pPtr);
    }
 
-   private unsafe void FinalizePointer()
-   {
+   private unsafe void FinalizePointer() {
       Module1.DestroyNativeRecord(ref pPtr);
    }
 }
 
-public sealed partial class NativeStockReferenceHandle
-{
-   public unsafe NativeStockReferenceHandle(global::Cnc.JobSetup.MachineGroupSetup.Observable.IStockReference* target)
-   {
+public sealed partial class NativeStockReferenceHandle {
+   public unsafe NativeStockReferenceHandle(global::Cnc.JobSetup.MachineGroupSetup.Observable.IStockReference* target) {
       global::StandardLayouts.OpaqueRecord1609* storage = (global::StandardLayouts.OpaqueRecord1609*)Module1.@new(16ul);
       bool constructed = false;
       global::StandardLayouts.OpaqueRecord1609* record;
@@ -80,21 +70,17 @@ public sealed partial class NativeStockReferenceHandle
       pPtr = record;
    }
 
-   private unsafe void DestroyPointer()
-   {
+   private unsafe void DestroyPointer() {
       Module1.DestroyNativeRecord(ref pPtr);
    }
 
-   private unsafe void FinalizePointer()
-   {
+   private unsafe void FinalizePointer() {
       Module1.DestroyNativeRecord(ref pPtr);
    }
 }
 
-public sealed partial class NativeStockReferenceObserverHandle
-{
-   public unsafe NativeStockReferenceObserverHandle(global::NativeObserverTarget* target)
-   {
+public sealed partial class NativeStockReferenceObserverHandle {
+   public unsafe NativeStockReferenceObserverHandle(global::NativeObserverTarget* target) {
       global::StandardLayouts.OpaqueRecord1687* storage = (global::StandardLayouts.OpaqueRecord1687*)Module1.@new(16ul);
       bool constructed = false;
       global::StandardLayouts.OpaqueRecord1687* record;
@@ -110,21 +96,17 @@ public sealed partial class NativeStockReferenceObserverHandle
       pPtr = record;
    }
 
-   private unsafe void DestroyPointer()
-   {
+   private unsafe void DestroyPointer() {
       Module1.DestroyNativeRecord(ref pPtr);
    }
 
-   private unsafe void FinalizePointer()
-   {
+   private unsafe void FinalizePointer() {
       Module1.DestroyNativeRecord(ref pPtr);
    }
 }
 
-public sealed partial class NativeStockSetupHandle
-{
-   public unsafe NativeStockSetupHandle(global::Cnc.JobSetup.MachineGroupSetup.Observable.IStockSetup* target)
-   {
+public sealed partial class NativeStockSetupHandle {
+   public unsafe NativeStockSetupHandle(global::Cnc.JobSetup.MachineGroupSetup.Observable.IStockSetup* target) {
       global::StandardLayouts.OpaqueRecord1614* storage = (global::StandardLayouts.OpaqueRecord1614*)Module1.@new(16ul);
       bool constructed = false;
       global::StandardLayouts.OpaqueRecord1614* record;
@@ -140,21 +122,17 @@ public sealed partial class NativeStockSetupHandle
       pPtr = record;
    }
 
-   private unsafe void DestroyPointer()
-   {
+   private unsafe void DestroyPointer() {
       Module1.DestroyNativeRecord(ref pPtr);
    }
 
-   private unsafe void FinalizePointer()
-   {
+   private unsafe void FinalizePointer() {
       Module1.DestroyNativeRecord(ref pPtr);
    }
 }
 
-public sealed partial class NativeStockSetupObserverHandle
-{
-   public unsafe NativeStockSetupObserverHandle(global::NativeObserverTarget* target)
-   {
+public sealed partial class NativeStockSetupObserverHandle {
+   public unsafe NativeStockSetupObserverHandle(global::NativeObserverTarget* target) {
       global::StandardLayouts.OpaqueRecord1692* storage = (global::StandardLayouts.OpaqueRecord1692*)Module1.@new(16ul);
       bool constructed = false;
       global::StandardLayouts.OpaqueRecord1692* record;
@@ -170,13 +148,11 @@ public sealed partial class NativeStockSetupObserverHandle
       pPtr = record;
    }
 
-   private unsafe void DestroyPointer()
-   {
+   private unsafe void DestroyPointer() {
       Module1.DestroyNativeRecord(ref pPtr);
    }
 
-   private unsafe void FinalizePointer()
-   {
+   private unsafe void FinalizePointer() {
       Module1.DestroyNativeRecord(ref pPtr);
    }
 }

@@ -8,12 +8,15 @@ public sealed partial class NativeModelObserver2
 		StandardLayouts.OpaqueRecord1690* storage = (StandardLayouts.OpaqueRecord1690*)Module1.@new(16ul);
 		bool constructed = false;
 		StandardLayouts.OpaqueRecord1690* record;
-		try {
+		try
+		{
 			record = Module1.ConstructNativeRecord(storage, target);
 			constructed = true;
 		}
-		finally {
-			if (!constructed) {
+		finally
+		{
+			if (!constructed)
+			{
 				Module1.delete(storage, 16ul);
 			}
 		}

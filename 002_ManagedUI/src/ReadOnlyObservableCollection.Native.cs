@@ -3,43 +3,46 @@
 
 public sealed partial class WrappingHandle
 {
-   private unsafe void DestroyOwned()
-   {
-      Module1.DestroyNativeRecord(ref pPtr);
-   }
+    private unsafe void DestroyOwned()
+    {
+        Module1.DestroyNativeRecord(ref pPtr);
+    }
 
-   private unsafe void FinalizeOwned()
-   {
-      Module1.DestroyNativeRecord(ref pPtr);
-   }
+    private unsafe void FinalizeOwned()
+    {
+        Module1.DestroyNativeRecord(ref pPtr);
+    }
 }
 
 public sealed partial class CollectionObserverHandle
 {
-   public unsafe CollectionObserverHandle(ManagedUI.Interop.CollectionProxyNative* target)
-   {
-      StandardLayouts.OpaqueRecord1645* storage = (StandardLayouts.OpaqueRecord1645*)Module1.@new(16ul);
-      bool constructed = false;
-      StandardLayouts.OpaqueRecord1645* record;
-      try {
-         record = Module1.ConstructNativeRecord(storage, target);
-         constructed = true;
-      }
-      finally {
-         if (!constructed) {
-            Module1.delete(storage, 16ul);
-         }
-      }
-      pPtr = record;
-   }
+    public unsafe CollectionObserverHandle(ManagedUI.Interop.CollectionProxyNative* target)
+    {
+        StandardLayouts.OpaqueRecord1645* storage = (StandardLayouts.OpaqueRecord1645*)Module1.@new(16ul);
+        bool constructed = false;
+        StandardLayouts.OpaqueRecord1645* record;
+        try
+        {
+            record = Module1.ConstructNativeRecord(storage, target);
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                Module1.delete(storage, 16ul);
+            }
+        }
+        pPtr = record;
+    }
 
-   private unsafe void DestroyOwned()
-   {
-      Module1.DestroyNativeRecord(ref pPtr);
-   }
+    private unsafe void DestroyOwned()
+    {
+        Module1.DestroyNativeRecord(ref pPtr);
+    }
 
-   private unsafe void FinalizeOwned()
-   {
-      Module1.DestroyNativeRecord(ref pPtr);
-   }
+    private unsafe void FinalizeOwned()
+    {
+        Module1.DestroyNativeRecord(ref pPtr);
+    }
 }

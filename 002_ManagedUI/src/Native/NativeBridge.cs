@@ -71,7 +71,8 @@ namespace ManagedUI.Interop
 		{
 			return ((Value)Model.Of(*(void**)record)).Get();
 		}
-			/// <summary>
+
+		/// <summary>
 		/// Puts an observer on the host value's standard or recent values. Each value already there,
 		/// and each one that the host adds or removes later, is handed on as a value record.
 		/// </summary>
@@ -124,7 +125,8 @@ namespace ManagedUI.Interop
 				}
 			}
 		}
-			/// <summary>
+
+		/// <summary>
 		/// Puts an observer on the host's collection: inserted gets the index and the proxy of each
 		/// item that the host inserts, removed the index of each item that it removes.
 		/// </summary>

@@ -12,12 +12,15 @@ namespace ManagedUI.Interop
 			global::StandardLayouts.OpaqueRecord1654* storage = (global::StandardLayouts.OpaqueRecord1654*)Module1.@new(16ul);
 			bool constructed = false;
 			global::StandardLayouts.OpaqueRecord1654* record;
-			try {
+			try
+			{
 				record = Module1.ConstructNativeRecord(storage, target);
 				constructed = true;
 			}
-			finally {
-				if (!constructed) {
+			finally
+			{
+				if (!constructed)
+				{
 					Module1.delete(storage, 16ul);
 				}
 			}
@@ -43,12 +46,15 @@ public sealed partial class NativeMaterialReferenceHandle
 		global::StandardLayouts.NativeReferencePointer* storage = (global::StandardLayouts.NativeReferencePointer*)Module1.@new(16ul);
 		bool constructed = false;
 		global::StandardLayouts.NativeReferencePointer* record;
-		try {
+		try
+		{
 			record = Module1.ConstructNativeRecord(storage, target);
 			constructed = true;
 		}
-		finally {
-			if (!constructed) {
+		finally
+		{
+			if (!constructed)
+			{
 				Module1.delete(storage, 16ul);
 			}
 		}
@@ -73,12 +79,15 @@ public sealed partial class ModelObserverHandle2
 		global::StandardLayouts.OpaqueRecord1677* storage = (global::StandardLayouts.OpaqueRecord1677*)Module1.@new(16ul);
 		bool constructed = false;
 		global::StandardLayouts.OpaqueRecord1677* record;
-		try {
+		try
+		{
 			record = Module1.ConstructNativeRecord(storage, target);
 			constructed = true;
 		}
-		finally {
-			if (!constructed) {
+		finally
+		{
+			if (!constructed)
+			{
 				Module1.delete(storage, 16ul);
 			}
 		}
@@ -103,12 +112,15 @@ public sealed partial class NativeMaterialListHandle
 		global::StandardLayouts.NativeListPointer* storage = (global::StandardLayouts.NativeListPointer*)Module1.@new(16ul);
 		bool constructed = false;
 		global::StandardLayouts.NativeListPointer* record;
-		try {
+		try
+		{
 			record = Module1.ConstructNativeRecord(storage, target);
 			constructed = true;
 		}
-		finally {
-			if (!constructed) {
+		finally
+		{
+			if (!constructed)
+			{
 				Module1.delete(storage, 16ul);
 			}
 		}
@@ -133,12 +145,15 @@ public sealed partial class ListObserverHandle
 		global::StandardLayouts.OpaqueRecord1673* storage = (global::StandardLayouts.OpaqueRecord1673*)Module1.@new(16ul);
 		bool constructed = false;
 		global::StandardLayouts.OpaqueRecord1673* record;
-		try {
+		try
+		{
 			record = Module1.ConstructNativeRecord(storage, target);
 			constructed = true;
 		}
-		finally {
-			if (!constructed) {
+		finally
+		{
+			if (!constructed)
+			{
 				Module1.delete(storage, 16ul);
 			}
 		}

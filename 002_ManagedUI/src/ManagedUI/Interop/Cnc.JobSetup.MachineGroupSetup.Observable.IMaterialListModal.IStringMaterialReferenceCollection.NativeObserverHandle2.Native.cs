@@ -4,33 +4,36 @@
 
 namespace ManagedUI.Interop
 {
-   public sealed partial class NativeObserverHandle2
-   {
-      public unsafe NativeObserverHandle2(global::NativeObserverTarget* target)
-      {
-         global::StandardLayouts.OpaqueRecord1672* storage = (global::StandardLayouts.OpaqueRecord1672*)Module1.@new(16ul);
-         bool constructed = false;
-         global::StandardLayouts.OpaqueRecord1672* record;
-         try {
-            record = Module1.ConstructNativeRecord(storage, target);
-            constructed = true;
-         }
-         finally {
-            if (!constructed) {
-               Module1.delete(storage, 16ul);
+    public sealed partial class NativeObserverHandle2
+    {
+        public unsafe NativeObserverHandle2(global::NativeObserverTarget* target)
+        {
+            global::StandardLayouts.OpaqueRecord1672* storage = (global::StandardLayouts.OpaqueRecord1672*)Module1.@new(16ul);
+            bool constructed = false;
+            global::StandardLayouts.OpaqueRecord1672* record;
+            try
+            {
+                record = Module1.ConstructNativeRecord(storage, target);
+                constructed = true;
             }
-         }
-         pPtr = record;
-      }
+            finally
+            {
+                if (!constructed)
+                {
+                    Module1.delete(storage, 16ul);
+                }
+            }
+            pPtr = record;
+        }
 
-      private unsafe void DestroyNativePointer()
-      {
-         Module1.DestroyNativeRecord(ref pPtr);
-      }
+        private unsafe void DestroyNativePointer()
+        {
+            Module1.DestroyNativeRecord(ref pPtr);
+        }
 
-      private unsafe void FinalizeNativePointer()
-      {
-         Module1.DestroyNativeRecord(ref pPtr);
-      }
-   }
+        private unsafe void FinalizeNativePointer()
+        {
+            Module1.DestroyNativeRecord(ref pPtr);
+        }
+    }
 }

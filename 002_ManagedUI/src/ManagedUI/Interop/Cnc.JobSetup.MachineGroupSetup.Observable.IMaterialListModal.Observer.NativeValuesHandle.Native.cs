@@ -5,33 +5,36 @@
 
 namespace ManagedUI.Interop
 {
-   public sealed partial class NativeValuesHandle
-   {
-      public unsafe NativeValuesHandle(global::ManagedUI.Interop.NativeListSourcesModel* target)
-      {
-         global::StandardLayouts.OpaqueRecord1652* storage = (global::StandardLayouts.OpaqueRecord1652*)Module1.@new(16ul);
-         bool constructed = false;
-         global::StandardLayouts.OpaqueRecord1652* record;
-         try {
-            record = Module1.ConstructNativeRecord(storage, target);
-            constructed = true;
-         }
-         finally {
-            if (!constructed) {
-               Module1.delete(storage, 16ul);
+    public sealed partial class NativeValuesHandle
+    {
+        public unsafe NativeValuesHandle(global::ManagedUI.Interop.NativeListSourcesModel* target)
+        {
+            global::StandardLayouts.OpaqueRecord1652* storage = (global::StandardLayouts.OpaqueRecord1652*)Module1.@new(16ul);
+            bool constructed = false;
+            global::StandardLayouts.OpaqueRecord1652* record;
+            try
+            {
+                record = Module1.ConstructNativeRecord(storage, target);
+                constructed = true;
             }
-         }
-         pPtr = record;
-      }
+            finally
+            {
+                if (!constructed)
+                {
+                    Module1.delete(storage, 16ul);
+                }
+            }
+            pPtr = record;
+        }
 
-      private unsafe void DestroyNativePointer()
-      {
-         Module1.DestroyNativeRecord(ref pPtr);
-      }
+        private unsafe void DestroyNativePointer()
+        {
+            Module1.DestroyNativeRecord(ref pPtr);
+        }
 
-      private unsafe void FinalizeNativePointer()
-      {
-         Module1.DestroyNativeRecord(ref pPtr);
-      }
-   }
+        private unsafe void FinalizeNativePointer()
+        {
+            Module1.DestroyNativeRecord(ref pPtr);
+        }
+    }
 }

@@ -6,8 +6,7 @@ namespace ManagedUI.Interop
 		public unsafe CylindricalAnchorValue(global::Cnc.JobSetup.MachineGroupSetup.Observable.IStockSetup.IEditableCylindricalStockAnchorType* model)
 			: base(model, null)
 		{
-			m_AssignValueCommand = new QuameFen.MVVM.DelegateCommand<string>(value =>
-			{
+			m_AssignValueCommand = new QuameFen.MVVM.DelegateCommand<string>(value => {
 				OnAssignValueCommand(value);
 				NativeBridge.SetValue(RawNativeModel, Value);
 			});

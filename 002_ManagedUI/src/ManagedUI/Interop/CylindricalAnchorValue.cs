@@ -14,15 +14,15 @@ namespace ManagedUI.Interop
 	/// </summary>
 	public partial class CylindricalAnchorValue : CylindricalAnchorValueBase
     {
-    	protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylindricalStockAnchorType> collection, StandardLayouts.OpaqueRecord1641* spValue)
-    	{
-    		collection.Add((global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylindricalStockAnchorType)NativeBridge.ValueOf(spValue));
-    	}
+		protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylindricalStockAnchorType> collection, StandardLayouts.OpaqueRecord1641* spValue)
+		{
+			collection.Add((global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylindricalStockAnchorType)NativeBridge.ValueOf(spValue));
+		}
 
-    	protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylindricalStockAnchorType> collection, StandardLayouts.OpaqueRecord1641* spValue)
-    	{
-    		collection.Remove((global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylindricalStockAnchorType)NativeBridge.ValueOf(spValue));
-    	}
+		protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylindricalStockAnchorType> collection, StandardLayouts.OpaqueRecord1641* spValue)
+		{
+			collection.Remove((global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylindricalStockAnchorType)NativeBridge.ValueOf(spValue));
+		}
 
 		// IDisposable
 		private bool m_IsDisposed;

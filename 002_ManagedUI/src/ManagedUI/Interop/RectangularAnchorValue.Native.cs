@@ -6,8 +6,7 @@ namespace ManagedUI.Interop
 		public unsafe RectangularAnchorValue(global::Cnc.JobSetup.MachineGroupSetup.Observable.IStockSetup.IEditableRectangularStockAnchorType* model)
 			: base(model, null)
 		{
-			m_AssignValueCommand = new QuameFen.MVVM.DelegateCommand<string>(value =>
-			{
+			m_AssignValueCommand = new QuameFen.MVVM.DelegateCommand<string>(value => {
 				OnAssignValueCommand(value);
 				NativeBridge.SetValue(RawNativeModel, Value);
 			});

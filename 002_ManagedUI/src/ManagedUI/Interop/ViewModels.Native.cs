@@ -10,12 +10,15 @@ public sealed partial class NativeModelObserver3
 		StandardLayouts.OpaqueRecord1676* storage = (StandardLayouts.OpaqueRecord1676*)Module1.@new(16ul);
 		bool constructed = false;
 		StandardLayouts.OpaqueRecord1676* record;
-		try {
+		try
+		{
 			record = Module1.ConstructNativeRecord(storage, target);
 			constructed = true;
 		}
-		finally {
-			if (!constructed) {
+		finally
+		{
+			if (!constructed)
+			{
 				Module1.delete(storage, 16ul);
 			}
 		}
@@ -40,12 +43,15 @@ public sealed partial class NativeHardnessUnitHandle
 		StandardLayouts.NativeHardnessUnitHandleType* storage = (StandardLayouts.NativeHardnessUnitHandleType*)Module1.@new(16ul);
 		bool constructed = false;
 		StandardLayouts.NativeHardnessUnitHandleType* record;
-		try {
+		try
+		{
 			record = Module1.ConstructNativeRecord(storage, target);
 			constructed = true;
 		}
-		finally {
-			if (!constructed) {
+		finally
+		{
+			if (!constructed)
+			{
 				Module1.delete(storage, 16ul);
 			}
 		}
@@ -70,12 +76,15 @@ public sealed partial class NativeHardnessUnitObserver
 		StandardLayouts.OpaqueRecord1674* storage = (StandardLayouts.OpaqueRecord1674*)Module1.@new(16ul);
 		bool constructed = false;
 		StandardLayouts.OpaqueRecord1674* record;
-		try {
+		try
+		{
 			record = Module1.ConstructNativeRecord(storage, target);
 			constructed = true;
 		}
-		finally {
-			if (!constructed) {
+		finally
+		{
+			if (!constructed)
+			{
 				Module1.delete(storage, 16ul);
 			}
 		}
@@ -100,12 +109,15 @@ public sealed partial class NativeValueObserver
 		StandardLayouts.OpaqueRecord1653* storage = (StandardLayouts.OpaqueRecord1653*)Module1.@new(16ul);
 		bool constructed = false;
 		StandardLayouts.OpaqueRecord1653* record;
-		try {
+		try
+		{
 			record = Module1.ConstructNativeRecord(storage, target);
 			constructed = true;
 		}
-		finally {
-			if (!constructed) {
+		finally
+		{
+			if (!constructed)
+			{
 				Module1.delete(storage, 16ul);
 			}
 		}
@@ -130,12 +142,15 @@ public sealed partial class NativeIsoGroupHandle
 		StandardLayouts.NativeIsoGroupHandleType* storage = (StandardLayouts.NativeIsoGroupHandleType*)Module1.@new(16ul);
 		bool constructed = false;
 		StandardLayouts.NativeIsoGroupHandleType* record;
-		try {
+		try
+		{
 			record = Module1.ConstructNativeRecord(storage, target);
 			constructed = true;
 		}
-		finally {
-			if (!constructed) {
+		finally
+		{
+			if (!constructed)
+			{
 				Module1.delete(storage, 16ul);
 			}
 		}
@@ -160,12 +175,15 @@ public sealed partial class NativeIsoGroupObserver
 		StandardLayouts.OpaqueRecord1675* storage = (StandardLayouts.OpaqueRecord1675*)Module1.@new(16ul);
 		bool constructed = false;
 		StandardLayouts.OpaqueRecord1675* record;
-		try {
+		try
+		{
 			record = Module1.ConstructNativeRecord(storage, target);
 			constructed = true;
 		}
-		finally {
-			if (!constructed) {
+		finally
+		{
+			if (!constructed)
+			{
 				Module1.delete(storage, 16ul);
 			}
 		}

@@ -6,108 +6,114 @@ using System;
 
 public sealed partial class NativeObjectHandle
 {
-   private unsafe void qhy()
-   {
-      Module1.DestroyNativeRecord(ref pPtr);
-   }
+    private unsafe void qhy()
+    {
+        Module1.DestroyNativeRecord(ref pPtr);
+    }
 
-   private unsafe void qhz()
-   {
-      Module1.DestroyNativeRecord(ref pPtr);
-   }
+    private unsafe void qhz()
+    {
+        Module1.DestroyNativeRecord(ref pPtr);
+    }
 }
 
 public sealed partial class NativeObserverHandle
 {
-   public unsafe NativeObserverHandle(ManagedUI.Interop.NativeObservable2* target)
-   {
-      StandardLayouts.OpaqueRecord1650* storage = (StandardLayouts.OpaqueRecord1650*)Module1.@new(16ul);
-      bool constructed = false;
-      StandardLayouts.OpaqueRecord1650* record;
-      try {
-         record = Module1.ConstructNativeRecord(storage, target);
-         constructed = true;
-      }
-      finally {
-         if (!constructed) {
-            Module1.delete(storage, 16ul);
-         }
-      }
-      pPtr = record;
-   }
+    public unsafe NativeObserverHandle(ManagedUI.Interop.NativeObservable2* target)
+    {
+        StandardLayouts.OpaqueRecord1650* storage = (StandardLayouts.OpaqueRecord1650*)Module1.@new(16ul);
+        bool constructed = false;
+        StandardLayouts.OpaqueRecord1650* record;
+        try
+        {
+            record = Module1.ConstructNativeRecord(storage, target);
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                Module1.delete(storage, 16ul);
+            }
+        }
+        pPtr = record;
+    }
 
-   private unsafe void qia()
-   {
-      Module1.DestroyNativeRecord(ref pPtr);
-   }
+    private unsafe void qia()
+    {
+        Module1.DestroyNativeRecord(ref pPtr);
+    }
 
-   private unsafe void qib()
-   {
-      Module1.DestroyNativeRecord(ref pPtr);
-   }
+    private unsafe void qib()
+    {
+        Module1.DestroyNativeRecord(ref pPtr);
+    }
 }
 
 public sealed partial class NativeWorkholdingHandle
 {
-   public unsafe NativeWorkholdingHandle(Cnc.JobSetup.MachineGroupSetup.Observable.IWorkholding* target)
-   {
-      StandardLayouts.OpaqueRecord1618* storage = (StandardLayouts.OpaqueRecord1618*)Module1.@new(16ul);
-      bool constructed = false;
-      StandardLayouts.OpaqueRecord1618* record;
-      try {
-         record = Module1.ConstructNativeRecord(storage, target);
-         constructed = true;
-      }
-      finally {
-         if (!constructed) {
-            Module1.delete(storage, 16ul);
-         }
-      }
-      pPtr = record;
-   }
+    public unsafe NativeWorkholdingHandle(Cnc.JobSetup.MachineGroupSetup.Observable.IWorkholding* target)
+    {
+        StandardLayouts.OpaqueRecord1618* storage = (StandardLayouts.OpaqueRecord1618*)Module1.@new(16ul);
+        bool constructed = false;
+        StandardLayouts.OpaqueRecord1618* record;
+        try
+        {
+            record = Module1.ConstructNativeRecord(storage, target);
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                Module1.delete(storage, 16ul);
+            }
+        }
+        pPtr = record;
+    }
 
-   private unsafe void qie()
-   {
-      Module1.DestroyNativeRecord(ref pPtr);
-   }
+    private unsafe void qie()
+    {
+        Module1.DestroyNativeRecord(ref pPtr);
+    }
 
-   private unsafe void qif()
-   {
-      Module1.DestroyNativeRecord(ref pPtr);
-   }
+    private unsafe void qif()
+    {
+        Module1.DestroyNativeRecord(ref pPtr);
+    }
 }
 
 namespace ManagedUI.Interop
 {
-    public partial class StockReferenceCollection
-    {
-        /// <summary>
-        /// Mirrors the host's stock references with the collection mechanism of
-        /// ObservableModelCollection, each wrapped in a StockReferenceViewModel.
-        /// </summary>
-        public unsafe StockReferenceCollection(NativeReferenceCollection* collection)
-            : base(new ObservableCollection<StockReferenceViewModel>())
-        {
-            m_ProxyWrapping = proxy => new StockReferenceViewModel(proxy);
-            m_spWrapping = new global::NativeObjectHandle((StandardLayouts.NativeTarget*)collection);
-            m_spCollectionObserver = new global::NativeObserverHandle(NativeBridge.ObserveCollection<NativeObservable2>(collection, Insert, RemoveAt));
-            foreach (IntPtr proxy in NativeBridge.Proxies(collection))
-            {
-                Insert(Count, proxy);
-            }
-        }
+     public partial class StockReferenceCollection
+     {
+          /// <summary>
+          /// Mirrors the host's stock references with the collection mechanism of
+          /// ObservableModelCollection, each wrapped in a StockReferenceViewModel.
+          /// </summary>
+          public unsafe StockReferenceCollection(NativeReferenceCollection* collection)
+                : base(new ObservableCollection<StockReferenceViewModel>())
+          {
+                m_ProxyWrapping = proxy => new StockReferenceViewModel(proxy);
+                m_spWrapping = new global::NativeObjectHandle((StandardLayouts.NativeTarget*)collection);
+                m_spCollectionObserver = new global::NativeObserverHandle(NativeBridge.ObserveCollection<NativeObservable2>(collection, Insert, RemoveAt));
+                foreach (IntPtr proxy in NativeBridge.Proxies(collection))
+                {
+                     Insert(Count, proxy);
+                }
+          }
 
-        private unsafe void Insert(int index, IntPtr proxy)
-        {
-            ObservableItems.Insert(index, m_ProxyWrapping((global::IObservableModelProxy*)proxy));
-        }
+          private unsafe void Insert(int index, IntPtr proxy)
+          {
+                ObservableItems.Insert(index, m_ProxyWrapping((global::IObservableModelProxy*)proxy));
+          }
 
-        private void RemoveAt(int index)
-        {
-            StockReferenceViewModel item = ObservableItems[index];
-            ObservableItems.RemoveAt(index);
-            ((IDisposable)item)?.Dispose();
-        }
-    }
+          private void RemoveAt(int index)
+          {
+                StockReferenceViewModel item = ObservableItems[index];
+                ObservableItems.RemoveAt(index);
+                ((IDisposable)item)?.Dispose();
+          }
+     }
 }
 

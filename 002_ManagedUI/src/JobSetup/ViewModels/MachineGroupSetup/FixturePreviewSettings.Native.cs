@@ -3,60 +3,66 @@
 
 public sealed partial class FixturePreviewSettingsHandle
 {
-   public unsafe FixturePreviewSettingsHandle(Cnc.JobSetup.MachineGroupSetup.Observable.IFixturePreviewSettings* target)
-   {
-      StandardLayouts.FixturePreviewSettingsNative* storage = (StandardLayouts.FixturePreviewSettingsNative*)Module1.@new(16ul);
-      bool constructed = false;
-      StandardLayouts.FixturePreviewSettingsNative* record;
-      try {
-         record = Module1.ConstructNativeRecord(storage, target);
-         constructed = true;
-      }
-      finally {
-         if (!constructed) {
-            Module1.delete(storage, 16ul);
-         }
-      }
-      pPtr = record;
-   }
+    public unsafe FixturePreviewSettingsHandle(Cnc.JobSetup.MachineGroupSetup.Observable.IFixturePreviewSettings* target)
+    {
+        StandardLayouts.FixturePreviewSettingsNative* storage = (StandardLayouts.FixturePreviewSettingsNative*)Module1.@new(16ul);
+        bool constructed = false;
+        StandardLayouts.FixturePreviewSettingsNative* record;
+        try
+        {
+            record = Module1.ConstructNativeRecord(storage, target);
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                Module1.delete(storage, 16ul);
+            }
+        }
+        pPtr = record;
+    }
 
-   private unsafe void DestroyOwned()
-   {
-      Module1.DestroyNativeRecord(ref pPtr);
-   }
+    private unsafe void DestroyOwned()
+    {
+        Module1.DestroyNativeRecord(ref pPtr);
+    }
 
-   private unsafe void FinalizeOwned()
-   {
-      Module1.DestroyNativeRecord(ref pPtr);
-   }
+    private unsafe void FinalizeOwned()
+    {
+        Module1.DestroyNativeRecord(ref pPtr);
+    }
 }
 
 public sealed partial class FixturePreviewObserverHandle
 {
-   public unsafe FixturePreviewObserverHandle(global::NativeObserverTarget* target)
-   {
-      StandardLayouts.OpaqueRecord1665* storage = (StandardLayouts.OpaqueRecord1665*)Module1.@new(16ul);
-      bool constructed = false;
-      StandardLayouts.OpaqueRecord1665* record;
-      try {
-         record = Module1.ConstructNativeRecord(storage, target);
-         constructed = true;
-      }
-      finally {
-         if (!constructed) {
-            Module1.delete(storage, 16ul);
-         }
-      }
-      pPtr = record;
-   }
+    public unsafe FixturePreviewObserverHandle(global::NativeObserverTarget* target)
+    {
+        StandardLayouts.OpaqueRecord1665* storage = (StandardLayouts.OpaqueRecord1665*)Module1.@new(16ul);
+        bool constructed = false;
+        StandardLayouts.OpaqueRecord1665* record;
+        try
+        {
+            record = Module1.ConstructNativeRecord(storage, target);
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                Module1.delete(storage, 16ul);
+            }
+        }
+        pPtr = record;
+    }
 
-   private unsafe void DestroyOwned()
-   {
-      Module1.DestroyNativeRecord(ref pPtr);
-   }
+    private unsafe void DestroyOwned()
+    {
+        Module1.DestroyNativeRecord(ref pPtr);
+    }
 
-   private unsafe void FinalizeOwned()
-   {
-      Module1.DestroyNativeRecord(ref pPtr);
-   }
+    private unsafe void FinalizeOwned()
+    {
+        Module1.DestroyNativeRecord(ref pPtr);
+    }
 }

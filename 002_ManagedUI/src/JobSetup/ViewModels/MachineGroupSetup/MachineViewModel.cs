@@ -11,8 +11,7 @@ namespace JobSetup.ViewModels.MachineGroupSetup
    public class MachineViewModel : NotifyingViewModel
    {
       public unsafe MachineViewModel(StandardLayouts.NativeTarget* model)
-         : base(model)
-      {
+         : base(model) {
          m_GroupName = new EditableStringViewModel(NativeBridge.Child<StandardLayouts.NativeTarget>(model, "GroupName"));
          m_NCOutputFolderFull = new EditableStringViewModel(NativeBridge.Child<StandardLayouts.NativeTarget>(model, "NCOutputFolderFull"));
          m_NCOutputFolder = new EditableStringViewModel(NativeBridge.Child<StandardLayouts.NativeTarget>(model, "NCOutputFolder"));

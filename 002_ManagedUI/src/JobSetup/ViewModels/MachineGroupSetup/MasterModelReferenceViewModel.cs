@@ -6,8 +6,7 @@ namespace JobSetup.ViewModels.MachineGroupSetup
    /// </summary>
    public class MasterModelReferenceViewModel : global::ManagedUI.Interop.ModelViewModel {
       public unsafe MasterModelReferenceViewModel(global::IObservableModelProxy* proxy)
-         : base(global::ManagedUI.Interop.NativeBridge.ModelOf<global::Cnc.JobSetup.MachineGroupSetup.Observable.IMasterModelReference>(proxy), proxy)
-      {
+         : base(global::ManagedUI.Interop.NativeBridge.ModelOf<global::Cnc.JobSetup.MachineGroupSetup.Observable.IMasterModelReference>(proxy), proxy) {
       }
 
       

@@ -8,8 +8,7 @@ namespace JobSetup.ViewModels.MachineGroupSetup
    /// </summary>
    public class MasterModelViewModel : global::ManagedUI.Interop.NativeModelViewModelBase2 {
       public unsafe MasterModelViewModel(global::Cnc.JobSetup.MachineGroupSetup.Observable.IMasterModel* model)
-         : base(model, null)
-      {
+         : base(model, null) {
          InitializeReferenceCollection(ref m_MasterModelReferences, global::ManagedUI.Interop.NativeBridge.Child<Cnc.JobSetup.MachineGroupSetup.Observable.IMasterModelReferenceCollection>(model, "MasterModelReferences"));
          ((global::System.Collections.Specialized.INotifyCollectionChanged)m_MasterModelReferences).CollectionChanged += OnMasterModelReferencesCollectionChanged;
          OnMasterModelReferencesCollectionChanged(m_MasterModelReferences, null);

@@ -3,60 +3,66 @@
 
 public sealed partial class PreviewSettingsHandle
 {
-   public unsafe PreviewSettingsHandle(Cnc.JobSetup.MachineGroupSetup.Observable.IPreviewSettings* target)
-   {
-      StandardLayouts.PreviewSettingsNative* storage = (StandardLayouts.PreviewSettingsNative*)Module1.@new(16ul);
-      bool constructed = false;
-      StandardLayouts.PreviewSettingsNative* record;
-      try {
-         record = Module1.ConstructNativeRecord(storage, target);
-         constructed = true;
-      }
-      finally {
-         if (!constructed) {
-            Module1.delete(storage, 16ul);
-         }
-      }
-      pPtr = record;
-   }
+    public unsafe PreviewSettingsHandle(Cnc.JobSetup.MachineGroupSetup.Observable.IPreviewSettings* target)
+    {
+        StandardLayouts.PreviewSettingsNative* storage = (StandardLayouts.PreviewSettingsNative*)Module1.@new(16ul);
+        bool constructed = false;
+        StandardLayouts.PreviewSettingsNative* record;
+        try
+        {
+            record = Module1.ConstructNativeRecord(storage, target);
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                Module1.delete(storage, 16ul);
+            }
+        }
+        pPtr = record;
+    }
 
-   private unsafe void DestroyOwned()
-   {
-      Module1.DestroyNativeRecord(ref pPtr);
-   }
+    private unsafe void DestroyOwned()
+    {
+        Module1.DestroyNativeRecord(ref pPtr);
+    }
 
-   private unsafe void FinalizeOwned()
-   {
-      Module1.DestroyNativeRecord(ref pPtr);
-   }
+    private unsafe void FinalizeOwned()
+    {
+        Module1.DestroyNativeRecord(ref pPtr);
+    }
 }
 
 public sealed partial class PreviewObserverHandle
 {
-   public unsafe PreviewObserverHandle(global::NativeObserverTarget* target)
-   {
-      StandardLayouts.OpaqueRecord1678* storage = (StandardLayouts.OpaqueRecord1678*)Module1.@new(16ul);
-      bool constructed = false;
-      StandardLayouts.OpaqueRecord1678* record;
-      try {
-         record = Module1.ConstructNativeRecord(storage, target);
-         constructed = true;
-      }
-      finally {
-         if (!constructed) {
-            Module1.delete(storage, 16ul);
-         }
-      }
-      pPtr = record;
-   }
+    public unsafe PreviewObserverHandle(global::NativeObserverTarget* target)
+    {
+        StandardLayouts.OpaqueRecord1678* storage = (StandardLayouts.OpaqueRecord1678*)Module1.@new(16ul);
+        bool constructed = false;
+        StandardLayouts.OpaqueRecord1678* record;
+        try
+        {
+            record = Module1.ConstructNativeRecord(storage, target);
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                Module1.delete(storage, 16ul);
+            }
+        }
+        pPtr = record;
+    }
 
-   private unsafe void DestroyOwned()
-   {
-      Module1.DestroyNativeRecord(ref pPtr);
-   }
+    private unsafe void DestroyOwned()
+    {
+        Module1.DestroyNativeRecord(ref pPtr);
+    }
 
-   private unsafe void FinalizeOwned()
-   {
-      Module1.DestroyNativeRecord(ref pPtr);
-   }
+    private unsafe void FinalizeOwned()
+    {
+        Module1.DestroyNativeRecord(ref pPtr);
+    }
 }

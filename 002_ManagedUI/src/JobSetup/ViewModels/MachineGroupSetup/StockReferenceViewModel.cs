@@ -4,8 +4,7 @@ namespace JobSetup.ViewModels.MachineGroupSetup
     
     public partial class StockReferenceViewModel : global::ManagedUI.Interop.NativeStockReferenceViewModelBase {
         public unsafe StockReferenceViewModel(global::IObservableModelProxy* proxy)
-            : base(global::ManagedUI.Interop.NativeBridge.ModelOf<global::Cnc.JobSetup.MachineGroupSetup.Observable.IStockReference>(proxy), proxy)
-        {
+            : base(global::ManagedUI.Interop.NativeBridge.ModelOf<global::Cnc.JobSetup.MachineGroupSetup.Observable.IStockReference>(proxy), proxy) {
             m_Name = new global::ManagedUI.Interop.EditableStringViewModel(global::ManagedUI.Interop.NativeBridge.Child<StandardLayouts.NativeTarget>(RawNativeModel, "Name"));
             m_IsEditingName = new global::ManagedUI.Interop.EditableBoolViewModel(global::ManagedUI.Interop.NativeBridge.Child<StandardLayouts.NativeTarget>(RawNativeModel, "IsEditingName"));
             m_RenameCommand = new global::QuameFen.MVVM.DelegateCommand(OnRenameCommand, CanRenameCommand);
