@@ -40,6 +40,7 @@ public sealed partial class SimulationHandle : IDisposable
   public unsafe void reset()
   {
     Module1.lyg(this.pPtr);
+    GC.KeepAlive(this);
   }
 
   /// <summary>
@@ -79,6 +80,7 @@ public sealed partial class ModelObserverHandle : IDisposable
   public unsafe void reset()
   {
     Module1.lus(this.pPtr);
+    GC.KeepAlive(this);
   }
 
   [HandleProcessCorruptedStateExceptions]
@@ -129,6 +131,7 @@ public sealed partial class EditablePositionHandle : IDisposable
   {
     // Same pattern as the other handles: the stored pointer is passed to its Module1 release call.
     Module1.lyj(this.pPtr);
+    GC.KeepAlive(this);
   }
 
   [HandleProcessCorruptedStateExceptions]
@@ -161,6 +164,7 @@ public sealed partial class EditablePositionObserverHandle : IDisposable
   public unsafe void reset()
   {
     Module1.luu(this.pPtr);
+    GC.KeepAlive(this);
   }
 
   [HandleProcessCorruptedStateExceptions]
@@ -202,6 +206,7 @@ public sealed partial class ValueProxyHandle : IDisposable
   public unsafe void reset()
   {
     Module1.luz(this.pPtr);
+    GC.KeepAlive(this);
   }
 
   [HandleProcessCorruptedStateExceptions]

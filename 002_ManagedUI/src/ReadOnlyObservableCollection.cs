@@ -51,6 +51,7 @@ public sealed partial class WrappingHandle : System.IDisposable
     public unsafe void reset()
     {
         Module1.ResetWrappingRecord(pPtr);
+        System.GC.KeepAlive(this);
     }
 
     /// <summary>
@@ -105,6 +106,7 @@ public sealed partial class CollectionObserverHandle : System.IDisposable
     public unsafe void reset()
     {
         Module1.ResetCollectionObserverRecord(pPtr);
+        System.GC.KeepAlive(this);
     }
 
     private void Dispose(bool disposing)

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Specialized;
 using System.Linq;
 using Cnc.IRP2.JobSetup.MachineGroupSetup;
@@ -49,6 +50,7 @@ public unsafe class PageTests
       int events = 0;
       ((INotifyCollectionChanged)collection).CollectionChanged += (sender, e) => events++;
       page.Dispose();
+      collection.Dispose();
       references.Insert(0, new Model("Late"));
       Assert.Equal(0, events);
       Assert.Equal(0, master.HeldReferences);
@@ -90,7 +92,9 @@ public unsafe class PageTests
       Assert.Equal(1, Runs(stock, "SelectStockGraphicsCoordinateCommand"));
       page.RemoveAllCommand.Execute(null);
       Assert.Equal(StockReferenceViewModel.Source.Undefined, page.StockSource);
+      IDisposable[] parts = { page.RectangularStockAnchor, page.CylindricalStockAnchor, page.ArrowValues, page.CylindricalAxis, page.Tolerance, page.StockReferences };
       page.Dispose();
+      foreach (IDisposable part in parts) part.Dispose();
       Assert.Equal(0, stock.HeldReferences);
       Assert.Equal(0, Workspace.Planes.ObserverCount);
    }
@@ -112,7 +116,9 @@ public unsafe class PageTests
       Assert.True((bool)HostValue(hostVise, "IsSelected"));
       Assert.True((bool)HostValue(hostVise, "IsExpanded"));
 
+      FixtureReferenceViewModelCollection children = vise.Children;
       page.Dispose();
+      children.Dispose();
       Assert.Equal(0, workholding.HeldReferences);
    }
 
@@ -166,8 +172,10 @@ public unsafe class PageTests
       safety.OpenSafetyZoneCommand.Execute(null);
       Assert.Equal(1, Runs(zone, "OpenSafetyZoneCommand"));
 
+      IDisposable[] parts = { page.RenderThreadsAs, page.PositionMachineBy, page.MachineReferences, safety.Shape, safety.AxisOfRotation };
       page.Dispose();
       safety.Dispose();
+      foreach (IDisposable part in parts) part.Dispose();
       Assert.Equal(0, m_Group.HeldReferences);
    }
 
@@ -197,8 +205,10 @@ public unsafe class PageTests
       list.RemoveMaterialCommand.Execute(list.Materials[0]);
       Assert.Equal(new[] { "Copper" }, list.Materials.Select(m => Model.Of(m.RawNativeModel).Name));
 
+      IDisposable[] parts = { material.UnitOfHardness, material.ValueOfISOGroup, list.ListSource };
       dialog.Dispose();
       list.Dispose();
+      foreach (IDisposable part in parts) part.Dispose();
       Assert.Equal(0, m_Group.HeldReferences);
    }
 }

@@ -91,18 +91,17 @@ namespace ManagedUI.Interop
 
 		private void __destroyer()
 		{
-			// Each observer is handed to Module1.lli before its handle is reset, because once
-			// reset the pointer can no longer be reached through op_MemberSelection.
-			global::Module1.lli(m_spStandardValuesObserver.op_MemberSelection());
-			// Resetting releases this wrapper's reference to the standard-values observer, but the
-			// wrapper itself is disposed later, in Dispose.
-			m_spStandardValuesObserver.reset();
-			global::Module1.lli(m_spRecentValuesObserver.op_MemberSelection());
-			m_spRecentValuesObserver.reset();
-			// The flag is only set here and is not read anywhere in this class, so it does not
-			// stop a second call from running the observer steps again.
+			// The flag makes a second call skip the observer steps.
 			if (!m_IsDisposed)
 			{
+				// Each observer is handed to Module1.lli before its handle is reset, because once
+				// reset the pointer can no longer be reached through op_MemberSelection.
+				global::Module1.lli(m_spStandardValuesObserver.op_MemberSelection());
+				// Resetting releases this wrapper's reference to the standard-values observer, but the
+				// wrapper itself is disposed later, in Dispose.
+				m_spStandardValuesObserver.reset();
+				global::Module1.lli(m_spRecentValuesObserver.op_MemberSelection());
+				m_spRecentValuesObserver.reset();
 				m_IsDisposed = true;
 			}
 		}

@@ -42,12 +42,12 @@ namespace ManagedUI.Interop
         /// </summary>
         private unsafe void ReleaseObservers()
         {
-            global::Module1.llr(this.m_spStandardValuesObserver.op_MemberSelection());
-            this.m_spStandardValuesObserver.reset();
-            global::Module1.llr(this.m_spRecentValuesObserver.op_MemberSelection());
-            this.m_spRecentValuesObserver.reset();
             if (!this.m_IsDisposed)
             {
+                global::Module1.llr(this.m_spStandardValuesObserver.op_MemberSelection());
+                this.m_spStandardValuesObserver.reset();
+                global::Module1.llr(this.m_spRecentValuesObserver.op_MemberSelection());
+                this.m_spRecentValuesObserver.reset();
                 this.m_IsDisposed = true;
             }
         }

@@ -58,18 +58,17 @@ namespace ManagedUI.Interop
 		/// </summary>
 		private unsafe void ReleaseObservers()
 		{
-			// Dispose models
-			Module1.ReleaseCylindricalValuesObserver((this.m_spStandardValuesObserver).op_MemberSelection());
-			// Reset only after the release call, which reads the pointer through
-			// op_MemberSelection.
-			this.m_spStandardValuesObserver.reset();
-			Module1.ReleaseCylindricalValuesObserver((this.m_spRecentValuesObserver).op_MemberSelection());
-			this.m_spRecentValuesObserver.reset();
-
-			// This flag is set even if it was already set; a repeated call still releases the
-			// observers.
+			// A repeated call finds the flag set and does not release the observers again.
 			if (m_IsDisposed == false)
 			{
+				// Dispose models
+				Module1.ReleaseCylindricalValuesObserver((this.m_spStandardValuesObserver).op_MemberSelection());
+				// Reset only after the release call, which reads the pointer through
+				// op_MemberSelection.
+				this.m_spStandardValuesObserver.reset();
+				Module1.ReleaseCylindricalValuesObserver((this.m_spRecentValuesObserver).op_MemberSelection());
+				this.m_spRecentValuesObserver.reset();
+
 				// We are disposed now.
 				m_IsDisposed = true;
 			}

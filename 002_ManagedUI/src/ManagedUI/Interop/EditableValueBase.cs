@@ -178,15 +178,15 @@ public abstract partial class EditableValueBase : NativeModelViewModel2, IDispos
 
 	private unsafe void ReleaseValueObservers()
 	{
-		// Each observer target is detached before its pointer is reset, so the target is not
-		// touched after the reset.
-		global::Module1.lik(m_spStandardValuesObserver.op_MemberSelection());
-		m_spStandardValuesObserver.reset();
-		global::Module1.lik(m_spRecentValuesObserver.op_MemberSelection());
-		m_spRecentValuesObserver.reset();
-		// Marks the value disposed once; later calls leave the flag set.
+		// Releases the observers once; later calls find the flag set.
 		if (!m_IsDisposed)
 		{
+			// Each observer target is detached before its pointer is reset, so the target is not
+			// touched after the reset.
+			global::Module1.lik(m_spStandardValuesObserver.op_MemberSelection());
+			m_spStandardValuesObserver.reset();
+			global::Module1.lik(m_spRecentValuesObserver.op_MemberSelection());
+			m_spRecentValuesObserver.reset();
 			m_IsDisposed = true;
 		}
 	}

@@ -39,12 +39,12 @@ namespace ManagedUI.Interop
     /// </summary>
     private unsafe void ReleaseValueObservers()
     {
-      NativeMethods.DetachArrowValueList(m_spStandardValuesObserver.op_MemberSelection());
-      m_spStandardValuesObserver.reset();
-      NativeMethods.DetachArrowValueList(m_spRecentValuesObserver.op_MemberSelection());
-      m_spRecentValuesObserver.reset();
       if (!m_IsDisposed)
       {
+        NativeMethods.DetachArrowValueList(m_spStandardValuesObserver.op_MemberSelection());
+        m_spStandardValuesObserver.reset();
+        NativeMethods.DetachArrowValueList(m_spRecentValuesObserver.op_MemberSelection());
+        m_spRecentValuesObserver.reset();
         m_IsDisposed = true;
       }
     }

@@ -105,12 +105,12 @@ namespace ManagedUI.Interop
 		/// </summary>
 		private unsafe void ReleaseValueObservers()
 		{
-			global::Module1.lik(m_spStandardValuesObserver.op_MemberSelection());
-			m_spStandardValuesObserver.reset();
-			global::Module1.lik(m_spRecentValuesObserver.op_MemberSelection());
-			m_spRecentValuesObserver.reset();
 			if (!m_IsDisposed)
 			{
+				global::Module1.lik(m_spStandardValuesObserver.op_MemberSelection());
+				m_spStandardValuesObserver.reset();
+				global::Module1.lik(m_spRecentValuesObserver.op_MemberSelection());
+				m_spRecentValuesObserver.reset();
 				m_IsDisposed = true;
 			}
 		}

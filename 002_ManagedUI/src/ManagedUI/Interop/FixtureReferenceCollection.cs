@@ -52,24 +52,24 @@ namespace ManagedUI.Interop
         /// </summary>
         private unsafe void ReleaseCollection()
         {
-            // Clearing the wrapping record and the delegate first stops new wrappers from being
-            // made while the collection is torn down.
-            m_spWrapping.reset();
-            m_ProxyWrapping = null;
-            global::Module1.DetachCollectionProxy(m_spCollectionObserver.op_MemberSelection());
-            // Reset comes after the detach because the detach call reads the proxy through this
-            // handle.
-            m_spCollectionObserver.reset();
-            foreach (var item in ObservableItems)
-            {
-                // Entries may be null; only the wrappers that exist are disposed.
-                if (item != null)
-                {
-                    ((IDisposable)item).Dispose();
-                }
-            }
             if (!m_IsDisposed)
             {
+                // Clearing the wrapping record and the delegate first stops new wrappers from being
+                // made while the collection is torn down.
+                m_spWrapping.reset();
+                m_ProxyWrapping = null;
+                global::Module1.DetachCollectionProxy(m_spCollectionObserver.op_MemberSelection());
+                // Reset comes after the detach because the detach call reads the proxy through this
+                // handle.
+                m_spCollectionObserver.reset();
+                foreach (var item in ObservableItems)
+                {
+                    // Entries may be null; only the wrappers that exist are disposed.
+                    if (item != null)
+                    {
+                        ((IDisposable)item).Dispose();
+                    }
+                }
                 m_IsDisposed = true;
             }
         }

@@ -41,27 +41,26 @@ namespace ManagedUI.Interop
         /// </summary>
         private unsafe void DestroyCollection()
         {
-            m_spWrapping.reset();
-            m_ProxyWrapping = null;
-            // Must run before reset, because op_MemberSelection reads the observer pointer that
-            // reset clears.
-            Module1.DetachObservableTarget(m_spCollectionObserver.op_MemberSelection());
-            m_spCollectionObserver.reset();
-
-            // Null entries are skipped. Items are disposed but not removed, so the list still
-            // holds disposed view models afterwards.
-            foreach (MachineReferenceViewModel item in ObservableItems)
-            {
-                if (item != null)
-                {
-                    ((IDisposable)item).Dispose();
-                }
-            }
-
-            // The flag is set here but never read, so a second dispose runs all of the teardown
-            // again.
+            // The flag makes a second dispose skip the teardown.
             if (!m_IsDisposed)
             {
+                m_spWrapping.reset();
+                m_ProxyWrapping = null;
+                // Must run before reset, because op_MemberSelection reads the observer pointer that
+                // reset clears.
+                Module1.DetachObservableTarget(m_spCollectionObserver.op_MemberSelection());
+                m_spCollectionObserver.reset();
+
+                // Null entries are skipped. Items are disposed but not removed, so the list still
+                // holds disposed view models afterwards.
+                foreach (MachineReferenceViewModel item in ObservableItems)
+                {
+                    if (item != null)
+                    {
+                        ((IDisposable)item).Dispose();
+                    }
+                }
+
                 m_IsDisposed = true;
             }
         }

@@ -30,16 +30,16 @@ namespace ManagedUI.Interop
       /// </summary>
       private unsafe void Destroy()
       {
-         m_spWrapping.reset();
-         m_ProxyWrapping = null;
-         Module1.lhd(m_spCollectionObserver.op_MemberSelection());
-         m_spCollectionObserver.reset();
-         // Items may be null, hence the null-conditional dispose.
-         foreach (MasterModelReferenceViewModel item in ObservableItems) {
-            item?.Dispose();
-         }
-         // The guard makes FinalizeNative run at most once even if Destroy is called again.
+         // The guard makes the teardown run at most once even if Destroy is called again.
          if (!m_IsDisposed) {
+            m_spWrapping.reset();
+            m_ProxyWrapping = null;
+            Module1.lhd(m_spCollectionObserver.op_MemberSelection());
+            m_spCollectionObserver.reset();
+            // Items may be null, hence the null-conditional dispose.
+            foreach (MasterModelReferenceViewModel item in ObservableItems) {
+               item?.Dispose();
+            }
             FinalizeNative();
             m_IsDisposed = true;
          }

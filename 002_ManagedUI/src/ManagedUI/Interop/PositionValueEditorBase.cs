@@ -71,13 +71,13 @@ namespace ManagedUI.Interop
 		/// </summary>
 		private unsafe void private_dispose()
 		{
-			NativeMethods.ReleaseValueList(m_spStandardValuesObserver.op_MemberSelection());
-			m_spStandardValuesObserver.reset();
-			NativeMethods.ReleaseValueList(m_spRecentValuesObserver.op_MemberSelection());
-			m_spRecentValuesObserver.reset();
-			// The flag is set only once, so a second call leaves the state unchanged.
+			// The lists are released only once, so a second call leaves the state unchanged.
 			if (!m_IsDisposed)
 			{
+				NativeMethods.ReleaseValueList(m_spStandardValuesObserver.op_MemberSelection());
+				m_spStandardValuesObserver.reset();
+				NativeMethods.ReleaseValueList(m_spRecentValuesObserver.op_MemberSelection());
+				m_spRecentValuesObserver.reset();
 				// Dispose code for this instance
 				m_IsDisposed = true;
 			}

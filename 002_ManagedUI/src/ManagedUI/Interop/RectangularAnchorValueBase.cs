@@ -59,18 +59,17 @@ namespace ManagedUI.Interop
 		/// </summary>
 		private unsafe void ReleaseObservers()
 		{
-			// Dispose models
-			Module1.ReleaseRectangularValuesObserver((m_spStandardValuesObserver).op_MemberSelection());
-			// Reset only after the native release call, since that call reads the pointer through
-			// op_MemberSelection.
-			m_spStandardValuesObserver.reset();
-			Module1.ReleaseRectangularValuesObserver((m_spRecentValuesObserver).op_MemberSelection());
-			m_spRecentValuesObserver.reset();
-
-			// This flag is set even if it was already set, so a repeated call still releases the
-			// observers again.
+			// A repeated call finds the flag set and does not release the observers again.
 			if (m_IsDisposed == false)
 			{
+				// Dispose models
+				Module1.ReleaseRectangularValuesObserver((m_spStandardValuesObserver).op_MemberSelection());
+				// Reset only after the native release call, since that call reads the pointer through
+				// op_MemberSelection.
+				m_spStandardValuesObserver.reset();
+				Module1.ReleaseRectangularValuesObserver((m_spRecentValuesObserver).op_MemberSelection());
+				m_spRecentValuesObserver.reset();
+
 				// We are disposed now.
 				m_IsDisposed = true;
 			}

@@ -71,12 +71,12 @@ namespace ManagedUI.Interop
 		/// </summary>
 		private unsafe void private_dispose()
 		{
-			NativeMethods.ReleaseRenderingList(m_spStandardValuesObserver.op_MemberSelection());
-			m_spStandardValuesObserver.reset();
-			NativeMethods.ReleaseRenderingList(m_spRecentValuesObserver.op_MemberSelection());
-			m_spRecentValuesObserver.reset();
 			if (!m_IsDisposed)
 			{
+				NativeMethods.ReleaseRenderingList(m_spStandardValuesObserver.op_MemberSelection());
+				m_spStandardValuesObserver.reset();
+				NativeMethods.ReleaseRenderingList(m_spRecentValuesObserver.op_MemberSelection());
+				m_spRecentValuesObserver.reset();
 				m_IsDisposed = true;
 			}
 		}

@@ -53,16 +53,16 @@ namespace ManagedUI.Interop
             {
                 try
                 {
-                    // Detaching before reset stops the native list from calling back through a
-                    // pointer that is about to be cleared.
-                    NativeMethods.DetachValueList(m_spStandardValuesObserver.op_MemberSelection());
-                    m_spStandardValuesObserver.reset();
-                    NativeMethods.DetachValueList(m_spRecentValuesObserver.op_MemberSelection());
-                    m_spRecentValuesObserver.reset();
                     // Each class level has its own private m_IsDisposed, so this flag tracks only
                     // this level's pass.
                     if (!m_IsDisposed)
                     {
+                        // Detaching before reset stops the native list from calling back through a
+                        // pointer that is about to be cleared.
+                        NativeMethods.DetachValueList(m_spStandardValuesObserver.op_MemberSelection());
+                        m_spStandardValuesObserver.reset();
+                        NativeMethods.DetachValueList(m_spRecentValuesObserver.op_MemberSelection());
+                        m_spRecentValuesObserver.reset();
                         m_IsDisposed = true;
                     }
                 }

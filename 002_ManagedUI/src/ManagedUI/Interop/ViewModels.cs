@@ -546,16 +546,15 @@ namespace ManagedUI.Interop
 
 		private unsafe void ReleaseValueObservers()
 		{
-			// Each collection pointer is read from its observer before that observer is reset.
-			// Reading it after reset() would no longer reach the same collection.
-			global::Module1.llb(this.m_spStandardValuesObserver.op_MemberSelection());
-			this.m_spStandardValuesObserver.reset();
-			global::Module1.llb(this.m_spRecentValuesObserver.op_MemberSelection());
-			this.m_spRecentValuesObserver.reset();
-			// Marks this level as disposed once the observers are released. A later Dispose still
-			// repeats the calls above, since this flag guards nothing here.
+			// The observers are released once; a later Dispose finds this flag set and skips them.
 			if (!this.m_IsDisposed)
 			{
+				// Each collection pointer is read from its observer before that observer is reset.
+				// Reading it after reset() would no longer reach the same collection.
+				global::Module1.llb(this.m_spStandardValuesObserver.op_MemberSelection());
+				this.m_spStandardValuesObserver.reset();
+				global::Module1.llb(this.m_spRecentValuesObserver.op_MemberSelection());
+				this.m_spRecentValuesObserver.reset();
 				this.m_IsDisposed = true;
 			}
 		}

@@ -23,21 +23,21 @@ namespace ManagedUI.Interop
         /// </summary>
         unsafe void ReleaseManaged()
         {
-            m_spWrapping.reset();
-            m_ProxyWrapping = null;
-            global::Module1.lio(m_spCollectionObserver.op_MemberSelection());
-            m_spCollectionObserver.reset();
-            // Every non-null item is owned by the collection and is disposed with it.
-            foreach (StockReferenceViewModel item in ObservableItems)
-            {
-                if (item != null)
-                {
-                    ((IDisposable)item).Dispose();
-                }
-            }
-            // Guards ReleaseUnmanaged so a second call does not repeat it.
+            // Guards the teardown so a second call does not repeat it.
             if (!m_IsDisposed)
             {
+                m_spWrapping.reset();
+                m_ProxyWrapping = null;
+                global::Module1.lio(m_spCollectionObserver.op_MemberSelection());
+                m_spCollectionObserver.reset();
+                // Every non-null item is owned by the collection and is disposed with it.
+                foreach (StockReferenceViewModel item in ObservableItems)
+                {
+                    if (item != null)
+                    {
+                        ((IDisposable)item).Dispose();
+                    }
+                }
                 ReleaseUnmanaged();
                 m_IsDisposed = true;
             }

@@ -26,6 +26,7 @@ public sealed partial class FixturePreviewSettingsHandle : System.IDisposable
     public unsafe void reset()
     {
         Module1.ResetFixturePreviewSettingsRecord(pPtr);
+        System.GC.KeepAlive(this);
     }
 
     private void Dispose(bool disposing)
@@ -62,6 +63,7 @@ public sealed partial class FixturePreviewObserverHandle : System.IDisposable
     public unsafe void reset()
     {
         Module1.ResetFixturePreviewObserverRecord(pPtr);
+        System.GC.KeepAlive(this);
     }
 
     private void Dispose(bool disposing)

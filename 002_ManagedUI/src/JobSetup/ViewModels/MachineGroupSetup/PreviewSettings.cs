@@ -31,6 +31,7 @@ public sealed partial class PreviewSettingsHandle : System.IDisposable
     public unsafe void reset()
     {
         Module1.ResetPreviewSettingsRecord(pPtr);
+        System.GC.KeepAlive(this);
     }
 
     private void Dispose(bool disposing)
@@ -69,6 +70,7 @@ public sealed partial class PreviewObserverHandle : System.IDisposable
     public unsafe void reset()
     {
         Module1.ResetPreviewObserverRecord(pPtr);
+        System.GC.KeepAlive(this);
     }
 
     private void Dispose(bool disposing)
