@@ -141,8 +141,8 @@ public static class TreeListBoxItemBehavior
     //Add separator
     int separatorIndex = insertIndex;
     // A separator is added only when existing entries follow the toggle and the next one is not
-    // already a separator. With no toggle, insertIndex is 0 and the separator goes at the top.
-    if (itemCollection.Count > insertIndex)
+    // already a separator. With no toggle nothing is added.
+    if (insertIndex > 0 && itemCollection.Count > insertIndex)
     {
       FrameworkElement? separator = default;
       if (!(itemCollection[insertIndex] is Separator))
