@@ -26,12 +26,12 @@ public sealed partial class NativeRecentValuesHandle : global::System.IDisposabl
     }
 
     /// <summary>
-    /// Releases the held recent-values model through lxq; use the model pointer again only after a
+    /// Releases the held recent-values model through ResetNativeRecentValuesHandle; use the model pointer again only after a
     /// new model is stored.
     /// </summary>
     public unsafe void reset()
     {
-        Module1.lxq(this.pPtr);
+        Module1.ResetNativeRecentValuesHandle(this.pPtr);
         global::System.GC.KeepAlive(this);
     }
 

@@ -14,7 +14,7 @@ public sealed partial class NativeSourceModelHandle : global::System.IDisposable
 
     public unsafe void reset()
     {
-        Module1.lxo(this.pPtr);
+        Module1.ResetNativeSourceModelHandle(this.pPtr);
         global::System.GC.KeepAlive(this);
     }
 
@@ -54,7 +54,7 @@ public sealed partial class NativeSourceModelHandle : global::System.IDisposable
         {
             if (buffer != null)
             {
-                value = Module1.onh(buffer, t);
+                value = Module1.ConstructNativeSourceModelHandle(buffer, t);
             }
             else
             {
@@ -66,7 +66,7 @@ public sealed partial class NativeSourceModelHandle : global::System.IDisposable
         {
             if (!constructed)
             {
-                // Runs only when onh threw; the size passed here must match the 16 bytes allocated
+                // Runs only when ConstructNativeSourceModelHandle threw; the size passed here must match the 16 bytes allocated
                 // above.
                 Module1.delete((void*)buffer, 16uL);
             }

@@ -35,11 +35,11 @@ public sealed partial class SimulationHandle : IDisposable
   }
 
   /// <summary>
-  /// Hands the pointer to Module1.lyg; callers use this to drop the reference before disposal.
+  /// Hands the pointer to Module1.ResetSimulationHandle; callers use this to drop the reference before disposal.
   /// </summary>
   public unsafe void reset()
   {
-    Module1.lyg(this.pPtr);
+    Module1.ResetSimulationHandle(this.pPtr);
     GC.KeepAlive(this);
   }
 
@@ -79,7 +79,7 @@ public sealed partial class ModelObserverHandle : IDisposable
 
   public unsafe void reset()
   {
-    Module1.lus(this.pPtr);
+    Module1.ResetModelObserverHandle(this.pPtr);
     GC.KeepAlive(this);
   }
 
@@ -130,7 +130,7 @@ public sealed partial class EditablePositionHandle : IDisposable
   public unsafe void reset()
   {
     // Same pattern as the other handles: the stored pointer is passed to its Module1 release call.
-    Module1.lyj(this.pPtr);
+    Module1.ResetEditablePositionHandle(this.pPtr);
     GC.KeepAlive(this);
   }
 
@@ -163,7 +163,7 @@ public sealed partial class EditablePositionObserverHandle : IDisposable
 
   public unsafe void reset()
   {
-    Module1.luu(this.pPtr);
+    Module1.ResetEditablePositionObserverHandle(this.pPtr);
     GC.KeepAlive(this);
   }
 
@@ -205,7 +205,7 @@ public sealed partial class ValueProxyHandle : IDisposable
 
   public unsafe void reset()
   {
-    Module1.luz(this.pPtr);
+    Module1.ResetValueProxyHandle(this.pPtr);
     GC.KeepAlive(this);
   }
 

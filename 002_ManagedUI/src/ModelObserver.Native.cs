@@ -24,12 +24,12 @@ public sealed partial class ModelObserver
 		pPtr = record;
 	}
 
-	private unsafe void qhf()
+	private unsafe void FinalizeNative()
 	{
 		Module1.DestroyNativeRecord(ref pPtr);
 	}
 
-	private unsafe void qhg()
+	private unsafe void DestroyNative()
 	{
 		Module1.DestroyNativeRecord(ref pPtr);
 	}

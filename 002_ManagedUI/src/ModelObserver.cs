@@ -20,7 +20,7 @@ public sealed partial class ModelObserver : IDisposable
 
 	public unsafe void reset()
 	{
-		Module1.lsj(pPtr);
+		Module1.ResetModelObserver(pPtr);
 		GC.KeepAlive(this);
 	}
 
@@ -32,10 +32,10 @@ public sealed partial class ModelObserver : IDisposable
 	{
 		if (disposing)
 		{
-			qhg();
+			DestroyNative();
 			return;
 		}
-		qhf();
+		FinalizeNative();
 	}
 
 	public void Dispose()

@@ -17,7 +17,7 @@ public sealed partial class NativeCursor : IDisposable
       OpaqueRecord1699* record;
       try {
          // If allocation returned null, record stays null and GetPointer would dereference it.
-         record = storage != null ? Module1.naq(storage, handle) : null;
+         record = storage != null ? Module1.ConstructNativeCursor(storage, handle) : null;
          constructed = true;
       }
       finally {
@@ -41,7 +41,7 @@ public sealed partial class NativeCursor : IDisposable
 
    public unsafe void reset()
    {
-      Module1.lqn(pPtr);
+      Module1.ResetNativeCursor(pPtr);
       GC.KeepAlive(this);
    }
 

@@ -13,7 +13,7 @@ public sealed partial class NativeModelObserver : IDisposable
    /// </summary>
    public unsafe void reset()
    {
-      Module1.lqs(pPtr);
+      Module1.ResetNativeModelObserver(pPtr);
       GC.KeepAlive(this);
    }
 

@@ -26,7 +26,7 @@ public sealed partial class NativeModelReference : IDisposable
    public unsafe void reset()
    {
       // Releases the referenced model natively while keeping this wrapper valid.
-      Module1.lzg(pPtr);
+      Module1.ResetNativeModelReference(pPtr);
       GC.KeepAlive(this);
    }
 

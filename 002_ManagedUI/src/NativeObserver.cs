@@ -30,7 +30,7 @@ public sealed partial class NativeObserver : IDisposable
    /// </summary>
    public unsafe void reset()
    {
-      Module1.lqp(pPtr);
+      Module1.ResetNativeObserver(pPtr);
       GC.KeepAlive(this);
    }
 

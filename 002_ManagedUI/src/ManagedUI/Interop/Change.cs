@@ -32,7 +32,7 @@ namespace ManagedUI.Interop
 
 		public void reset()
 		{
-			global::Module1.lwv(pPtr);
+			global::Module1.ResetNativeHandleWrapper(pPtr);
 			GC.KeepAlive(this);
 		}
 
@@ -94,13 +94,13 @@ namespace ManagedUI.Interop
 			// The flag makes a second call skip the observer steps.
 			if (!m_IsDisposed)
 			{
-				// Each observer is handed to Module1.lli before its handle is reset, because once
+				// Each observer is handed to Module1.DetachNativeObservable before its handle is reset, because once
 				// reset the pointer can no longer be reached through op_MemberSelection.
-				global::Module1.lli(m_spStandardValuesObserver.op_MemberSelection());
+				global::Module1.DetachNativeObservable(m_spStandardValuesObserver.op_MemberSelection());
 				// Resetting releases this wrapper's reference to the standard-values observer, but the
 				// wrapper itself is disposed later, in Dispose.
 				m_spStandardValuesObserver.reset();
-				global::Module1.lli(m_spRecentValuesObserver.op_MemberSelection());
+				global::Module1.DetachNativeObservable(m_spRecentValuesObserver.op_MemberSelection());
 				m_spRecentValuesObserver.reset();
 				m_IsDisposed = true;
 			}
@@ -868,7 +868,7 @@ public sealed unsafe partial class NativeMaterialReferenceHandle : global::Syste
 	public void reset()
 	{
 		// Releases the held reference; GetNativePointer must not be called after this.
-		global::Module1.lxw(pPtr);
+		global::Module1.ResetNativeMaterialReferenceHandle(pPtr);
 		GC.KeepAlive(this);
 	}
 
@@ -911,7 +911,7 @@ public sealed unsafe partial class ModelObserverHandle2 : global::System.IDispos
 	/// </summary>
 	public void reset()
 	{
-		global::Module1.lxa(pPtr);
+		global::Module1.ResetModelObserverHandle2(pPtr);
 		GC.KeepAlive(this);
 	}
 
@@ -1225,7 +1225,7 @@ public sealed unsafe partial class NativeMaterialListHandle : global::System.IDi
 	{
 		// After reset, GetListNativePointer and op_MemberSelection return whatever the record now
 		// holds, so callers should not keep earlier pointers.
-		global::Module1.lxt(pPtr);
+		global::Module1.ResetNativeMaterialListHandle(pPtr);
 		GC.KeepAlive(this);
 	}
 
@@ -1268,7 +1268,7 @@ public sealed unsafe partial class ListObserverHandle : global::System.IDisposab
 	{
 		// Resets the listener reference; the wrapper still has to be disposed to release its own
 		// native record.
-		global::Module1.lxc(pPtr);
+		global::Module1.ResetListObserverHandle(pPtr);
 		GC.KeepAlive(this);
 	}
 

@@ -37,16 +37,16 @@ namespace ManagedUI.Interop
         protected abstract unsafe void RemoveCollectionValue(global::System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.MaterialListModalViewModel.ListSources> collection, global::StandardLayouts.OpaqueRecord1632* spValue);
 
         /// <summary>
-        /// Each observer's model is passed to llr before its handle is reset, so the model is
+        /// Each observer's model is passed to DetachListSourcesModel before its handle is reset, so the model is
         /// processed while the handle still holds it.
         /// </summary>
         private unsafe void ReleaseObservers()
         {
             if (!this.m_IsDisposed)
             {
-                global::Module1.llr(this.m_spStandardValuesObserver.op_MemberSelection());
+                global::Module1.DetachListSourcesModel(this.m_spStandardValuesObserver.op_MemberSelection());
                 this.m_spStandardValuesObserver.reset();
-                global::Module1.llr(this.m_spRecentValuesObserver.op_MemberSelection());
+                global::Module1.DetachListSourcesModel(this.m_spRecentValuesObserver.op_MemberSelection());
                 this.m_spRecentValuesObserver.reset();
                 this.m_IsDisposed = true;
             }

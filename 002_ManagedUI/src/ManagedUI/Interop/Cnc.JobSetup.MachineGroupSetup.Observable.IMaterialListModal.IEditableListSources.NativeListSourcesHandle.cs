@@ -33,7 +33,7 @@ namespace ManagedUI.Interop
         /// </summary>
         public unsafe void reset()
         {
-            global::Module1.lxu(this.pPtr);
+            global::Module1.ResetNativeListSourcesHandle(this.pPtr);
             global::System.GC.KeepAlive(this);
         }
 

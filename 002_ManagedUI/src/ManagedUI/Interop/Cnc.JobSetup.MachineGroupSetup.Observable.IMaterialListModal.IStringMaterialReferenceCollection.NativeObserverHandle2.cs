@@ -12,7 +12,7 @@ namespace ManagedUI.Interop
         /// </summary>
         public unsafe void reset()
         {
-            global::Module1.lxe(this.pPtr);
+            global::Module1.ResetNativeObserverHandle2(this.pPtr);
             global::System.GC.KeepAlive(this);
         }
 

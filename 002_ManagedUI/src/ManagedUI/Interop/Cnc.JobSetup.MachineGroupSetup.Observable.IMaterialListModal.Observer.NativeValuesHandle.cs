@@ -21,7 +21,7 @@ namespace ManagedUI.Interop
         /// </summary>
         public unsafe void reset()
         {
-            global::Module1.lxj(this.pPtr);
+            global::Module1.ResetNativeValuesHandle(this.pPtr);
             global::System.GC.KeepAlive(this);
         }
 

@@ -183,9 +183,9 @@ public abstract partial class EditableValueBase : NativeModelViewModel2, IDispos
 		{
 			// Each observer target is detached before its pointer is reset, so the target is not
 			// touched after the reset.
-			global::Module1.lik(m_spStandardValuesObserver.op_MemberSelection());
+			global::Module1.DetachObserverTarget(m_spStandardValuesObserver.op_MemberSelection());
 			m_spStandardValuesObserver.reset();
-			global::Module1.lik(m_spRecentValuesObserver.op_MemberSelection());
+			global::Module1.DetachObserverTarget(m_spRecentValuesObserver.op_MemberSelection());
 			m_spRecentValuesObserver.reset();
 			m_IsDisposed = true;
 		}

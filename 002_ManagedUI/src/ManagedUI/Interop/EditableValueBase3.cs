@@ -287,11 +287,11 @@ namespace ManagedUI.Interop {
       // Runs once; a repeated call finds the flag set and releases nothing again.
       if (!this.m_IsDisposed)
       {
-        // Each observer is passed to Module1.ljv before its reset, standard values before recent
+        // Each observer is passed to Module1.DetachValueGroup before its reset, standard values before recent
         // values.
-        Module1.ljv(this.m_spStandardValuesObserver.op_MemberSelection());
+        Module1.DetachValueGroup(this.m_spStandardValuesObserver.op_MemberSelection());
         this.m_spStandardValuesObserver.reset();
-        Module1.ljv(this.m_spRecentValuesObserver.op_MemberSelection());
+        Module1.DetachValueGroup(this.m_spRecentValuesObserver.op_MemberSelection());
         this.m_spRecentValuesObserver.reset();
         this.m_IsDisposed = true;
       }

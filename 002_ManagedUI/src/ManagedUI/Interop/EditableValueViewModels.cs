@@ -107,9 +107,9 @@ namespace ManagedUI.Interop
 		{
 			if (!m_IsDisposed)
 			{
-				global::Module1.lik(m_spStandardValuesObserver.op_MemberSelection());
+				global::Module1.DetachObserverTarget(m_spStandardValuesObserver.op_MemberSelection());
 				m_spStandardValuesObserver.reset();
-				global::Module1.lik(m_spRecentValuesObserver.op_MemberSelection());
+				global::Module1.DetachObserverTarget(m_spRecentValuesObserver.op_MemberSelection());
 				m_spRecentValuesObserver.reset();
 				m_IsDisposed = true;
 			}

@@ -26,7 +26,7 @@ namespace ManagedUI.Interop
 		/// Runs the property destroyers once, then resets the observer, whose last reference takes it
 		/// off the host.
 		/// </summary>
-		private void qhd()
+		private void ReleaseResources()
 		{
 			if (!m_IsDisposed)
 			{

@@ -156,7 +156,7 @@ public partial class NativeModelViewModel2 : IViewModelBase, IDisposable
 			// if an earlier step throws.
 			try
 			{
-				qhd();
+				ReleaseResources();
 			}
 			finally
 			{

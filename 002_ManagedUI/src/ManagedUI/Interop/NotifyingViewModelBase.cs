@@ -69,7 +69,7 @@ namespace ManagedUI.Interop
 				}
 				finally
 				{
-					global::Module1.lik(m_spModelObserver.op_MemberSelection());
+					global::Module1.DetachObserverTarget(m_spModelObserver.op_MemberSelection());
 					m_spModelObserver.reset();
 					m_IsDisposed = true;
 				}

@@ -34,7 +34,7 @@ namespace ManagedUI.Interop
          if (!m_IsDisposed) {
             m_spWrapping.reset();
             m_ProxyWrapping = null;
-            Module1.lhd(m_spCollectionObserver.op_MemberSelection());
+            Module1.DetachNativeItem(m_spCollectionObserver.op_MemberSelection());
             m_spCollectionObserver.reset();
             // Items may be null, hence the null-conditional dispose.
             foreach (MasterModelReferenceViewModel item in ObservableItems) {

@@ -25,12 +25,12 @@ public sealed partial class NativeModelObserver3
 		pPtr = record;
 	}
 
-	private unsafe void qqx()
+	private unsafe void FinalizeNative()
 	{
 		Module1.DestroyNativeRecord(ref pPtr);
 	}
 
-	private unsafe void qqy()
+	private unsafe void DestroyNative()
 	{
 		Module1.DestroyNativeRecord(ref pPtr);
 	}
@@ -58,12 +58,12 @@ public sealed partial class NativeHardnessUnitHandle
 		pPtr = record;
 	}
 
-	private unsafe void qrh()
+	private unsafe void FinalizeNative()
 	{
 		Module1.DestroyNativeRecord(ref pPtr);
 	}
 
-	private unsafe void qri()
+	private unsafe void DestroyNative()
 	{
 		Module1.DestroyNativeRecord(ref pPtr);
 	}
@@ -91,12 +91,12 @@ public sealed partial class NativeHardnessUnitObserver
 		pPtr = record;
 	}
 
-	private unsafe void qrj()
+	private unsafe void FinalizeNative()
 	{
 		Module1.DestroyNativeRecord(ref pPtr);
 	}
 
-	private unsafe void qrk()
+	private unsafe void DestroyNative()
 	{
 		Module1.DestroyNativeRecord(ref pPtr);
 	}
@@ -124,12 +124,12 @@ public sealed partial class NativeValueObserver
 		pPtr = record;
 	}
 
-	private unsafe void qrp()
+	private unsafe void FinalizeNative()
 	{
 		Module1.DestroyNativeRecord(ref pPtr);
 	}
 
-	private unsafe void qrq()
+	private unsafe void DestroyNative()
 	{
 		Module1.DestroyNativeRecord(ref pPtr);
 	}
@@ -157,12 +157,12 @@ public sealed partial class NativeIsoGroupHandle
 		pPtr = record;
 	}
 
-	private unsafe void qry()
+	private unsafe void FinalizeNative()
 	{
 		Module1.DestroyNativeRecord(ref pPtr);
 	}
 
-	private unsafe void qrz()
+	private unsafe void DestroyNative()
 	{
 		Module1.DestroyNativeRecord(ref pPtr);
 	}
@@ -190,12 +190,12 @@ public sealed partial class NativeIsoGroupObserver
 		pPtr = record;
 	}
 
-	private unsafe void qsa()
+	private unsafe void FinalizeNative()
 	{
 		Module1.DestroyNativeRecord(ref pPtr);
 	}
 
-	private unsafe void qsb()
+	private unsafe void DestroyNative()
 	{
 		Module1.DestroyNativeRecord(ref pPtr);
 	}
@@ -224,7 +224,7 @@ namespace ManagedUI.Interop
 		/// Runs the property destroyers once, then resets the observer, whose last reference takes it
 		/// off the host.
 		/// </summary>
-		private void qrb()
+		private void ReleaseResources()
 		{
 			if (!m_IsDisposed)
 			{
@@ -263,7 +263,7 @@ namespace ManagedUI.Interop
 		/// Runs the property destroyers once, then resets the observer, whose last reference takes it
 		/// off the host.
 		/// </summary>
-		private void qrn()
+		private void ReleaseResources()
 		{
 			if (!m_IsDisposed)
 			{
@@ -302,7 +302,7 @@ namespace ManagedUI.Interop
 		/// Runs the property destroyers once, then resets the observer, whose last reference takes it
 		/// off the host.
 		/// </summary>
-		private void qse()
+		private void ReleaseResources()
 		{
 			if (!m_IsDisposed)
 			{

@@ -11,21 +11,21 @@ public sealed partial class NativeModelObserver3 : IDisposable
 {
 	public unsafe void reset()
 	{
-		Module1.lwe(this.pPtr);
+		Module1.ResetNativeModelObserver3(this.pPtr);
 		// Keeps this wrapper reachable until the native call returns, so a finalizer cannot
 		// release pPtr while the call is still using it.
 		GC.KeepAlive(this);
 	}
 
 	[HandleProcessCorruptedStateExceptions]
-	protected void Dispose(bool A_0)
+	protected void Dispose(bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
-			this.qqy();
+			this.DestroyNative();
 			return;
 		}
-		this.qqx();
+		this.FinalizeNative();
 	}
 
 	public void Dispose()
@@ -140,9 +140,9 @@ namespace ManagedUI.Interop
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose(bool A_0)
+		protected virtual void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				// The return runs only after every finally below has run. The observer is always
 				// disposed, and then the native model, even if the release step or the observer
@@ -150,7 +150,7 @@ namespace ManagedUI.Interop
 				// is released.
 				try
 				{
-					this.qrb();
+					this.ReleaseResources();
 					return;
 				}
 				finally
@@ -235,21 +235,21 @@ public sealed partial class NativeHardnessUnitHandle : IDisposable
 
 	public unsafe void reset()
 	{
-		Module1.lya(this.pPtr);
+		Module1.ResetNativeHardnessUnitHandle(this.pPtr);
 		GC.KeepAlive(this);
 	}
 
 	[HandleProcessCorruptedStateExceptions]
-	protected void Dispose(bool A_0)
+	protected void Dispose(bool disposing)
 	{
 		// Disposing and non-disposing calls take different release routines, so the two branches
 		// are not interchangeable when adding cleanup here.
-		if (A_0)
+		if (disposing)
 		{
-			this.qri();
+			this.DestroyNative();
 			return;
 		}
-		this.qrh();
+		this.FinalizeNative();
 	}
 
 	public void Dispose()
@@ -266,19 +266,19 @@ public sealed partial class NativeHardnessUnitObserver : IDisposable
 {
 	public unsafe void reset()
 	{
-		Module1.lwg(this.pPtr);
+		Module1.ResetNativeHardnessUnitObserver(this.pPtr);
 		GC.KeepAlive(this);
 	}
 
 	[HandleProcessCorruptedStateExceptions]
-	protected void Dispose(bool A_0)
+	protected void Dispose(bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
-			this.qrk();
+			this.DestroyNative();
 			return;
 		}
-		this.qrj();
+		this.FinalizeNative();
 	}
 
 	public void Dispose()
@@ -297,13 +297,13 @@ namespace ManagedUI.Interop
 	public partial class HardnessUnitViewModelBase : IViewModelBase, IDisposable
 	{
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose(bool A_0)
+		protected virtual void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
-					this.qrn();
+					this.ReleaseResources();
 					return;
 				}
 				finally
@@ -456,19 +456,19 @@ public sealed partial class NativeValueObserver : IDisposable
 
 	public unsafe void reset()
 	{
-		Module1.lwl(this.pPtr);
+		Module1.ResetNativeValueObserver(this.pPtr);
 		GC.KeepAlive(this);
 	}
 
 	[HandleProcessCorruptedStateExceptions]
-	protected void Dispose(bool A_0)
+	protected void Dispose(bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
-			this.qrq();
+			this.DestroyNative();
 			return;
 		}
-		this.qrp();
+		this.FinalizeNative();
 	}
 
 	public void Dispose()
@@ -495,12 +495,12 @@ namespace ManagedUI.Interop
 		protected abstract unsafe void RemoveCollectionValue(ObservableCollection<JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.HardnessUnit> collection, StandardLayouts.OpaqueRecord1633* spValue);
 
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose(bool A_0)
+		protected override void Dispose(bool disposing)
 		{
 			// Order matters here. The value observers are released first, then the base releases
 			// its model observer and native model, and only then are the recent and standard
 			// observer handles disposed. Each later step still runs if an earlier one throws.
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -551,9 +551,9 @@ namespace ManagedUI.Interop
 			{
 				// Each collection pointer is read from its observer before that observer is reset.
 				// Reading it after reset() would no longer reach the same collection.
-				global::Module1.llb(this.m_spStandardValuesObserver.op_MemberSelection());
+				global::Module1.DetachValueCollection(this.m_spStandardValuesObserver.op_MemberSelection());
 				this.m_spStandardValuesObserver.reset();
-				global::Module1.llb(this.m_spRecentValuesObserver.op_MemberSelection());
+				global::Module1.DetachValueCollection(this.m_spRecentValuesObserver.op_MemberSelection());
 				this.m_spRecentValuesObserver.reset();
 				this.m_IsDisposed = true;
 			}
@@ -715,9 +715,9 @@ namespace ManagedUI.Interop
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose(bool A_0)
+		protected override void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -810,19 +810,19 @@ public sealed partial class NativeIsoGroupHandle : IDisposable
 
 	public unsafe void reset()
 	{
-		Module1.lxy(this.pPtr);
+		Module1.ResetNativeIsoGroupHandle(this.pPtr);
 		GC.KeepAlive(this);
 	}
 
 	[HandleProcessCorruptedStateExceptions]
-	protected void Dispose(bool A_0)
+	protected void Dispose(bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
-			this.qrz();
+			this.DestroyNative();
 			return;
 		}
-		this.qry();
+		this.FinalizeNative();
 	}
 
 	public void Dispose()
@@ -839,19 +839,19 @@ public sealed partial class NativeIsoGroupObserver : IDisposable
 {
 	public unsafe void reset()
 	{
-		Module1.lwq(this.pPtr);
+		Module1.ResetNativeIsoGroupObserver(this.pPtr);
 		GC.KeepAlive(this);
 	}
 
 	[HandleProcessCorruptedStateExceptions]
-	protected void Dispose(bool A_0)
+	protected void Dispose(bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
-			this.qsb();
+			this.DestroyNative();
 			return;
 		}
-		this.qsa();
+		this.FinalizeNative();
 	}
 
 	public void Dispose()
@@ -870,15 +870,15 @@ namespace ManagedUI.Interop
 	public partial class IsoGroupValueViewModel : IViewModelBase, IDisposable
 	{
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose(bool A_0)
+		protected virtual void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				// Same order as the other view models. The return still runs both finally blocks,
 				// disposing the observer before the native ISO group handle it observes.
 				try
 				{
-					this.qse();
+					this.ReleaseResources();
 					return;
 				}
 				finally

@@ -6,12 +6,12 @@ using System;
 
 public sealed partial class NativeObjectHandle
 {
-    private unsafe void qhy()
+    private unsafe void FinalizeNative()
     {
         Module1.DestroyNativeRecord(ref pPtr);
     }
 
-    private unsafe void qhz()
+    private unsafe void DestroyNative()
     {
         Module1.DestroyNativeRecord(ref pPtr);
     }
@@ -39,12 +39,12 @@ public sealed partial class NativeObserverHandle
         pPtr = record;
     }
 
-    private unsafe void qia()
+    private unsafe void FinalizeNative()
     {
         Module1.DestroyNativeRecord(ref pPtr);
     }
 
-    private unsafe void qib()
+    private unsafe void DestroyNative()
     {
         Module1.DestroyNativeRecord(ref pPtr);
     }
@@ -72,12 +72,12 @@ public sealed partial class NativeWorkholdingHandle
         pPtr = record;
     }
 
-    private unsafe void qie()
+    private unsafe void FinalizeNative()
     {
         Module1.DestroyNativeRecord(ref pPtr);
     }
 
-    private unsafe void qif()
+    private unsafe void DestroyNative()
     {
         Module1.DestroyNativeRecord(ref pPtr);
     }

@@ -28,7 +28,7 @@ namespace ManagedUI.Interop
             {
                 m_spWrapping.reset();
                 m_ProxyWrapping = null;
-                global::Module1.lio(m_spCollectionObserver.op_MemberSelection());
+                global::Module1.DetachNativeObservable2(m_spCollectionObserver.op_MemberSelection());
                 m_spCollectionObserver.reset();
                 // Every non-null item is owned by the collection and is disposed with it.
                 foreach (StockReferenceViewModel item in ObservableItems)
@@ -127,7 +127,7 @@ public sealed partial class NativeObjectHandle : IDisposable
 
     public unsafe void reset()
     {
-        Module1.lso(pPtr);
+        Module1.ResetNativeObjectHandle(pPtr);
         GC.KeepAlive(this);
     }
 
@@ -136,11 +136,11 @@ public sealed partial class NativeObjectHandle : IDisposable
     {
         if (disposing)
         {
-            qhz();
+            DestroyNative();
         }
         else
         {
-            qhy();
+            FinalizeNative();
         }
     }
 
@@ -164,7 +164,7 @@ public sealed partial class NativeObjectHandle : IDisposable
         {
             if (memory != null)
             {
-                record = Module1.pcp(memory, target);
+                record = Module1.ConstructNativeObjectHandle(memory, target);
             }
             else
             {
@@ -207,7 +207,7 @@ public sealed partial class NativeObserverHandle : IDisposable
 
     public unsafe void reset()
     {
-        Module1.lsq(pPtr);
+        Module1.ResetNativeObserverHandle(pPtr);
         GC.KeepAlive(this);
     }
 
@@ -216,11 +216,11 @@ public sealed partial class NativeObserverHandle : IDisposable
     {
         if (disposing)
         {
-            qib();
+            DestroyNative();
         }
         else
         {
-            qia();
+            FinalizeNative();
         }
     }
 
@@ -252,7 +252,7 @@ public sealed partial class NativeWorkholdingHandle : IDisposable
 
     public unsafe void reset()
     {
-        Module1.lyu(pPtr);
+        Module1.ResetNativeWorkholdingHandle(pPtr);
         GC.KeepAlive(this);
     }
 
@@ -261,11 +261,11 @@ public sealed partial class NativeWorkholdingHandle : IDisposable
     {
         if (disposing)
         {
-            qif();
+            DestroyNative();
         }
         else
         {
-            qie();
+            FinalizeNative();
         }
     }
 

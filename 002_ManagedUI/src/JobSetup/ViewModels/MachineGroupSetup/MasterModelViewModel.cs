@@ -269,8 +269,8 @@ namespace JobSetup.ViewModels.MachineGroupSetup
       #region Destructor
 
       [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptionsAttribute()]
-      protected override void Dispose([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
-          if (A_0) {
+      protected override void Dispose([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) {
+          if (disposing) {
               try {
                   // Repeated disposal only flips this flag once. Base disposal still runs each
                   // time.
