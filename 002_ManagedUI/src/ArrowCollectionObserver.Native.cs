@@ -6,9 +6,9 @@ public sealed partial class ArrowCollectionObserver
 {
   public unsafe ArrowCollectionObserver(global::NativeObserverTarget* target)
   {
-    OpaqueRecord1688* storage = (OpaqueRecord1688*)Module1.@new(16ul);
+    ArrowCollectionObserverRecord* storage = (ArrowCollectionObserverRecord*)Module1.@new(16ul);
     bool constructed = false;
-    OpaqueRecord1688* record;
+    ArrowCollectionObserverRecord* record;
     try
     {
       record = Module1.ConstructNativeRecord(storage, target);

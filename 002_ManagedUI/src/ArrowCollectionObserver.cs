@@ -8,7 +8,7 @@ public sealed partial class ArrowCollectionObserver : IDisposable
   /// <summary>
   /// Native handle for the arrow collection observer.
   /// </summary>
-  private unsafe OpaqueRecord1688* pPtr;
+  private unsafe ArrowCollectionObserverRecord* pPtr;
 
   public unsafe void reset()
   {

@@ -6,9 +6,9 @@ public sealed partial class ArrowValueListObserver
 {
   public unsafe ArrowValueListObserver(ArrowValueListNative* target)
   {
-    OpaqueRecord1659* storage = (OpaqueRecord1659*)Module1.@new(16ul);
+    ArrowValueListObserverRecord* storage = (ArrowValueListObserverRecord*)Module1.@new(16ul);
     bool constructed = false;
-    OpaqueRecord1659* record;
+    ArrowValueListObserverRecord* record;
     try
     {
       record = Module1.ConstructNativeRecord(storage, target);

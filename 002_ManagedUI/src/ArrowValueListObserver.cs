@@ -9,7 +9,7 @@ public sealed partial class ArrowValueListObserver : IDisposable
   /// <summary>
   /// Points at the native slot holding the value list pointer.
   /// </summary>
-  private unsafe OpaqueRecord1659* pPtr;
+  private unsafe ArrowValueListObserverRecord* pPtr;
 
   public unsafe ArrowValueListNative* op_MemberSelection()
   {

@@ -7,9 +7,9 @@ public sealed partial class ArrowValueObserver
 {
   public unsafe ArrowValueObserver(IEditableArrowValueType* target)
   {
-    OpaqueRecord1610* storage = (OpaqueRecord1610*)Module1.@new(16ul);
+    ArrowValueObserverRecord* storage = (ArrowValueObserverRecord*)Module1.@new(16ul);
     bool constructed = false;
-    OpaqueRecord1610* record;
+    ArrowValueObserverRecord* record;
     try
     {
       record = Module1.ConstructNativeRecord(storage, target);

@@ -9,7 +9,7 @@ public sealed partial class ArrowValueObserver : IDisposable
   /// <summary>
   /// Points at the native slot holding the arrow value pointer; dereferenced on each read.
   /// </summary>
-  private unsafe OpaqueRecord1610* pPtr;
+  private unsafe ArrowValueObserverRecord* pPtr;
 
   public unsafe IEditableArrowValueType* GetNativeValue()
   {

@@ -6,9 +6,9 @@ public sealed partial class NativeRecentValuesHandle
 {
     public unsafe NativeRecentValuesHandle(global::ManagedUI.Interop.NativeRecentValuesModel* target)
     {
-        global::StandardLayouts.OpaqueRecord1648* storage = (global::StandardLayouts.OpaqueRecord1648*)Module1.@new(16ul);
+        global::StandardLayouts.NativeRecentValuesHandleRecord* storage = (global::StandardLayouts.NativeRecentValuesHandleRecord*)Module1.@new(16ul);
         bool constructed = false;
-        global::StandardLayouts.OpaqueRecord1648* record;
+        global::StandardLayouts.NativeRecentValuesHandleRecord* record;
         try
         {
             record = Module1.ConstructNativeRecord(storage, target);

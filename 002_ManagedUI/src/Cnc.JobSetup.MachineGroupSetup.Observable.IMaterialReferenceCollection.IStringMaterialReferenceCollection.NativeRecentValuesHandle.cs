@@ -2,7 +2,7 @@ using System;
 
 public sealed partial class NativeRecentValuesHandle : global::System.IDisposable
 {
-    private unsafe global::StandardLayouts.OpaqueRecord1648* pPtr;
+    private unsafe global::StandardLayouts.NativeRecentValuesHandleRecord* pPtr;
 
     /// <summary>
     /// get and op_MemberSelection return the same stored pointer; both require a live, non-null

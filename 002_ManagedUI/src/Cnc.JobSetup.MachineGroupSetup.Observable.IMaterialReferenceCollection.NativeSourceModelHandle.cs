@@ -2,7 +2,7 @@ using System;
 
 public sealed partial class NativeSourceModelHandle : global::System.IDisposable
 {
-    private unsafe global::StandardLayouts.OpaqueRecord16102* pPtr;
+    private unsafe global::StandardLayouts.NativeSourceModelHandleRecord* pPtr;
 
     public unsafe global::StandardLayouts.NativeSourceModel* get()
     {
@@ -45,11 +45,11 @@ public sealed partial class NativeSourceModelHandle : global::System.IDisposable
     /// </summary>
     public unsafe NativeSourceModelHandle(global::StandardLayouts.NativeSourceModel* t)
     {
-        global::StandardLayouts.OpaqueRecord16102* buffer;
-        buffer = (global::StandardLayouts.OpaqueRecord16102*)Module1.@new(16uL);
+        global::StandardLayouts.NativeSourceModelHandleRecord* buffer;
+        buffer = (global::StandardLayouts.NativeSourceModelHandleRecord*)Module1.@new(16uL);
         bool constructed;
         constructed = false;
-        global::StandardLayouts.OpaqueRecord16102* value;
+        global::StandardLayouts.NativeSourceModelHandleRecord* value;
         try
         {
             if (buffer != null)

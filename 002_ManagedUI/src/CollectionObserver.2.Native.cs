@@ -18,9 +18,9 @@ public sealed partial class NativeObserverHandle3
 {
     public unsafe NativeObserverHandle3(ManagedUI.Interop.NativeObservableTarget* target)
     {
-        StandardLayouts.OpaqueRecord1646* storage = (StandardLayouts.OpaqueRecord1646*)Module1.@new(16ul);
+        StandardLayouts.NativeObserverHandle3Record* storage = (StandardLayouts.NativeObserverHandle3Record*)Module1.@new(16ul);
         bool constructed = false;
-        StandardLayouts.OpaqueRecord1646* record;
+        StandardLayouts.NativeObserverHandle3Record* record;
         try
         {
             record = Module1.ConstructNativeRecord(storage, target);

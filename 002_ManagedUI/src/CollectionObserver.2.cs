@@ -4,7 +4,7 @@ sealed public unsafe partial class NativeHandle : System.IDisposable
     /// Points to a native block of 16 bytes whose first field holds the wrapped NativeSourceHandle
     /// pointer.
     /// </summary>
-    private StandardLayouts.OpaqueRecord1698* pPtr;
+    private StandardLayouts.NativeHandleRecord* pPtr;
 
     /// <summary>
     /// Returns a pointer to the wrapped native instance.
@@ -63,9 +63,9 @@ sealed public unsafe partial class NativeHandle : System.IDisposable
     public NativeHandle(StandardLayouts.NativeSourceHandle* t)
     {
         // Allocates the 16-byte storage and constructs the native handle in place inside it.
-        StandardLayouts.OpaqueRecord1698* storage = (StandardLayouts.OpaqueRecord1698*)Module1.@new(16ul);
+        StandardLayouts.NativeHandleRecord* storage = (StandardLayouts.NativeHandleRecord*)Module1.@new(16ul);
         bool constructed = false;
-        StandardLayouts.OpaqueRecord1698* wrapper;
+        StandardLayouts.NativeHandleRecord* wrapper;
         // If ConstructNativeHandle throws, constructed stays false and the storage is freed in the
         // finally block. On success the storage is owned by this handle.
         try
@@ -91,7 +91,7 @@ sealed public unsafe partial class NativeObserverHandle3 : System.IDisposable
     /// <summary>
     /// Native block whose first field holds the NativeObservableTarget pointer.
     /// </summary>
-    private StandardLayouts.OpaqueRecord1646* pPtr;
+    private StandardLayouts.NativeObserverHandle3Record* pPtr;
 
     /// <summary>
     /// Returns a pointer to the wrapped collection observer.

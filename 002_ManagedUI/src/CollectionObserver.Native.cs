@@ -6,9 +6,9 @@ public sealed partial class NativeModelReference2
 {
 	public unsafe NativeModelReference2(IEditableThreadRendering* target)
 	{
-		StandardLayouts.OpaqueRecord1605* storage = (StandardLayouts.OpaqueRecord1605*)Module1.@new(16ul);
+		StandardLayouts.NativeModelReference2Record* storage = (StandardLayouts.NativeModelReference2Record*)Module1.@new(16ul);
 		bool constructed = false;
-		StandardLayouts.OpaqueRecord1605* record;
+		StandardLayouts.NativeModelReference2Record* record;
 		try
 		{
 			record = Module1.ConstructNativeRecord(storage, target);
@@ -39,9 +39,9 @@ public sealed partial class NativeObserverReference
 {
 	public unsafe NativeObserverReference(global::NativeObserverTarget* target)
 	{
-		StandardLayouts.OpaqueRecord1683* storage = (StandardLayouts.OpaqueRecord1683*)Module1.@new(16ul);
+		StandardLayouts.NativeObserverReferenceRecord* storage = (StandardLayouts.NativeObserverReferenceRecord*)Module1.@new(16ul);
 		bool constructed = false;
-		StandardLayouts.OpaqueRecord1683* record;
+		StandardLayouts.NativeObserverReferenceRecord* record;
 		try
 		{
 			record = Module1.ConstructNativeRecord(storage, target);
@@ -72,9 +72,9 @@ public sealed partial class NativeRenderingObserverReference
 {
 	public unsafe NativeRenderingObserverReference(ManagedUI.Interop.NativeRenderingList* target)
 	{
-		StandardLayouts.OpaqueRecord1658* storage = (StandardLayouts.OpaqueRecord1658*)Module1.@new(16ul);
+		StandardLayouts.NativeRenderingObserverReferenceRecord* storage = (StandardLayouts.NativeRenderingObserverReferenceRecord*)Module1.@new(16ul);
 		bool constructed = false;
-		StandardLayouts.OpaqueRecord1658* record;
+		StandardLayouts.NativeRenderingObserverReferenceRecord* record;
 		try
 		{
 			record = Module1.ConstructNativeRecord(storage, target);

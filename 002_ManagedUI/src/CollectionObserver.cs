@@ -7,7 +7,7 @@ public sealed unsafe partial class NativeModelReference2 : IDisposable
 	/// Points to native storage whose first field is the model pointer. Both accessors read that
 	/// field.
 	/// </summary>
-	private StandardLayouts.OpaqueRecord1605* pPtr;
+	private StandardLayouts.NativeModelReference2Record* pPtr;
 
 	/// <summary>
 	/// Both accessors return the same pointer, read through pPtr.
@@ -49,7 +49,7 @@ public sealed unsafe partial class NativeModelReference2 : IDisposable
 
 public sealed unsafe partial class NativeObserverReference : IDisposable
 {
-	private StandardLayouts.OpaqueRecord1683* pPtr;
+	private StandardLayouts.NativeObserverReferenceRecord* pPtr;
 
 	/// <summary>
 	/// Clears the native observer reference in place. Dispose still has to run to free the holder.
@@ -83,7 +83,7 @@ public sealed unsafe partial class NativeObserverReference : IDisposable
 
 public sealed unsafe partial class NativeRenderingObserverReference : IDisposable
 {
-	private StandardLayouts.OpaqueRecord1658* pPtr;
+	private StandardLayouts.NativeRenderingObserverReferenceRecord* pPtr;
 
 	/// <summary>
 	/// Dereferences pPtr to get the list. After reset() this must not be used to release the list

@@ -5,9 +5,9 @@ public sealed partial class NativeStockModelHandle
 {
     public unsafe NativeStockModelHandle(Cnc.JobSetup.MachineGroupSetup.Observable.IStockModelReference* target)
     {
-        StandardLayouts.OpaqueRecord1608* storage = (StandardLayouts.OpaqueRecord1608*)Module1.@new(16ul);
+        StandardLayouts.NativeStockModelHandleRecord* storage = (StandardLayouts.NativeStockModelHandleRecord*)Module1.@new(16ul);
         bool constructed = false;
-        StandardLayouts.OpaqueRecord1608* record;
+        StandardLayouts.NativeStockModelHandleRecord* record;
         try
         {
             record = Module1.ConstructNativeRecord(storage, target);
@@ -38,9 +38,9 @@ public sealed partial class NativeModelObserverHandle
 {
     public unsafe NativeModelObserverHandle(global::NativeObserverTarget* target)
     {
-        StandardLayouts.OpaqueRecord1686* storage = (StandardLayouts.OpaqueRecord1686*)Module1.@new(16ul);
+        StandardLayouts.NativeModelObserverHandleRecord* storage = (StandardLayouts.NativeModelObserverHandleRecord*)Module1.@new(16ul);
         bool constructed = false;
-        StandardLayouts.OpaqueRecord1686* record;
+        StandardLayouts.NativeModelObserverHandleRecord* record;
         try
         {
             record = Module1.ConstructNativeRecord(storage, target);

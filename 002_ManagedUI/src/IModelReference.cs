@@ -3,7 +3,7 @@ sealed public unsafe partial class NativeStockModelHandle : System.IDisposable
     /// <summary>
     /// Native block whose first field holds the IStockModelReference pointer.
     /// </summary>
-    private StandardLayouts.OpaqueRecord1608* pPtr;
+    private StandardLayouts.NativeStockModelHandleRecord* pPtr;
 
     /// <summary>
     /// Returns a pointer to the wrapped model reference.
@@ -67,7 +67,7 @@ sealed public unsafe partial class NativeModelObserverHandle : System.IDisposabl
     /// Holds the native model observer. This class exposes no accessor for it, only reset and
     /// dispose.
     /// </summary>
-    private StandardLayouts.OpaqueRecord1686* pPtr;
+    private StandardLayouts.NativeModelObserverHandleRecord* pPtr;
 
     /// <summary>
     /// Resets the wrapped model observer.

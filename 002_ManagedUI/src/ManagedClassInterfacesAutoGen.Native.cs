@@ -7,9 +7,9 @@ public sealed partial class SimulationHandle
 {
   public unsafe SimulationHandle(ISimulation* target)
   {
-    OpaqueRecord1606* storage = (OpaqueRecord1606*)Module1.@new(16ul);
+    SimulationHandleRecord* storage = (SimulationHandleRecord*)Module1.@new(16ul);
     bool constructed = false;
-    OpaqueRecord1606* record;
+    SimulationHandleRecord* record;
     try
     {
       record = Module1.ConstructNativeRecord(storage, target);
@@ -40,9 +40,9 @@ public sealed partial class ModelObserverHandle
 {
   public unsafe ModelObserverHandle(global::NativeObserverTarget* target)
   {
-    OpaqueRecord1684* storage = (OpaqueRecord1684*)Module1.@new(16ul);
+    ModelObserverHandleRecord* storage = (ModelObserverHandleRecord*)Module1.@new(16ul);
     bool constructed = false;
-    OpaqueRecord1684* record;
+    ModelObserverHandleRecord* record;
     try
     {
       record = Module1.ConstructNativeRecord(storage, target);
@@ -73,9 +73,9 @@ public sealed partial class EditablePositionHandle
 {
   public unsafe EditablePositionHandle(ISimulation.IEditablePosition* target)
   {
-    OpaqueRecord1604* storage = (OpaqueRecord1604*)Module1.@new(16ul);
+    EditablePositionHandleRecord* storage = (EditablePositionHandleRecord*)Module1.@new(16ul);
     bool constructed = false;
-    OpaqueRecord1604* record;
+    EditablePositionHandleRecord* record;
     try
     {
       record = Module1.ConstructNativeRecord(storage, target);
@@ -106,9 +106,9 @@ public sealed partial class EditablePositionObserverHandle
 {
   public unsafe EditablePositionObserverHandle(global::NativeObserverTarget* target)
   {
-    OpaqueRecord1682* storage = (OpaqueRecord1682*)Module1.@new(16ul);
+    EditablePositionObserverHandleRecord* storage = (EditablePositionObserverHandleRecord*)Module1.@new(16ul);
     bool constructed = false;
-    OpaqueRecord1682* record;
+    EditablePositionObserverHandleRecord* record;
     try
     {
       record = Module1.ConstructNativeRecord(storage, target);
@@ -139,9 +139,9 @@ public sealed partial class ValueProxyHandle
 {
   public unsafe ValueProxyHandle(ValueProxy* target)
   {
-    OpaqueRecord1657* storage = (OpaqueRecord1657*)Module1.@new(16ul);
+    ValueProxyHandleRecord* storage = (ValueProxyHandleRecord*)Module1.@new(16ul);
     bool constructed = false;
-    OpaqueRecord1657* record;
+    ValueProxyHandleRecord* record;
     try
     {
       record = Module1.ConstructNativeRecord(storage, target);

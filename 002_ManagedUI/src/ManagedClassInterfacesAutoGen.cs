@@ -14,7 +14,7 @@ public sealed partial class SimulationHandle : IDisposable
   /// <summary>
   /// Points to storage whose first word is the interface pointer; the accessors read through it.
   /// </summary>
-  private unsafe OpaqueRecord1606* pPtr;
+  private unsafe SimulationHandleRecord* pPtr;
 
   /// <summary>
   /// Gets the referenced native simulation model.
@@ -75,7 +75,7 @@ public sealed partial class SimulationHandle : IDisposable
 /// </summary>
 public sealed partial class ModelObserverHandle : IDisposable
 {
-  private unsafe OpaqueRecord1684* pPtr;
+  private unsafe ModelObserverHandleRecord* pPtr;
 
   public unsafe void reset()
   {
@@ -108,7 +108,7 @@ public sealed partial class ModelObserverHandle : IDisposable
 /// </summary>
 public sealed partial class EditablePositionHandle : IDisposable
 {
-  private unsafe OpaqueRecord1604* pPtr;
+  private unsafe EditablePositionHandleRecord* pPtr;
 
   /// <summary>
   /// Gets the referenced native editable position.
@@ -159,7 +159,7 @@ public sealed partial class EditablePositionHandle : IDisposable
 /// </summary>
 public sealed partial class EditablePositionObserverHandle : IDisposable
 {
-  private unsafe OpaqueRecord1682* pPtr;
+  private unsafe EditablePositionObserverHandleRecord* pPtr;
 
   public unsafe void reset()
   {
@@ -192,7 +192,7 @@ public sealed partial class EditablePositionObserverHandle : IDisposable
 /// </summary>
 public sealed partial class ValueProxyHandle : IDisposable
 {
-  private unsafe OpaqueRecord1657* pPtr;
+  private unsafe ValueProxyHandleRecord* pPtr;
 
   /// <summary>
   /// Member access operator.

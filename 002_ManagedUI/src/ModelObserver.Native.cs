@@ -6,9 +6,9 @@ public sealed partial class ModelObserver
 {
 	public unsafe ModelObserver(NativeObserverTarget* target)
 	{
-		OpaqueRecord1660* storage = (OpaqueRecord1660*)Module1.@new(16ul);
+		ModelObserverRecord* storage = (ModelObserverRecord*)Module1.@new(16ul);
 		bool constructed = false;
-		OpaqueRecord1660* record;
+		ModelObserverRecord* record;
 		try
 		{
 			record = Module1.ConstructNativeRecord(storage, target);

@@ -7,7 +7,7 @@ using StandardLayouts;
 
 public sealed partial class ModelObserver : IDisposable
 {
-	private unsafe OpaqueRecord1660* pPtr;
+	private unsafe ModelObserverRecord* pPtr;
 
 	[SpecialName]
 	public unsafe NativeObserverTarget* op_MemberSelection()

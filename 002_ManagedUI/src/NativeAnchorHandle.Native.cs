@@ -6,9 +6,9 @@ public sealed partial class NativeAnchorHandle
 {
 	public unsafe NativeAnchorHandle(IEditableCylindricalStockAnchorType* target)
 	{
-		StandardLayouts.OpaqueRecord1612* storage = (StandardLayouts.OpaqueRecord1612*)Module1.@new(16ul);
+		StandardLayouts.NativeAnchorHandleRecord* storage = (StandardLayouts.NativeAnchorHandleRecord*)Module1.@new(16ul);
 		bool constructed = false;
-		StandardLayouts.OpaqueRecord1612* record;
+		StandardLayouts.NativeAnchorHandleRecord* record;
 		try {
 			record = Module1.ConstructNativeRecord(storage, target);
 			constructed = true;

@@ -12,7 +12,7 @@ public sealed partial class NativeAnchorHandle : IDisposable
 	/// <summary>
 	/// Wrapped pointer.
 	/// </summary>
-	private unsafe StandardLayouts.OpaqueRecord1612* pPtr;
+	private unsafe StandardLayouts.NativeAnchorHandleRecord* pPtr;
 
 	// Pointer access methods
 

@@ -5,16 +5,16 @@ using StandardLayouts;
 
 public sealed partial class NativeCursor : IDisposable
 {
-   private unsafe OpaqueRecord1699* pPtr;
+   private unsafe NativeCursorRecord* pPtr;
 
    /// <summary>
    /// Allocates a 16-byte native record and builds it from the handle.
    /// </summary>
    public unsafe NativeCursor(NativeCursorHandle* handle)
    {
-      OpaqueRecord1699* storage = (OpaqueRecord1699*)Module1.@new(16ul);
+      NativeCursorRecord* storage = (NativeCursorRecord*)Module1.@new(16ul);
       bool constructed = false;
-      OpaqueRecord1699* record;
+      NativeCursorRecord* record;
       try {
          // If allocation returned null, record stays null and GetPointer would dereference it.
          record = storage != null ? Module1.ConstructNativeCursor(storage, handle) : null;

@@ -6,9 +6,9 @@ public sealed partial class NativeCylinderAxisHandle
 {
 	public unsafe NativeCylinderAxisHandle(IEditableCylinderAxis* target)
 	{
-		StandardLayouts.OpaqueRecord1611* storage = (StandardLayouts.OpaqueRecord1611*)Module1.@new(16ul);
+		StandardLayouts.NativeCylinderAxisHandleRecord* storage = (StandardLayouts.NativeCylinderAxisHandleRecord*)Module1.@new(16ul);
 		bool constructed = false;
-		StandardLayouts.OpaqueRecord1611* record;
+		StandardLayouts.NativeCylinderAxisHandleRecord* record;
 		try {
 			record = Module1.ConstructNativeRecord(storage, target);
 			constructed = true;

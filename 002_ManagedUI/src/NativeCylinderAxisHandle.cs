@@ -12,7 +12,7 @@ public sealed partial class NativeCylinderAxisHandle : IDisposable
 	/// <summary>
 	/// Wrapped pointer.
 	/// </summary>
-	private unsafe StandardLayouts.OpaqueRecord1611* pPtr;
+	private unsafe StandardLayouts.NativeCylinderAxisHandleRecord* pPtr;
 
 	// Pointer access methods
 

@@ -5,9 +5,9 @@ public sealed partial class NativeCylindricalValuesObserver
 {
 	public unsafe NativeCylindricalValuesObserver(NativeValueEntry* target)
 	{
-		StandardLayouts.OpaqueRecord1661* storage = (StandardLayouts.OpaqueRecord1661*)Module1.@new(16ul);
+		StandardLayouts.NativeCylindricalValuesObserverRecord* storage = (StandardLayouts.NativeCylindricalValuesObserverRecord*)Module1.@new(16ul);
 		bool constructed = false;
-		StandardLayouts.OpaqueRecord1661* record;
+		StandardLayouts.NativeCylindricalValuesObserverRecord* record;
 		try
 		{
 			record = Module1.ConstructNativeRecord(storage, target);

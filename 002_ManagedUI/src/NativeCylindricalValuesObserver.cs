@@ -12,7 +12,7 @@ public sealed partial class NativeCylindricalValuesObserver : IDisposable
 	/// <summary>
 	/// Wrapped pointer.
 	/// </summary>
-	private unsafe StandardLayouts.OpaqueRecord1661* pPtr;
+	private unsafe StandardLayouts.NativeCylindricalValuesObserverRecord* pPtr;
 
 	// Pointer access methods
 

@@ -29,9 +29,9 @@ public sealed partial class NativeMasterModelHandle {
 
 public sealed partial class NativeMasterModelObserverHandle {
    public unsafe NativeMasterModelObserverHandle(global::NativeObserverTarget* target) {
-      global::StandardLayouts.OpaqueRecord1670* storage = (global::StandardLayouts.OpaqueRecord1670*)Module1.@new(16ul);
+      global::StandardLayouts.NativeMasterModelObserverHandleRecord* storage = (global::StandardLayouts.NativeMasterModelObserverHandleRecord*)Module1.@new(16ul);
       bool constructed = false;
-      global::StandardLayouts.OpaqueRecord1670* record;
+      global::StandardLayouts.NativeMasterModelObserverHandleRecord* record;
       try {
          record = Module1.ConstructNativeRecord(storage, target);
          constructed = true;
@@ -55,9 +55,9 @@ public sealed partial class NativeMasterModelObserverHandle {
 
 public sealed partial class NativeStockReferenceHandle {
    public unsafe NativeStockReferenceHandle(global::Cnc.JobSetup.MachineGroupSetup.Observable.IStockReference* target) {
-      global::StandardLayouts.OpaqueRecord1609* storage = (global::StandardLayouts.OpaqueRecord1609*)Module1.@new(16ul);
+      global::StandardLayouts.NativeStockReferenceHandleRecord* storage = (global::StandardLayouts.NativeStockReferenceHandleRecord*)Module1.@new(16ul);
       bool constructed = false;
-      global::StandardLayouts.OpaqueRecord1609* record;
+      global::StandardLayouts.NativeStockReferenceHandleRecord* record;
       try {
          record = Module1.ConstructNativeRecord(storage, target);
          constructed = true;
@@ -81,9 +81,9 @@ public sealed partial class NativeStockReferenceHandle {
 
 public sealed partial class NativeStockReferenceObserverHandle {
    public unsafe NativeStockReferenceObserverHandle(global::NativeObserverTarget* target) {
-      global::StandardLayouts.OpaqueRecord1687* storage = (global::StandardLayouts.OpaqueRecord1687*)Module1.@new(16ul);
+      global::StandardLayouts.NativeStockReferenceObserverHandleRecord* storage = (global::StandardLayouts.NativeStockReferenceObserverHandleRecord*)Module1.@new(16ul);
       bool constructed = false;
-      global::StandardLayouts.OpaqueRecord1687* record;
+      global::StandardLayouts.NativeStockReferenceObserverHandleRecord* record;
       try {
          record = Module1.ConstructNativeRecord(storage, target);
          constructed = true;
@@ -107,9 +107,9 @@ public sealed partial class NativeStockReferenceObserverHandle {
 
 public sealed partial class NativeStockSetupHandle {
    public unsafe NativeStockSetupHandle(global::Cnc.JobSetup.MachineGroupSetup.Observable.IStockSetup* target) {
-      global::StandardLayouts.OpaqueRecord1614* storage = (global::StandardLayouts.OpaqueRecord1614*)Module1.@new(16ul);
+      global::StandardLayouts.NativeStockSetupHandleRecord* storage = (global::StandardLayouts.NativeStockSetupHandleRecord*)Module1.@new(16ul);
       bool constructed = false;
-      global::StandardLayouts.OpaqueRecord1614* record;
+      global::StandardLayouts.NativeStockSetupHandleRecord* record;
       try {
          record = Module1.ConstructNativeRecord(storage, target);
          constructed = true;
@@ -133,9 +133,9 @@ public sealed partial class NativeStockSetupHandle {
 
 public sealed partial class NativeStockSetupObserverHandle {
    public unsafe NativeStockSetupObserverHandle(global::NativeObserverTarget* target) {
-      global::StandardLayouts.OpaqueRecord1692* storage = (global::StandardLayouts.OpaqueRecord1692*)Module1.@new(16ul);
+      global::StandardLayouts.NativeStockSetupObserverHandleRecord* storage = (global::StandardLayouts.NativeStockSetupObserverHandleRecord*)Module1.@new(16ul);
       bool constructed = false;
-      global::StandardLayouts.OpaqueRecord1692* record;
+      global::StandardLayouts.NativeStockSetupObserverHandleRecord* record;
       try {
          record = Module1.ConstructNativeRecord(storage, target);
          constructed = true;

@@ -56,7 +56,7 @@ public sealed partial class NativeMasterModelHandle : global::System.IDisposable
 }
 
 public sealed partial class NativeMasterModelObserverHandle : global::System.IDisposable {
-   private unsafe global::StandardLayouts.OpaqueRecord1670* pPtr;
+   private unsafe global::StandardLayouts.NativeMasterModelObserverHandleRecord* pPtr;
 
    /// <summary>
    /// Reset goes through the native module and leaves the handle object itself reusable.
@@ -88,7 +88,7 @@ public sealed partial class NativeMasterModelObserverHandle : global::System.IDi
 }
 
 public sealed partial class NativeStockReferenceHandle : global::System.IDisposable {
-   private unsafe global::StandardLayouts.OpaqueRecord1609* pPtr;
+   private unsafe global::StandardLayouts.NativeStockReferenceHandleRecord* pPtr;
 
    /// <summary>
    /// The first word of the native record is read as the stock reference interface pointer, and its
@@ -136,7 +136,7 @@ public sealed partial class NativeStockReferenceHandle : global::System.IDisposa
 }
 
 public sealed partial class NativeStockReferenceObserverHandle : global::System.IDisposable {
-   private unsafe global::StandardLayouts.OpaqueRecord1687* pPtr;
+   private unsafe global::StandardLayouts.NativeStockReferenceObserverHandleRecord* pPtr;
 
    public unsafe void reset() {
       NativeModule.ResetStockReferenceObserver(pPtr);
@@ -165,7 +165,7 @@ public sealed partial class NativeStockReferenceObserverHandle : global::System.
 }
 
 public sealed partial class NativeStockSetupHandle : global::System.IDisposable {
-   private unsafe global::StandardLayouts.OpaqueRecord1614* pPtr;
+   private unsafe global::StandardLayouts.NativeStockSetupHandleRecord* pPtr;
 
    /// <summary>
    /// This returns the stock setup interface that the native record stores. The pointer lives only
@@ -215,7 +215,7 @@ public sealed partial class NativeStockSetupObserverHandle : global::System.IDis
    /// This handle owns the native observer for a stock setup. It has no model accessor and exposes
    /// only reset and disposal.
    /// </summary>
-   private unsafe global::StandardLayouts.OpaqueRecord1692* pPtr;
+   private unsafe global::StandardLayouts.NativeStockSetupObserverHandleRecord* pPtr;
 
    public unsafe void reset() {
       NativeModule.ResetStockSetupObserver(pPtr);

@@ -6,9 +6,9 @@ public sealed partial class NativeModelObserver
 {
    public unsafe NativeModelObserver(global::NativeObserverTarget* target)
    {
-      OpaqueRecord1671* storage = (OpaqueRecord1671*)Module1.@new(16ul);
+      NativeModelObserverRecord* storage = (NativeModelObserverRecord*)Module1.@new(16ul);
       bool constructed = false;
-      OpaqueRecord1671* record;
+      NativeModelObserverRecord* record;
       try {
          record = Module1.ConstructNativeRecord(storage, target);
          constructed = true;

@@ -5,7 +5,7 @@ using StandardLayouts;
 
 public sealed partial class NativeModelObserver : IDisposable
 {
-   private unsafe OpaqueRecord1671* pPtr;
+   private unsafe NativeModelObserverRecord* pPtr;
 
    /// <summary>
    /// Native reset of the observer record; KeepAlive keeps the record from being finalized

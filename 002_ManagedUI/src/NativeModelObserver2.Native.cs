@@ -5,9 +5,9 @@ public sealed partial class NativeModelObserver2
 {
 	public unsafe NativeModelObserver2(global::NativeObserverTarget* target)
 	{
-		StandardLayouts.OpaqueRecord1690* storage = (StandardLayouts.OpaqueRecord1690*)Module1.@new(16ul);
+		StandardLayouts.NativeModelObserver2Record* storage = (StandardLayouts.NativeModelObserver2Record*)Module1.@new(16ul);
 		bool constructed = false;
-		StandardLayouts.OpaqueRecord1690* record;
+		StandardLayouts.NativeModelObserver2Record* record;
 		try
 		{
 			record = Module1.ConstructNativeRecord(storage, target);

@@ -10,7 +10,7 @@ public sealed partial class NativeModelObserver2 : IDisposable
 	/// <summary>
 	/// Wrapped pointer.
 	/// </summary>
-	private unsafe StandardLayouts.OpaqueRecord1690* pPtr;
+	private unsafe StandardLayouts.NativeModelObserver2Record* pPtr;
 
 	// Pointer access methods
 

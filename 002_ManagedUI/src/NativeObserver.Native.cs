@@ -6,9 +6,9 @@ public sealed partial class NativeObserver
 {
    public unsafe NativeObserver(NativeItem* target)
    {
-      OpaqueRecord1647* storage = (OpaqueRecord1647*)Module1.@new(16ul);
+      NativeObserverRecord* storage = (NativeObserverRecord*)Module1.@new(16ul);
       bool constructed = false;
-      OpaqueRecord1647* record;
+      NativeObserverRecord* record;
       try {
          record = Module1.ConstructNativeRecord(storage, target);
          constructed = true;

@@ -6,7 +6,7 @@ using StandardLayouts;
 
 public sealed partial class NativeObserver : IDisposable
 {
-   private unsafe OpaqueRecord1647* pPtr;
+   private unsafe NativeObserverRecord* pPtr;
 
    /// <summary>
    /// Same read as op_MemberSelection; both return the first pointer in the record.

@@ -5,9 +5,9 @@ public sealed partial class ShapeTypeHandle
 {
     public unsafe ShapeTypeHandle(Cnc.JobSetup.MachineGroupSetup.Observable.ISafetyZone.IEditableShapeType* target)
     {
-        StandardLayouts.OpaqueRecord1602* storage = (StandardLayouts.OpaqueRecord1602*)Module1.@new(16ul);
+        StandardLayouts.ShapeTypeHandleRecord* storage = (StandardLayouts.ShapeTypeHandleRecord*)Module1.@new(16ul);
         bool constructed = false;
-        StandardLayouts.OpaqueRecord1602* record;
+        StandardLayouts.ShapeTypeHandleRecord* record;
         try
         {
             record = Module1.ConstructNativeRecord(storage, target);
@@ -38,9 +38,9 @@ public sealed partial class NativeObserverHandle2
 {
     public unsafe NativeObserverHandle2(global::NativeObserverTarget* target)
     {
-        StandardLayouts.OpaqueRecord1680* storage = (StandardLayouts.OpaqueRecord1680*)Module1.@new(16ul);
+        StandardLayouts.NativeObserverHandle2Record* storage = (StandardLayouts.NativeObserverHandle2Record*)Module1.@new(16ul);
         bool constructed = false;
-        StandardLayouts.OpaqueRecord1680* record;
+        StandardLayouts.NativeObserverHandle2Record* record;
         try
         {
             record = Module1.ConstructNativeRecord(storage, target);
@@ -71,9 +71,9 @@ public sealed partial class ValueListHandle
 {
     public unsafe ValueListHandle(ManagedUI.Interop.ValueList* target)
     {
-        StandardLayouts.OpaqueRecord1656* storage = (StandardLayouts.OpaqueRecord1656*)Module1.@new(16ul);
+        StandardLayouts.ValueListHandleRecord* storage = (StandardLayouts.ValueListHandleRecord*)Module1.@new(16ul);
         bool constructed = false;
-        StandardLayouts.OpaqueRecord1656* record;
+        StandardLayouts.ValueListHandleRecord* record;
         try
         {
             record = Module1.ConstructNativeRecord(storage, target);
@@ -104,9 +104,9 @@ public sealed partial class RotationAxisHandle
 {
     public unsafe RotationAxisHandle(Cnc.JobSetup.MachineGroupSetup.Observable.ISafetyZone.IEditableRotationAxis* target)
     {
-        StandardLayouts.OpaqueRecord1601* storage = (StandardLayouts.OpaqueRecord1601*)Module1.@new(16ul);
+        StandardLayouts.RotationAxisHandleRecord* storage = (StandardLayouts.RotationAxisHandleRecord*)Module1.@new(16ul);
         bool constructed = false;
-        StandardLayouts.OpaqueRecord1601* record;
+        StandardLayouts.RotationAxisHandleRecord* record;
         try
         {
             record = Module1.ConstructNativeRecord(storage, target);
@@ -137,9 +137,9 @@ public sealed partial class RotationObserverHandle
 {
     public unsafe RotationObserverHandle(global::NativeObserverTarget* target)
     {
-        StandardLayouts.OpaqueRecord1679* storage = (StandardLayouts.OpaqueRecord1679*)Module1.@new(16ul);
+        StandardLayouts.RotationObserverHandleRecord* storage = (StandardLayouts.RotationObserverHandleRecord*)Module1.@new(16ul);
         bool constructed = false;
-        StandardLayouts.OpaqueRecord1679* record;
+        StandardLayouts.RotationObserverHandleRecord* record;
         try
         {
             record = Module1.ConstructNativeRecord(storage, target);
@@ -170,9 +170,9 @@ public sealed partial class ValueGroupHandle
 {
     public unsafe ValueGroupHandle(ManagedUI.Interop.ValueGroup* target)
     {
-        StandardLayouts.OpaqueRecord1655* storage = (StandardLayouts.OpaqueRecord1655*)Module1.@new(16ul);
+        StandardLayouts.ValueGroupHandleRecord* storage = (StandardLayouts.ValueGroupHandleRecord*)Module1.@new(16ul);
         bool constructed = false;
-        StandardLayouts.OpaqueRecord1655* record;
+        StandardLayouts.ValueGroupHandleRecord* record;
         try
         {
             record = Module1.ConstructNativeRecord(storage, target);

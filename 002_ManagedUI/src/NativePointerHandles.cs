@@ -15,7 +15,7 @@ public sealed partial class ShapeTypeHandle : IDisposable
     /// Points at native storage whose first field is read as the raw interface pointer by the
     /// accessors below.
     /// </summary>
-    private unsafe StandardLayouts.OpaqueRecord1602* pPtr;
+    private unsafe StandardLayouts.ShapeTypeHandleRecord* pPtr;
 
     /// <summary>
     /// Finalizer path: runs only when Dispose was not called, because Dispose suppresses
@@ -92,7 +92,7 @@ public sealed partial class NativeObserverHandle2 : IDisposable
     /// <summary>
     /// Native observer record; it has no pointer accessor here and can only be reset or disposed.
     /// </summary>
-    private unsafe StandardLayouts.OpaqueRecord1680* pPtr;
+    private unsafe StandardLayouts.NativeObserverHandle2Record* pPtr;
 
     ~NativeObserverHandle2()
     {
@@ -136,7 +136,7 @@ public sealed partial class ValueListHandle : IDisposable
     /// <summary>
     /// Native record for a value list; the first word is read as a ValueList pointer.
     /// </summary>
-    private unsafe StandardLayouts.OpaqueRecord1656* pPtr;
+    private unsafe StandardLayouts.ValueListHandleRecord* pPtr;
 
     ~ValueListHandle()
     {
@@ -189,7 +189,7 @@ public sealed partial class RotationAxisHandle : IDisposable
     /// Native record for the rotation-axis model, laid out like ShapeTypeHandle with the pointer at
     /// offset zero.
     /// </summary>
-    private unsafe StandardLayouts.OpaqueRecord1601* pPtr;
+    private unsafe StandardLayouts.RotationAxisHandleRecord* pPtr;
 
     ~RotationAxisHandle()
     {
@@ -247,7 +247,7 @@ public sealed partial class RotationObserverHandle : IDisposable
     /// <summary>
     /// Native observer record for the rotation-axis view model; it exposes only reset and dispose.
     /// </summary>
-    private unsafe StandardLayouts.OpaqueRecord1679* pPtr;
+    private unsafe StandardLayouts.RotationObserverHandleRecord* pPtr;
 
     ~RotationObserverHandle()
     {
@@ -288,7 +288,7 @@ public sealed partial class ValueGroupHandle : IDisposable
     /// <summary>
     /// Native record for a value group; the first word is read as a ValueGroup pointer.
     /// </summary>
-    private unsafe StandardLayouts.OpaqueRecord1655* pPtr;
+    private unsafe StandardLayouts.ValueGroupHandleRecord* pPtr;
 
     ~ValueGroupHandle()
     {

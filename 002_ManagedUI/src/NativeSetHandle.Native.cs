@@ -5,9 +5,9 @@ public sealed partial class NativeSetHandle
 {
 	public unsafe NativeSetHandle(global::NativeObserverTarget* target)
 	{
-		StandardLayouts.OpaqueRecord1689* storage = (StandardLayouts.OpaqueRecord1689*)Module1.@new(16ul);
+		StandardLayouts.NativeSetHandleRecord* storage = (StandardLayouts.NativeSetHandleRecord*)Module1.@new(16ul);
 		bool constructed = false;
-		StandardLayouts.OpaqueRecord1689* record;
+		StandardLayouts.NativeSetHandleRecord* record;
 		try {
 			record = Module1.ConstructNativeRecord(storage, target);
 			constructed = true;

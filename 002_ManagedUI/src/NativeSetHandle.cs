@@ -10,7 +10,7 @@ public sealed partial class NativeSetHandle : IDisposable
 	/// <summary>
 	/// Wrapped pointer.
 	/// </summary>
-	private unsafe StandardLayouts.OpaqueRecord1689* pPtr;
+	private unsafe StandardLayouts.NativeSetHandleRecord* pPtr;
 
 	// Pointer access methods
 

@@ -6,9 +6,9 @@ public sealed partial class ObservableListObserver
 {
   public unsafe ObservableListObserver(ObservableListNative* target)
   {
-    OpaqueRecord1662* storage = (OpaqueRecord1662*)Module1.@new(16ul);
+    ObservableListObserverRecord* storage = (ObservableListObserverRecord*)Module1.@new(16ul);
     bool constructed = false;
-    OpaqueRecord1662* record;
+    ObservableListObserverRecord* record;
     try
     {
       record = Module1.ConstructNativeRecord(storage, target);

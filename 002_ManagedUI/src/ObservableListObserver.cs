@@ -9,7 +9,7 @@ public sealed partial class ObservableListObserver : IDisposable
   /// <summary>
   /// Points at the native slot holding the observable list pointer.
   /// </summary>
-  private unsafe OpaqueRecord1662* pPtr;
+  private unsafe ObservableListObserverRecord* pPtr;
 
   public unsafe ObservableListNative* op_MemberSelection()
   {

@@ -18,9 +18,9 @@ public sealed partial class CollectionObserverHandle
 {
     public unsafe CollectionObserverHandle(ManagedUI.Interop.CollectionProxyNative* target)
     {
-        StandardLayouts.OpaqueRecord1645* storage = (StandardLayouts.OpaqueRecord1645*)Module1.@new(16ul);
+        StandardLayouts.CollectionObserverHandleRecord* storage = (StandardLayouts.CollectionObserverHandleRecord*)Module1.@new(16ul);
         bool constructed = false;
-        StandardLayouts.OpaqueRecord1645* record;
+        StandardLayouts.CollectionObserverHandleRecord* record;
         try
         {
             record = Module1.ConstructNativeRecord(storage, target);

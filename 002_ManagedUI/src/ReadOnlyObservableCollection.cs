@@ -3,7 +3,7 @@
 /// </summary>
 public sealed partial class WrappingHandle : System.IDisposable
 {
-    private unsafe StandardLayouts.OpaqueRecord1697* pPtr;
+    private unsafe StandardLayouts.WrappingHandleRecord* pPtr;
 
     /// <summary>
     /// Initializes a new instance of the <see cref="WrappingHandle"/> class.
@@ -13,8 +13,8 @@ public sealed partial class WrappingHandle : System.IDisposable
     {
         // Allocates the 16 byte native record before constructing it in place; the same size is
         // passed to delete on failure.
-        var memory = (StandardLayouts.OpaqueRecord1697*)Module1.@new(16ul);
-        StandardLayouts.OpaqueRecord1697* record = null;
+        var memory = (StandardLayouts.WrappingHandleRecord*)Module1.@new(16ul);
+        StandardLayouts.WrappingHandleRecord* record = null;
         bool constructed = false;
         try
         {
@@ -82,7 +82,7 @@ public sealed partial class WrappingHandle : System.IDisposable
 /// </summary>
 public sealed partial class CollectionObserverHandle : System.IDisposable
 {
-    private unsafe StandardLayouts.OpaqueRecord1645* pPtr;
+    private unsafe StandardLayouts.CollectionObserverHandleRecord* pPtr;
 
     ~CollectionObserverHandle()
     {

@@ -7,9 +7,9 @@ public sealed partial class RectangularAnchorObserver
 {
   public unsafe RectangularAnchorObserver(IEditableRectangularStockAnchorType* target)
   {
-    OpaqueRecord1613* storage = (OpaqueRecord1613*)Module1.@new(16ul);
+    RectangularAnchorObserverRecord* storage = (RectangularAnchorObserverRecord*)Module1.@new(16ul);
     bool constructed = false;
-    OpaqueRecord1613* record;
+    RectangularAnchorObserverRecord* record;
     try
     {
       record = Module1.ConstructNativeRecord(storage, target);

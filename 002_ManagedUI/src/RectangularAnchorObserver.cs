@@ -9,7 +9,7 @@ public sealed partial class RectangularAnchorObserver : IDisposable
   /// <summary>
   /// Points at the native slot holding the anchor pointer.
   /// </summary>
-  private unsafe OpaqueRecord1613* pPtr;
+  private unsafe RectangularAnchorObserverRecord* pPtr;
 
   public unsafe IEditableRectangularStockAnchorType* GetNativeAnchor()
   {

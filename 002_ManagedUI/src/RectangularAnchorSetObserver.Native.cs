@@ -6,9 +6,9 @@ public sealed partial class RectangularAnchorSetObserver
 {
   public unsafe RectangularAnchorSetObserver(global::NativeObserverTarget* target)
   {
-    OpaqueRecord1691* storage = (OpaqueRecord1691*)Module1.@new(16ul);
+    RectangularAnchorSetObserverRecord* storage = (RectangularAnchorSetObserverRecord*)Module1.@new(16ul);
     bool constructed = false;
-    OpaqueRecord1691* record;
+    RectangularAnchorSetObserverRecord* record;
     try
     {
       record = Module1.ConstructNativeRecord(storage, target);

@@ -8,7 +8,7 @@ public sealed partial class RectangularAnchorSetObserver : IDisposable
   /// <summary>
   /// Native handle for the anchor set observer.
   /// </summary>
-  private unsafe OpaqueRecord1691* pPtr;
+  private unsafe RectangularAnchorSetObserverRecord* pPtr;
 
   public unsafe void reset()
   {

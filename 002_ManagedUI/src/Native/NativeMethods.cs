@@ -4,21 +4,21 @@ using StandardLayouts;
 
 public static unsafe class NativeMethods
 {
-   public static void ResetArrowValueListHandle(OpaqueRecord1659* record) => Module1.ResetNativeRecord(record);
-   public static void ResetShapeTypePointer(OpaqueRecord1602* record) => Module1.ResetNativeRecord(record);
-   public static void ResetObserverPointer(OpaqueRecord1680* record) => Module1.ResetNativeRecord(record);
-   public static void ResetValueListPointer(OpaqueRecord1656* record) => Module1.ResetNativeRecord(record);
-   public static void ResetRotationAxisPointer(OpaqueRecord1601* record) => Module1.ResetNativeRecord(record);
-   public static void ResetRotationObserverPointer(OpaqueRecord1679* record) => Module1.ResetNativeRecord(record);
-   public static void ResetValueGroupPointer(OpaqueRecord1655* record) => Module1.ResetNativeRecord(record);
-   public static void ResetRectangularAnchorHandle(OpaqueRecord1613* record) => Module1.ResetNativeRecord(record);
-   public static void ResetArrowValueHandle(OpaqueRecord1610* record) => Module1.ResetNativeRecord(record);
-   public static void ResetModelReference(OpaqueRecord1605* record) => Module1.ResetNativeRecord(record);
-   public static void ResetObserverReference(OpaqueRecord1683* record) => Module1.ResetNativeRecord(record);
-   public static void ResetRenderingObserverReference(OpaqueRecord1658* record) => Module1.ResetNativeRecord(record);
-   public static void ResetArrowCollectionHandle(OpaqueRecord1688* record) => Module1.ResetNativeRecord(record);
-   public static void ResetRectangularAnchorSetHandle(OpaqueRecord1691* record) => Module1.ResetNativeRecord(record);
-   public static void ResetObservableListHandle(OpaqueRecord1662* record) => Module1.ResetNativeRecord(record);
+   public static void ResetArrowValueListHandle(ArrowValueListObserverRecord* record) => Module1.ResetNativeRecord(record);
+   public static void ResetShapeTypePointer(ShapeTypeHandleRecord* record) => Module1.ResetNativeRecord(record);
+   public static void ResetObserverPointer(NativeObserverHandle2Record* record) => Module1.ResetNativeRecord(record);
+   public static void ResetValueListPointer(ValueListHandleRecord* record) => Module1.ResetNativeRecord(record);
+   public static void ResetRotationAxisPointer(RotationAxisHandleRecord* record) => Module1.ResetNativeRecord(record);
+   public static void ResetRotationObserverPointer(RotationObserverHandleRecord* record) => Module1.ResetNativeRecord(record);
+   public static void ResetValueGroupPointer(ValueGroupHandleRecord* record) => Module1.ResetNativeRecord(record);
+   public static void ResetRectangularAnchorHandle(RectangularAnchorObserverRecord* record) => Module1.ResetNativeRecord(record);
+   public static void ResetArrowValueHandle(ArrowValueObserverRecord* record) => Module1.ResetNativeRecord(record);
+   public static void ResetModelReference(NativeModelReference2Record* record) => Module1.ResetNativeRecord(record);
+   public static void ResetObserverReference(NativeObserverReferenceRecord* record) => Module1.ResetNativeRecord(record);
+   public static void ResetRenderingObserverReference(NativeRenderingObserverReferenceRecord* record) => Module1.ResetNativeRecord(record);
+   public static void ResetArrowCollectionHandle(ArrowCollectionObserverRecord* record) => Module1.ResetNativeRecord(record);
+   public static void ResetRectangularAnchorSetHandle(RectangularAnchorSetObserverRecord* record) => Module1.ResetNativeRecord(record);
+   public static void ResetObservableListHandle(ObservableListObserverRecord* record) => Module1.ResetNativeRecord(record);
 
    public static void DetachArrowValueList(ArrowValueListNative* observer) => Module1.DetachObserver(observer);
    public static void DetachValueList(ManagedUI.Interop.ValueList* observer) => Module1.DetachObserver(observer);

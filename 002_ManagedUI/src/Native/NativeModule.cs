@@ -5,9 +5,9 @@ using StandardLayouts;
 public static unsafe class NativeModule
 {
    public static void ResetMasterModel(NativeMasterModel* record) => Module1.ResetNativeRecord(record);
-   public static void ResetMasterModelObserver(OpaqueRecord1670* record) => Module1.ResetNativeRecord(record);
-   public static void ResetStockReference(OpaqueRecord1609* record) => Module1.ResetNativeRecord(record);
-   public static void ResetStockReferenceObserver(OpaqueRecord1687* record) => Module1.ResetNativeRecord(record);
-   public static void ResetStockSetup(OpaqueRecord1614* record) => Module1.ResetNativeRecord(record);
-   public static void ResetStockSetupObserver(OpaqueRecord1692* record) => Module1.ResetNativeRecord(record);
+   public static void ResetMasterModelObserver(NativeMasterModelObserverHandleRecord* record) => Module1.ResetNativeRecord(record);
+   public static void ResetStockReference(NativeStockReferenceHandleRecord* record) => Module1.ResetNativeRecord(record);
+   public static void ResetStockReferenceObserver(NativeStockReferenceObserverHandleRecord* record) => Module1.ResetNativeRecord(record);
+   public static void ResetStockSetup(NativeStockSetupHandleRecord* record) => Module1.ResetNativeRecord(record);
+   public static void ResetStockSetupObserver(NativeStockSetupObserverHandleRecord* record) => Module1.ResetNativeRecord(record);
 }

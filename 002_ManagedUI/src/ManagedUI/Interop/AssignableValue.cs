@@ -13,12 +13,12 @@ namespace ManagedUI.Interop;
 
 public partial class AssignableValue : EditableValueBase
 {
-	protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylinderAxis> collection, StandardLayouts.OpaqueRecord1640* spValue)
+	protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylinderAxis> collection, StandardLayouts.CylinderAxisValueRecord* spValue)
 	{
 		collection.Add((global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylinderAxis)NativeBridge.ValueOf(spValue));
 	}
 
-	protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylinderAxis> collection, StandardLayouts.OpaqueRecord1640* spValue)
+	protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylinderAxis> collection, StandardLayouts.CylinderAxisValueRecord* spValue)
 	{
 		collection.Remove((global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylinderAxis)NativeBridge.ValueOf(spValue));
 	}

@@ -9,12 +9,12 @@ namespace ManagedUI.Interop
 {
   public partial class AssignableValueViewModel : EditableValueViewModel
   {
-    protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.ArrowValueType> collection, StandardLayouts.OpaqueRecord1639* spValue)
+    protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.ArrowValueType> collection, StandardLayouts.ArrowValueTypeRecord* spValue)
     {
       collection.Add((global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.ArrowValueType)NativeBridge.ValueOf(spValue));
     }
 
-    protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.ArrowValueType> collection, StandardLayouts.OpaqueRecord1639* spValue)
+    protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.ArrowValueType> collection, StandardLayouts.ArrowValueTypeRecord* spValue)
     {
       collection.Remove((global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.ArrowValueType)NativeBridge.ValueOf(spValue));
     }

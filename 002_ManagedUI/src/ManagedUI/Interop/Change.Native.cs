@@ -9,9 +9,9 @@ namespace ManagedUI.Interop
 	{
 		public unsafe NativeHandleWrapper(global::ManagedUI.Interop.NativeObservable* target)
 		{
-			global::StandardLayouts.OpaqueRecord1654* storage = (global::StandardLayouts.OpaqueRecord1654*)Module1.@new(16ul);
+			global::StandardLayouts.NativeHandleWrapperRecord* storage = (global::StandardLayouts.NativeHandleWrapperRecord*)Module1.@new(16ul);
 			bool constructed = false;
-			global::StandardLayouts.OpaqueRecord1654* record;
+			global::StandardLayouts.NativeHandleWrapperRecord* record;
 			try
 			{
 				record = Module1.ConstructNativeRecord(storage, target);
@@ -76,9 +76,9 @@ public sealed partial class ModelObserverHandle2
 {
 	public unsafe ModelObserverHandle2(global::NativeObserverTarget* target)
 	{
-		global::StandardLayouts.OpaqueRecord1677* storage = (global::StandardLayouts.OpaqueRecord1677*)Module1.@new(16ul);
+		global::StandardLayouts.ModelObserverHandle2Record* storage = (global::StandardLayouts.ModelObserverHandle2Record*)Module1.@new(16ul);
 		bool constructed = false;
-		global::StandardLayouts.OpaqueRecord1677* record;
+		global::StandardLayouts.ModelObserverHandle2Record* record;
 		try
 		{
 			record = Module1.ConstructNativeRecord(storage, target);
@@ -142,9 +142,9 @@ public sealed partial class ListObserverHandle
 {
 	public unsafe ListObserverHandle(global::NativeObserverTarget* target)
 	{
-		global::StandardLayouts.OpaqueRecord1673* storage = (global::StandardLayouts.OpaqueRecord1673*)Module1.@new(16ul);
+		global::StandardLayouts.ListObserverHandleRecord* storage = (global::StandardLayouts.ListObserverHandleRecord*)Module1.@new(16ul);
 		bool constructed = false;
-		global::StandardLayouts.OpaqueRecord1673* record;
+		global::StandardLayouts.ListObserverHandleRecord* record;
 		try
 		{
 			record = Module1.ConstructNativeRecord(storage, target);
@@ -222,8 +222,8 @@ namespace ManagedUI.Interop
 		{
 			m_StandardValues = new System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.ISOGroupValue>();
 			m_RecentValues = new System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.ISOGroupValue>();
-			m_spStandardValuesObserver = new global::ManagedUI.Interop.NativeHandleWrapper(NativeBridge.ObserveValues<global::ManagedUI.Interop.NativeObservable>(model, false, value => AddCollectionValue(m_StandardValues, (StandardLayouts.OpaqueRecord1634*)value), value => RemoveCollectionValue(m_StandardValues, (StandardLayouts.OpaqueRecord1634*)value)));
-			m_spRecentValuesObserver = new global::ManagedUI.Interop.NativeHandleWrapper(NativeBridge.ObserveValues<global::ManagedUI.Interop.NativeObservable>(model, true, value => AddCollectionValue(m_RecentValues, (StandardLayouts.OpaqueRecord1634*)value), value => RemoveCollectionValue(m_RecentValues, (StandardLayouts.OpaqueRecord1634*)value)));
+			m_spStandardValuesObserver = new global::ManagedUI.Interop.NativeHandleWrapper(NativeBridge.ObserveValues<global::ManagedUI.Interop.NativeObservable>(model, false, value => AddCollectionValue(m_StandardValues, (StandardLayouts.IsoGroupValueRecord*)value), value => RemoveCollectionValue(m_StandardValues, (StandardLayouts.IsoGroupValueRecord*)value)));
+			m_spRecentValuesObserver = new global::ManagedUI.Interop.NativeHandleWrapper(NativeBridge.ObserveValues<global::ManagedUI.Interop.NativeObservable>(model, true, value => AddCollectionValue(m_RecentValues, (StandardLayouts.IsoGroupValueRecord*)value), value => RemoveCollectionValue(m_RecentValues, (StandardLayouts.IsoGroupValueRecord*)value)));
 			CopyHostValue();
 			m_EnterKeyCommand = new QuameFen.MVVM.DelegateCommand(() => NativeBridge.SetValue(RawNativeModel, Value));
 			m_DeleteCommand = new QuameFen.MVVM.DelegateCommand<global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.ISOGroupValue>(value => NativeBridge.RemoveRecentValue(RawNativeModel, value));

@@ -16,7 +16,7 @@ namespace ManagedUI.Interop
 	/// </summary>
 	public sealed unsafe partial class NativeHandleWrapper : global::System.IDisposable
 	{
-		private global::StandardLayouts.OpaqueRecord1654* pPtr;
+		private global::StandardLayouts.NativeHandleWrapperRecord* pPtr;
 
 		[global::System.Runtime.CompilerServices.SpecialName]
 		public global::ManagedUI.Interop.NativeObservable* op_MemberSelection()
@@ -85,9 +85,9 @@ namespace ManagedUI.Interop
 
 		private readonly global::ManagedUI.Interop.NativeHandleWrapper m_spRecentValuesObserver;
 
-		protected abstract void AddCollectionValue(global::System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.ISOGroupValue> collection, global::StandardLayouts.OpaqueRecord1634* spValue);
+		protected abstract void AddCollectionValue(global::System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.ISOGroupValue> collection, global::StandardLayouts.IsoGroupValueRecord* spValue);
 
-		protected abstract void RemoveCollectionValue(global::System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.ISOGroupValue> collection, global::StandardLayouts.OpaqueRecord1634* spValue);
+		protected abstract void RemoveCollectionValue(global::System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.ISOGroupValue> collection, global::StandardLayouts.IsoGroupValueRecord* spValue);
 
 		private void __destroyer()
 		{
@@ -316,12 +316,12 @@ namespace ManagedUI.Interop
 	/// </summary>
 	public unsafe partial class EditableEnumValueViewModel2 : global::ManagedUI.Interop.EditableValueViewModelBase
 	{
-		protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.ISOGroupValue> collection, StandardLayouts.OpaqueRecord1634* spValue)
+		protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.ISOGroupValue> collection, StandardLayouts.IsoGroupValueRecord* spValue)
 		{
 			collection.Add((global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.ISOGroupValue)NativeBridge.ValueOf(spValue));
 		}
 
-		protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.ISOGroupValue> collection, StandardLayouts.OpaqueRecord1634* spValue)
+		protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.ISOGroupValue> collection, StandardLayouts.IsoGroupValueRecord* spValue)
 		{
 			collection.Remove((global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.ISOGroupValue)NativeBridge.ValueOf(spValue));
 		}
@@ -902,7 +902,7 @@ public sealed unsafe partial class NativeMaterialReferenceHandle : global::Syste
 /// </summary>
 public sealed unsafe partial class ModelObserverHandle2 : global::System.IDisposable
 {
-	private global::StandardLayouts.OpaqueRecord1677* pPtr;
+	private global::StandardLayouts.ModelObserverHandle2Record* pPtr;
 
 	/// <summary>
 	/// reset smart pointer.
@@ -1257,7 +1257,7 @@ public sealed unsafe partial class NativeMaterialListHandle : global::System.IDi
 /// </summary>
 public sealed unsafe partial class ListObserverHandle : global::System.IDisposable
 {
-	private global::StandardLayouts.OpaqueRecord1673* pPtr;
+	private global::StandardLayouts.ListObserverHandleRecord* pPtr;
 
 	/// <summary>
 	/// reset smart pointer.

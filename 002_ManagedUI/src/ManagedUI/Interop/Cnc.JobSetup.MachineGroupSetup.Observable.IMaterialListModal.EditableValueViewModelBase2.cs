@@ -32,9 +32,9 @@ namespace ManagedUI.Interop
         /// Subclasses insert the native value into the given collection; this is used for both
         /// StandardValues and RecentValues.
         /// </summary>
-        protected abstract unsafe void AddCollectionValue(global::System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.MaterialListModalViewModel.ListSources> collection, global::StandardLayouts.OpaqueRecord1632* spValue);
+        protected abstract unsafe void AddCollectionValue(global::System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.MaterialListModalViewModel.ListSources> collection, global::StandardLayouts.ListSourcesValueRecord* spValue);
 
-        protected abstract unsafe void RemoveCollectionValue(global::System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.MaterialListModalViewModel.ListSources> collection, global::StandardLayouts.OpaqueRecord1632* spValue);
+        protected abstract unsafe void RemoveCollectionValue(global::System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.MaterialListModalViewModel.ListSources> collection, global::StandardLayouts.ListSourcesValueRecord* spValue);
 
         /// <summary>
         /// Each observer's model is passed to DetachListSourcesModel before its handle is reset, so the model is

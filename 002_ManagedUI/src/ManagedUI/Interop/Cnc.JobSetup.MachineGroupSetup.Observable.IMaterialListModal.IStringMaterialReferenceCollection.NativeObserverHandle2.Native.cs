@@ -8,9 +8,9 @@ namespace ManagedUI.Interop
     {
         public unsafe NativeObserverHandle2(global::NativeObserverTarget* target)
         {
-            global::StandardLayouts.OpaqueRecord1672* storage = (global::StandardLayouts.OpaqueRecord1672*)Module1.@new(16ul);
+            global::StandardLayouts.MaterialReferenceObserverRecord* storage = (global::StandardLayouts.MaterialReferenceObserverRecord*)Module1.@new(16ul);
             bool constructed = false;
-            global::StandardLayouts.OpaqueRecord1672* record;
+            global::StandardLayouts.MaterialReferenceObserverRecord* record;
             try
             {
                 record = Module1.ConstructNativeRecord(storage, target);

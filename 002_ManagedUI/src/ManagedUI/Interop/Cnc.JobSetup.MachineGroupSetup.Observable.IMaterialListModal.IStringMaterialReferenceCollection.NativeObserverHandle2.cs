@@ -4,7 +4,7 @@ namespace ManagedUI.Interop
 
     public sealed partial class NativeObserverHandle2 : global::System.IDisposable
     {
-        private unsafe global::StandardLayouts.OpaqueRecord1672* pPtr;
+        private unsafe global::StandardLayouts.MaterialReferenceObserverRecord* pPtr;
 
         /// <summary>
         /// Releases the native observer held in the buffer; the handle can still be disposed

@@ -9,9 +9,9 @@ namespace ManagedUI.Interop
     {
         public unsafe NativeValuesHandle(global::ManagedUI.Interop.NativeListSourcesModel* target)
         {
-            global::StandardLayouts.OpaqueRecord1652* storage = (global::StandardLayouts.OpaqueRecord1652*)Module1.@new(16ul);
+            global::StandardLayouts.NativeValuesHandleRecord* storage = (global::StandardLayouts.NativeValuesHandleRecord*)Module1.@new(16ul);
             bool constructed = false;
-            global::StandardLayouts.OpaqueRecord1652* record;
+            global::StandardLayouts.NativeValuesHandleRecord* record;
             try
             {
                 record = Module1.ConstructNativeRecord(storage, target);

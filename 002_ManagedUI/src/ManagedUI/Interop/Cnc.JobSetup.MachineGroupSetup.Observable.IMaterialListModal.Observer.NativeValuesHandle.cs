@@ -4,7 +4,7 @@ namespace ManagedUI.Interop
 
     public sealed partial class NativeValuesHandle : global::System.IDisposable
     {
-        private unsafe global::StandardLayouts.OpaqueRecord1652* pPtr;
+        private unsafe global::StandardLayouts.NativeValuesHandleRecord* pPtr;
 
         [global::System.Runtime.CompilerServices.SpecialName]
         public unsafe global::ManagedUI.Interop.NativeListSourcesModel* op_MemberSelection()

@@ -6,12 +6,12 @@ namespace ManagedUI.Interop
 
     public partial class AssignableValueViewModel2 : global::ManagedUI.Interop.EditableValueViewModelBase2
     {
-        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.MaterialListModalViewModel.ListSources> collection, StandardLayouts.OpaqueRecord1632* spValue)
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.MaterialListModalViewModel.ListSources> collection, StandardLayouts.ListSourcesValueRecord* spValue)
         {
             collection.Add((global::JobSetup.ViewModels.MachineGroupSetup.MaterialListModalViewModel.ListSources)NativeBridge.ValueOf(spValue));
         }
 
-        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.MaterialListModalViewModel.ListSources> collection, StandardLayouts.OpaqueRecord1632* spValue)
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.MaterialListModalViewModel.ListSources> collection, StandardLayouts.ListSourcesValueRecord* spValue)
         {
             collection.Remove((global::JobSetup.ViewModels.MachineGroupSetup.MaterialListModalViewModel.ListSources)NativeBridge.ValueOf(spValue));
         }

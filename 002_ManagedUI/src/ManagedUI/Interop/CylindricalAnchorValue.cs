@@ -14,12 +14,12 @@ namespace ManagedUI.Interop
 	/// </summary>
 	public partial class CylindricalAnchorValue : CylindricalAnchorValueBase
     {
-		protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylindricalStockAnchorType> collection, StandardLayouts.OpaqueRecord1641* spValue)
+		protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylindricalStockAnchorType> collection, StandardLayouts.CylindricalAnchorValueRecord* spValue)
 		{
 			collection.Add((global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylindricalStockAnchorType)NativeBridge.ValueOf(spValue));
 		}
 
-		protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylindricalStockAnchorType> collection, StandardLayouts.OpaqueRecord1641* spValue)
+		protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylindricalStockAnchorType> collection, StandardLayouts.CylindricalAnchorValueRecord* spValue)
 		{
 			collection.Remove((global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylindricalStockAnchorType)NativeBridge.ValueOf(spValue));
 		}

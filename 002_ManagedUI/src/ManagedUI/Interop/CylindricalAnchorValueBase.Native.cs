@@ -11,8 +11,8 @@ namespace ManagedUI.Interop
 		{
 			StandardValues = new System.Collections.ObjectModel.ObservableCollection<CylindricalStockAnchorType>();
 			RecentValues = new System.Collections.ObjectModel.ObservableCollection<CylindricalStockAnchorType>();
-			m_spStandardValuesObserver = new NativeCylindricalValuesObserver(NativeBridge.ObserveValues<global::NativeValueEntry>(model, false, value => AddCollectionValue(StandardValues, (StandardLayouts.OpaqueRecord1641*)value), value => RemoveCollectionValue(StandardValues, (StandardLayouts.OpaqueRecord1641*)value)));
-			m_spRecentValuesObserver = new NativeCylindricalValuesObserver(NativeBridge.ObserveValues<global::NativeValueEntry>(model, true, value => AddCollectionValue(RecentValues, (StandardLayouts.OpaqueRecord1641*)value), value => RemoveCollectionValue(RecentValues, (StandardLayouts.OpaqueRecord1641*)value)));
+			m_spStandardValuesObserver = new NativeCylindricalValuesObserver(NativeBridge.ObserveValues<global::NativeValueEntry>(model, false, value => AddCollectionValue(StandardValues, (StandardLayouts.CylindricalAnchorValueRecord*)value), value => RemoveCollectionValue(StandardValues, (StandardLayouts.CylindricalAnchorValueRecord*)value)));
+			m_spRecentValuesObserver = new NativeCylindricalValuesObserver(NativeBridge.ObserveValues<global::NativeValueEntry>(model, true, value => AddCollectionValue(RecentValues, (StandardLayouts.CylindricalAnchorValueRecord*)value), value => RemoveCollectionValue(RecentValues, (StandardLayouts.CylindricalAnchorValueRecord*)value)));
 			CopyHostValue();
 			m_EnterKeyCommand = new QuameFen.MVVM.DelegateCommand(() => NativeBridge.SetValue(RawNativeModel, Value));
 			m_DeleteCommand = new QuameFen.MVVM.DelegateCommand<CylindricalStockAnchorType>(value => NativeBridge.RemoveRecentValue(RawNativeModel, value));

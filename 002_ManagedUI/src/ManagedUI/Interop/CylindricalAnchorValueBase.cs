@@ -49,9 +49,9 @@ namespace ManagedUI.Interop
 		/// Called with a pointer to a native value; the derived class maps it to a collection
 		/// entry.
 		/// </summary>
-		protected abstract unsafe void AddCollectionValue(ObservableCollection<CylindricalStockAnchorType> collection, StandardLayouts.OpaqueRecord1641* spValue);
+		protected abstract unsafe void AddCollectionValue(ObservableCollection<CylindricalStockAnchorType> collection, StandardLayouts.CylindricalAnchorValueRecord* spValue);
 
-		protected abstract unsafe void RemoveCollectionValue(ObservableCollection<CylindricalStockAnchorType> collection, StandardLayouts.OpaqueRecord1641* spValue);
+		protected abstract unsafe void RemoveCollectionValue(ObservableCollection<CylindricalStockAnchorType> collection, StandardLayouts.CylindricalAnchorValueRecord* spValue);
 
 		/// <summary>
 		/// Disposes this model.

@@ -11,8 +11,8 @@ namespace ManagedUI.Interop
 		{
 			m_StandardValues = new System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylinderAxis>();
 			m_RecentValues = new System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylinderAxis>();
-			m_spStandardValuesObserver = new ModelObserver(NativeBridge.ObserveValues<global::NativeObserverTarget>(model, false, value => AddCollectionValue(m_StandardValues, (StandardLayouts.OpaqueRecord1640*)value), value => RemoveCollectionValue(m_StandardValues, (StandardLayouts.OpaqueRecord1640*)value)));
-			m_spRecentValuesObserver = new ModelObserver(NativeBridge.ObserveValues<global::NativeObserverTarget>(model, true, value => AddCollectionValue(m_RecentValues, (StandardLayouts.OpaqueRecord1640*)value), value => RemoveCollectionValue(m_RecentValues, (StandardLayouts.OpaqueRecord1640*)value)));
+			m_spStandardValuesObserver = new ModelObserver(NativeBridge.ObserveValues<global::NativeObserverTarget>(model, false, value => AddCollectionValue(m_StandardValues, (StandardLayouts.CylinderAxisValueRecord*)value), value => RemoveCollectionValue(m_StandardValues, (StandardLayouts.CylinderAxisValueRecord*)value)));
+			m_spRecentValuesObserver = new ModelObserver(NativeBridge.ObserveValues<global::NativeObserverTarget>(model, true, value => AddCollectionValue(m_RecentValues, (StandardLayouts.CylinderAxisValueRecord*)value), value => RemoveCollectionValue(m_RecentValues, (StandardLayouts.CylinderAxisValueRecord*)value)));
 			CopyHostValue();
 			m_EnterKeyCommand = new QuameFen.MVVM.DelegateCommand(() => NativeBridge.SetValue(RawNativeModel, Value));
 			m_DeleteCommand = new QuameFen.MVVM.DelegateCommand<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.CylinderAxis>(value => NativeBridge.RemoveRecentValue(RawNativeModel, value));

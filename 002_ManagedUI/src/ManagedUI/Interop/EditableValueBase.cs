@@ -231,7 +231,7 @@ public abstract partial class EditableValueBase : NativeModelViewModel2, IDispos
 	/// Implementations map a native value record into the given collection; the record pointer is
 	/// owned by the caller.
 	/// </summary>
-	protected abstract unsafe void AddCollectionValue(ObservableCollection<StockSetupViewModel.CylinderAxis> collection, OpaqueRecord1640* spValue);
+	protected abstract unsafe void AddCollectionValue(ObservableCollection<StockSetupViewModel.CylinderAxis> collection, CylinderAxisValueRecord* spValue);
 
-	protected abstract unsafe void RemoveCollectionValue(ObservableCollection<StockSetupViewModel.CylinderAxis> collection, OpaqueRecord1640* spValue);
+	protected abstract unsafe void RemoveCollectionValue(ObservableCollection<StockSetupViewModel.CylinderAxis> collection, CylinderAxisValueRecord* spValue);
 }

@@ -9,8 +9,8 @@ namespace ManagedUI.Interop {
     {
       m_StandardValues = new System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.RotationAxis>();
       m_RecentValues = new System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.RotationAxis>();
-      m_spStandardValuesObserver = new ValueGroupHandle(NativeBridge.ObserveValues<global::ManagedUI.Interop.ValueGroup>(model, false, value => AddCollectionValue(m_StandardValues, (StandardLayouts.OpaqueRecord1635*)value), value => RemoveCollectionValue(m_StandardValues, (StandardLayouts.OpaqueRecord1635*)value)));
-      m_spRecentValuesObserver = new ValueGroupHandle(NativeBridge.ObserveValues<global::ManagedUI.Interop.ValueGroup>(model, true, value => AddCollectionValue(m_RecentValues, (StandardLayouts.OpaqueRecord1635*)value), value => RemoveCollectionValue(m_RecentValues, (StandardLayouts.OpaqueRecord1635*)value)));
+      m_spStandardValuesObserver = new ValueGroupHandle(NativeBridge.ObserveValues<global::ManagedUI.Interop.ValueGroup>(model, false, value => AddCollectionValue(m_StandardValues, (StandardLayouts.RotationAxisValueRecord*)value), value => RemoveCollectionValue(m_StandardValues, (StandardLayouts.RotationAxisValueRecord*)value)));
+      m_spRecentValuesObserver = new ValueGroupHandle(NativeBridge.ObserveValues<global::ManagedUI.Interop.ValueGroup>(model, true, value => AddCollectionValue(m_RecentValues, (StandardLayouts.RotationAxisValueRecord*)value), value => RemoveCollectionValue(m_RecentValues, (StandardLayouts.RotationAxisValueRecord*)value)));
       CopyHostValue();
       m_EnterKeyCommand = new QuameFen.MVVM.DelegateCommand(() => NativeBridge.SetValue(RawNativeModel, Value));
       m_DeleteCommand = new QuameFen.MVVM.DelegateCommand<global::JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.RotationAxis>(value => NativeBridge.RemoveRecentValue(RawNativeModel, value));

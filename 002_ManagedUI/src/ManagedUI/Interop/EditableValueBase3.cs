@@ -41,13 +41,13 @@ namespace ManagedUI.Interop {
     /// Adds a native value to the given collection.
     /// </summary>
     protected abstract unsafe void AddCollectionValue(ObservableCollection<SafetyZoneViewModel.RotationAxis> collection, 
-      OpaqueRecord1635* spValue);
+      RotationAxisValueRecord* spValue);
 
     /// <summary>
     /// Removes a native value from the given collection.
     /// </summary>
     protected abstract unsafe void RemoveCollectionValue(ObservableCollection<SafetyZoneViewModel.RotationAxis> collection, 
-      OpaqueRecord1635* spValue);
+      RotationAxisValueRecord* spValue);
 
     #endregion Methods
 

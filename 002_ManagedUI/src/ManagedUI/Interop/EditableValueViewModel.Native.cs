@@ -11,8 +11,8 @@ namespace ManagedUI.Interop
     {
       m_StandardValues = new System.Collections.ObjectModel.ObservableCollection<ArrowValueType>();
       m_RecentValues = new System.Collections.ObjectModel.ObservableCollection<ArrowValueType>();
-      m_spStandardValuesObserver = new ArrowValueListObserver(NativeBridge.ObserveValues<global::ArrowValueListNative>(model, false, value => AddCollectionValue(m_StandardValues, (StandardLayouts.OpaqueRecord1639*)value), value => RemoveCollectionValue(m_StandardValues, (StandardLayouts.OpaqueRecord1639*)value)));
-      m_spRecentValuesObserver = new ArrowValueListObserver(NativeBridge.ObserveValues<global::ArrowValueListNative>(model, true, value => AddCollectionValue(m_RecentValues, (StandardLayouts.OpaqueRecord1639*)value), value => RemoveCollectionValue(m_RecentValues, (StandardLayouts.OpaqueRecord1639*)value)));
+      m_spStandardValuesObserver = new ArrowValueListObserver(NativeBridge.ObserveValues<global::ArrowValueListNative>(model, false, value => AddCollectionValue(m_StandardValues, (StandardLayouts.ArrowValueTypeRecord*)value), value => RemoveCollectionValue(m_StandardValues, (StandardLayouts.ArrowValueTypeRecord*)value)));
+      m_spRecentValuesObserver = new ArrowValueListObserver(NativeBridge.ObserveValues<global::ArrowValueListNative>(model, true, value => AddCollectionValue(m_RecentValues, (StandardLayouts.ArrowValueTypeRecord*)value), value => RemoveCollectionValue(m_RecentValues, (StandardLayouts.ArrowValueTypeRecord*)value)));
       CopyHostValue();
       m_EnterKeyCommand = new QuameFen.MVVM.DelegateCommand(() => NativeBridge.SetValue(RawNativeModel, Value));
       m_DeleteCommand = new QuameFen.MVVM.DelegateCommand<ArrowValueType>(value => NativeBridge.RemoveRecentValue(RawNativeModel, value));

@@ -29,9 +29,9 @@ namespace ManagedUI.Interop
     /// <summary>
     /// Subclasses decide how a native value entry maps into the managed collection.
     /// </summary>
-    protected abstract unsafe void AddCollectionValue(ObservableCollection<ArrowValueType> collection, OpaqueRecord1639* spValue);
+    protected abstract unsafe void AddCollectionValue(ObservableCollection<ArrowValueType> collection, ArrowValueTypeRecord* spValue);
 
-    protected abstract unsafe void RemoveCollectionValue(ObservableCollection<ArrowValueType> collection, OpaqueRecord1639* spValue);
+    protected abstract unsafe void RemoveCollectionValue(ObservableCollection<ArrowValueType> collection, ArrowValueTypeRecord* spValue);
 
     /// <summary>
     /// Detaches both native lists before resetting their handles, so no list notification arrives

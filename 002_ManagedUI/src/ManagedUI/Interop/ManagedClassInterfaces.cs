@@ -14,12 +14,12 @@ namespace ManagedUI.Interop
   /// </summary>
   public partial class EditableEnumValueViewModel : EditableValueBase3
   {
-    protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.RotationAxis> collection, StandardLayouts.OpaqueRecord1635* spValue)
+    protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.RotationAxis> collection, StandardLayouts.RotationAxisValueRecord* spValue)
     {
       collection.Add((global::JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.RotationAxis)NativeBridge.ValueOf(spValue));
     }
 
-    protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.RotationAxis> collection, StandardLayouts.OpaqueRecord1635* spValue)
+    protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.RotationAxis> collection, StandardLayouts.RotationAxisValueRecord* spValue)
     {
       collection.Remove((global::JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.RotationAxis)NativeBridge.ValueOf(spValue));
     }

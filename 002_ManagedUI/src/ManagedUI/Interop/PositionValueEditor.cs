@@ -7,12 +7,12 @@ namespace ManagedUI.Interop
 {
 	public partial class PositionValueEditor : PositionValueEditorBase
 	{
-		protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.SimulationViewModel.Position> collection, StandardLayouts.OpaqueRecord1637* spValue)
+		protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.SimulationViewModel.Position> collection, StandardLayouts.PositionValueRecord* spValue)
 		{
 			collection.Add((global::JobSetup.ViewModels.MachineGroupSetup.SimulationViewModel.Position)NativeBridge.ValueOf(spValue));
 		}
 
-		protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.SimulationViewModel.Position> collection, StandardLayouts.OpaqueRecord1637* spValue)
+		protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.SimulationViewModel.Position> collection, StandardLayouts.PositionValueRecord* spValue)
 		{
 			collection.Remove((global::JobSetup.ViewModels.MachineGroupSetup.SimulationViewModel.Position)NativeBridge.ValueOf(spValue));
 		}

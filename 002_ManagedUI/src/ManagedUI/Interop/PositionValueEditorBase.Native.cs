@@ -11,8 +11,8 @@ namespace ManagedUI.Interop
 		{
 			StandardValues = new System.Collections.ObjectModel.ObservableCollection<Position>();
 			RecentValues = new System.Collections.ObjectModel.ObservableCollection<Position>();
-			m_spStandardValuesObserver = new ValueProxyHandle(NativeBridge.ObserveValues<global::ValueProxy>(model, false, value => AddCollectionValue(StandardValues, (StandardLayouts.OpaqueRecord1637*)value), value => RemoveCollectionValue(StandardValues, (StandardLayouts.OpaqueRecord1637*)value)));
-			m_spRecentValuesObserver = new ValueProxyHandle(NativeBridge.ObserveValues<global::ValueProxy>(model, true, value => AddCollectionValue(RecentValues, (StandardLayouts.OpaqueRecord1637*)value), value => RemoveCollectionValue(RecentValues, (StandardLayouts.OpaqueRecord1637*)value)));
+			m_spStandardValuesObserver = new ValueProxyHandle(NativeBridge.ObserveValues<global::ValueProxy>(model, false, value => AddCollectionValue(StandardValues, (StandardLayouts.PositionValueRecord*)value), value => RemoveCollectionValue(StandardValues, (StandardLayouts.PositionValueRecord*)value)));
+			m_spRecentValuesObserver = new ValueProxyHandle(NativeBridge.ObserveValues<global::ValueProxy>(model, true, value => AddCollectionValue(RecentValues, (StandardLayouts.PositionValueRecord*)value), value => RemoveCollectionValue(RecentValues, (StandardLayouts.PositionValueRecord*)value)));
 			CopyHostValue();
 			m_EnterKeyCommand = new QuameFen.MVVM.DelegateCommand(() => NativeBridge.SetValue(RawNativeModel, Value));
 			m_DeleteCommand = new QuameFen.MVVM.DelegateCommand<Position>(value => NativeBridge.RemoveRecentValue(RawNativeModel, value));

@@ -256,8 +256,8 @@ namespace ManagedUI.Interop
 		/// <summary>
 		/// Derived classes map a native value record onto a Position entry in the given collection.
 		/// </summary>
-		protected abstract unsafe void AddCollectionValue(ObservableCollection<Position> collection, StandardLayouts.OpaqueRecord1637* spValue);
-		protected abstract unsafe void RemoveCollectionValue(ObservableCollection<Position> collection, StandardLayouts.OpaqueRecord1637* spValue);
+		protected abstract unsafe void AddCollectionValue(ObservableCollection<Position> collection, StandardLayouts.PositionValueRecord* spValue);
+		protected abstract unsafe void RemoveCollectionValue(ObservableCollection<Position> collection, StandardLayouts.PositionValueRecord* spValue);
 		#endregion
 	}
 }

@@ -14,12 +14,12 @@ namespace ManagedUI.Interop
 	/// </summary>
 	public partial class RectangularAnchorValue : RectangularAnchorValueBase
     {
-		protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.RectangularStockAnchorType> collection, StandardLayouts.OpaqueRecord1642* spValue)
+		protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.RectangularStockAnchorType> collection, StandardLayouts.RectangularAnchorValueRecord* spValue)
 		{
 			collection.Add((global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.RectangularStockAnchorType)NativeBridge.ValueOf(spValue));
 		}
 
-		protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.RectangularStockAnchorType> collection, StandardLayouts.OpaqueRecord1642* spValue)
+		protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.RectangularStockAnchorType> collection, StandardLayouts.RectangularAnchorValueRecord* spValue)
 		{
 			collection.Remove((global::JobSetup.ViewModels.MachineGroupSetup.StockSetupViewModel.RectangularStockAnchorType)NativeBridge.ValueOf(spValue));
 		}

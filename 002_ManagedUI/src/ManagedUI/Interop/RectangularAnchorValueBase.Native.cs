@@ -11,8 +11,8 @@ namespace ManagedUI.Interop
 		{
 			StandardValues = new System.Collections.ObjectModel.ObservableCollection<RectangularStockAnchorType>();
 			RecentValues = new System.Collections.ObjectModel.ObservableCollection<RectangularStockAnchorType>();
-			m_spStandardValuesObserver = new ObservableListObserver(NativeBridge.ObserveValues<global::ObservableListNative>(model, false, value => AddCollectionValue(StandardValues, (StandardLayouts.OpaqueRecord1642*)value), value => RemoveCollectionValue(StandardValues, (StandardLayouts.OpaqueRecord1642*)value)));
-			m_spRecentValuesObserver = new ObservableListObserver(NativeBridge.ObserveValues<global::ObservableListNative>(model, true, value => AddCollectionValue(RecentValues, (StandardLayouts.OpaqueRecord1642*)value), value => RemoveCollectionValue(RecentValues, (StandardLayouts.OpaqueRecord1642*)value)));
+			m_spStandardValuesObserver = new ObservableListObserver(NativeBridge.ObserveValues<global::ObservableListNative>(model, false, value => AddCollectionValue(StandardValues, (StandardLayouts.RectangularAnchorValueRecord*)value), value => RemoveCollectionValue(StandardValues, (StandardLayouts.RectangularAnchorValueRecord*)value)));
+			m_spRecentValuesObserver = new ObservableListObserver(NativeBridge.ObserveValues<global::ObservableListNative>(model, true, value => AddCollectionValue(RecentValues, (StandardLayouts.RectangularAnchorValueRecord*)value), value => RemoveCollectionValue(RecentValues, (StandardLayouts.RectangularAnchorValueRecord*)value)));
 			CopyHostValue();
 			m_EnterKeyCommand = new QuameFen.MVVM.DelegateCommand(() => NativeBridge.SetValue(RawNativeModel, Value));
 			m_DeleteCommand = new QuameFen.MVVM.DelegateCommand<RectangularStockAnchorType>(value => NativeBridge.RemoveRecentValue(RawNativeModel, value));

@@ -50,9 +50,9 @@ namespace ManagedUI.Interop
 		/// Called with a pointer to a native value; the derived class decides how it maps to an
 		/// entry of the collection.
 		/// </summary>
-		protected abstract unsafe void AddCollectionValue(ObservableCollection<RectangularStockAnchorType> collection, StandardLayouts.OpaqueRecord1642* spValue);
+		protected abstract unsafe void AddCollectionValue(ObservableCollection<RectangularStockAnchorType> collection, StandardLayouts.RectangularAnchorValueRecord* spValue);
 
-		protected abstract unsafe void RemoveCollectionValue(ObservableCollection<RectangularStockAnchorType> collection, StandardLayouts.OpaqueRecord1642* spValue);
+		protected abstract unsafe void RemoveCollectionValue(ObservableCollection<RectangularStockAnchorType> collection, StandardLayouts.RectangularAnchorValueRecord* spValue);
 
 		/// <summary>
 		/// Disposes this model.

@@ -7,12 +7,12 @@ namespace ManagedUI.Interop
 {
 	public partial class RenderingValueEditor : RenderingValueEditorBase
 	{
-		protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.SimulationViewModel.ThreadRendering> collection, StandardLayouts.OpaqueRecord1638* spValue)
+		protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.SimulationViewModel.ThreadRendering> collection, StandardLayouts.ThreadRenderingValueRecord* spValue)
 		{
 			collection.Add((global::JobSetup.ViewModels.MachineGroupSetup.SimulationViewModel.ThreadRendering)NativeBridge.ValueOf(spValue));
 		}
 
-		protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.SimulationViewModel.ThreadRendering> collection, StandardLayouts.OpaqueRecord1638* spValue)
+		protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.SimulationViewModel.ThreadRendering> collection, StandardLayouts.ThreadRenderingValueRecord* spValue)
 		{
 			collection.Remove((global::JobSetup.ViewModels.MachineGroupSetup.SimulationViewModel.ThreadRendering)NativeBridge.ValueOf(spValue));
 		}

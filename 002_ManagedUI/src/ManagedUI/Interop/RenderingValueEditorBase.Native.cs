@@ -11,8 +11,8 @@ namespace ManagedUI.Interop
 		{
 			StandardValues = new System.Collections.ObjectModel.ObservableCollection<ThreadRendering>();
 			RecentValues = new System.Collections.ObjectModel.ObservableCollection<ThreadRendering>();
-			m_spStandardValuesObserver = new NativeRenderingObserverReference(NativeBridge.ObserveValues<global::ManagedUI.Interop.NativeRenderingList>(model, false, value => AddCollectionValue(StandardValues, (StandardLayouts.OpaqueRecord1638*)value), value => RemoveCollectionValue(StandardValues, (StandardLayouts.OpaqueRecord1638*)value)));
-			m_spRecentValuesObserver = new NativeRenderingObserverReference(NativeBridge.ObserveValues<global::ManagedUI.Interop.NativeRenderingList>(model, true, value => AddCollectionValue(RecentValues, (StandardLayouts.OpaqueRecord1638*)value), value => RemoveCollectionValue(RecentValues, (StandardLayouts.OpaqueRecord1638*)value)));
+			m_spStandardValuesObserver = new NativeRenderingObserverReference(NativeBridge.ObserveValues<global::ManagedUI.Interop.NativeRenderingList>(model, false, value => AddCollectionValue(StandardValues, (StandardLayouts.ThreadRenderingValueRecord*)value), value => RemoveCollectionValue(StandardValues, (StandardLayouts.ThreadRenderingValueRecord*)value)));
+			m_spRecentValuesObserver = new NativeRenderingObserverReference(NativeBridge.ObserveValues<global::ManagedUI.Interop.NativeRenderingList>(model, true, value => AddCollectionValue(RecentValues, (StandardLayouts.ThreadRenderingValueRecord*)value), value => RemoveCollectionValue(RecentValues, (StandardLayouts.ThreadRenderingValueRecord*)value)));
 			CopyHostValue();
 			m_EnterKeyCommand = new QuameFen.MVVM.DelegateCommand(() => NativeBridge.SetValue(RawNativeModel, Value));
 			m_DeleteCommand = new QuameFen.MVVM.DelegateCommand<ThreadRendering>(value => NativeBridge.RemoveRecentValue(RawNativeModel, value));

@@ -249,8 +249,8 @@ namespace ManagedUI.Interop
 		/// Implemented by derived classes to add or remove a native rendering record in the given
 		/// collection.
 		/// </summary>
-		protected abstract unsafe void AddCollectionValue(ObservableCollection<ThreadRendering> collection, StandardLayouts.OpaqueRecord1638* spValue);
-		protected abstract unsafe void RemoveCollectionValue(ObservableCollection<ThreadRendering> collection, StandardLayouts.OpaqueRecord1638* spValue);
+		protected abstract unsafe void AddCollectionValue(ObservableCollection<ThreadRendering> collection, StandardLayouts.ThreadRenderingValueRecord* spValue);
+		protected abstract unsafe void RemoveCollectionValue(ObservableCollection<ThreadRendering> collection, StandardLayouts.ThreadRenderingValueRecord* spValue);
 		#endregion
 	}
 }

@@ -10,8 +10,8 @@ namespace ManagedUI.Interop
         {
             m_StandardValues = new System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.ShapeType>();
             m_RecentValues = new System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.ShapeType>();
-            m_spStandardValuesObserver = new ValueListHandle(NativeBridge.ObserveValues<global::ManagedUI.Interop.ValueList>(model, false, value => AddCollectionValue(m_StandardValues, (StandardLayouts.OpaqueRecord1636*)value), value => RemoveCollectionValue(m_StandardValues, (StandardLayouts.OpaqueRecord1636*)value)));
-            m_spRecentValuesObserver = new ValueListHandle(NativeBridge.ObserveValues<global::ManagedUI.Interop.ValueList>(model, true, value => AddCollectionValue(m_RecentValues, (StandardLayouts.OpaqueRecord1636*)value), value => RemoveCollectionValue(m_RecentValues, (StandardLayouts.OpaqueRecord1636*)value)));
+            m_spStandardValuesObserver = new ValueListHandle(NativeBridge.ObserveValues<global::ManagedUI.Interop.ValueList>(model, false, value => AddCollectionValue(m_StandardValues, (StandardLayouts.ShapeTypeValueRecord*)value), value => RemoveCollectionValue(m_StandardValues, (StandardLayouts.ShapeTypeValueRecord*)value)));
+            m_spRecentValuesObserver = new ValueListHandle(NativeBridge.ObserveValues<global::ManagedUI.Interop.ValueList>(model, true, value => AddCollectionValue(m_RecentValues, (StandardLayouts.ShapeTypeValueRecord*)value), value => RemoveCollectionValue(m_RecentValues, (StandardLayouts.ShapeTypeValueRecord*)value)));
             CopyHostValue();
             m_EnterKeyCommand = new QuameFen.MVVM.DelegateCommand(() => NativeBridge.SetValue(RawNativeModel, Value));
             m_DeleteCommand = new QuameFen.MVVM.DelegateCommand<global::JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.ShapeType>(value => NativeBridge.RemoveRecentValue(RawNativeModel, value));

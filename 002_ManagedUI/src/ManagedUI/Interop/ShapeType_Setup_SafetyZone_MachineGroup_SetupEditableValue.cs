@@ -38,8 +38,8 @@ namespace ManagedUI.Interop
         /// Subclasses map a native value record into the managed collection; the base class
         /// supplies only the collection.
         /// </summary>
-        protected abstract unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.ShapeType> collection, StandardLayouts.OpaqueRecord1636* spValue);
-        protected abstract unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.ShapeType> collection, StandardLayouts.OpaqueRecord1636* spValue);
+        protected abstract unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.ShapeType> collection, StandardLayouts.ShapeTypeValueRecord* spValue);
+        protected abstract unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.ShapeType> collection, StandardLayouts.ShapeTypeValueRecord* spValue);
         #endregion // TYPE-SPECIFIC ABSTRACT FUNCTIONALITY INTERNAL TO BASE CLASS
 
         /// <summary>
@@ -275,12 +275,12 @@ namespace ManagedUI.Interop
     #region class AssignableValue2 : EditableValueBase2
     public partial class AssignableValue2 : EditableValueBase2
     {
-        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.ShapeType> collection, StandardLayouts.OpaqueRecord1636* spValue)
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.ShapeType> collection, StandardLayouts.ShapeTypeValueRecord* spValue)
         {
             collection.Add((global::JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.ShapeType)NativeBridge.ValueOf(spValue));
         }
 
-        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.ShapeType> collection, StandardLayouts.OpaqueRecord1636* spValue)
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.ShapeType> collection, StandardLayouts.ShapeTypeValueRecord* spValue)
         {
             collection.Remove((global::JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.ShapeType)NativeBridge.ValueOf(spValue));
         }

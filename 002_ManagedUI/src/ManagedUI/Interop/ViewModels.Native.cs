@@ -7,9 +7,9 @@ public sealed partial class NativeModelObserver3
 {
 	public unsafe NativeModelObserver3(global::NativeObserverTarget* target)
 	{
-		StandardLayouts.OpaqueRecord1676* storage = (StandardLayouts.OpaqueRecord1676*)Module1.@new(16ul);
+		StandardLayouts.NativeModelObserver3Record* storage = (StandardLayouts.NativeModelObserver3Record*)Module1.@new(16ul);
 		bool constructed = false;
-		StandardLayouts.OpaqueRecord1676* record;
+		StandardLayouts.NativeModelObserver3Record* record;
 		try
 		{
 			record = Module1.ConstructNativeRecord(storage, target);
@@ -73,9 +73,9 @@ public sealed partial class NativeHardnessUnitObserver
 {
 	public unsafe NativeHardnessUnitObserver(global::NativeObserverTarget* target)
 	{
-		StandardLayouts.OpaqueRecord1674* storage = (StandardLayouts.OpaqueRecord1674*)Module1.@new(16ul);
+		StandardLayouts.NativeHardnessUnitObserverRecord* storage = (StandardLayouts.NativeHardnessUnitObserverRecord*)Module1.@new(16ul);
 		bool constructed = false;
-		StandardLayouts.OpaqueRecord1674* record;
+		StandardLayouts.NativeHardnessUnitObserverRecord* record;
 		try
 		{
 			record = Module1.ConstructNativeRecord(storage, target);
@@ -106,9 +106,9 @@ public sealed partial class NativeValueObserver
 {
 	public unsafe NativeValueObserver(global::ManagedUI.Interop.NativeValueCollection* target)
 	{
-		StandardLayouts.OpaqueRecord1653* storage = (StandardLayouts.OpaqueRecord1653*)Module1.@new(16ul);
+		StandardLayouts.NativeValueObserverRecord* storage = (StandardLayouts.NativeValueObserverRecord*)Module1.@new(16ul);
 		bool constructed = false;
-		StandardLayouts.OpaqueRecord1653* record;
+		StandardLayouts.NativeValueObserverRecord* record;
 		try
 		{
 			record = Module1.ConstructNativeRecord(storage, target);
@@ -172,9 +172,9 @@ public sealed partial class NativeIsoGroupObserver
 {
 	public unsafe NativeIsoGroupObserver(global::NativeObserverTarget* target)
 	{
-		StandardLayouts.OpaqueRecord1675* storage = (StandardLayouts.OpaqueRecord1675*)Module1.@new(16ul);
+		StandardLayouts.NativeIsoGroupObserverRecord* storage = (StandardLayouts.NativeIsoGroupObserverRecord*)Module1.@new(16ul);
 		bool constructed = false;
-		StandardLayouts.OpaqueRecord1675* record;
+		StandardLayouts.NativeIsoGroupObserverRecord* record;
 		try
 		{
 			record = Module1.ConstructNativeRecord(storage, target);
@@ -330,8 +330,8 @@ namespace ManagedUI.Interop
 		{
 			m_StandardValues = new System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.HardnessUnit>();
 			m_RecentValues = new System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.HardnessUnit>();
-			m_spStandardValuesObserver = new global::NativeValueObserver(NativeBridge.ObserveValues<global::ManagedUI.Interop.NativeValueCollection>(model, false, value => AddCollectionValue(m_StandardValues, (StandardLayouts.OpaqueRecord1633*)value), value => RemoveCollectionValue(m_StandardValues, (StandardLayouts.OpaqueRecord1633*)value)));
-			m_spRecentValuesObserver = new global::NativeValueObserver(NativeBridge.ObserveValues<global::ManagedUI.Interop.NativeValueCollection>(model, true, value => AddCollectionValue(m_RecentValues, (StandardLayouts.OpaqueRecord1633*)value), value => RemoveCollectionValue(m_RecentValues, (StandardLayouts.OpaqueRecord1633*)value)));
+			m_spStandardValuesObserver = new global::NativeValueObserver(NativeBridge.ObserveValues<global::ManagedUI.Interop.NativeValueCollection>(model, false, value => AddCollectionValue(m_StandardValues, (StandardLayouts.HardnessUnitValueRecord*)value), value => RemoveCollectionValue(m_StandardValues, (StandardLayouts.HardnessUnitValueRecord*)value)));
+			m_spRecentValuesObserver = new global::NativeValueObserver(NativeBridge.ObserveValues<global::ManagedUI.Interop.NativeValueCollection>(model, true, value => AddCollectionValue(m_RecentValues, (StandardLayouts.HardnessUnitValueRecord*)value), value => RemoveCollectionValue(m_RecentValues, (StandardLayouts.HardnessUnitValueRecord*)value)));
 			CopyHostValue();
 			m_EnterKeyCommand = new QuameFen.MVVM.DelegateCommand(() => NativeBridge.SetValue(RawNativeModel, Value));
 			m_DeleteCommand = new QuameFen.MVVM.DelegateCommand<global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.HardnessUnit>(value => NativeBridge.RemoveRecentValue(RawNativeModel, value));

@@ -37,7 +37,7 @@ public sealed partial class NativeModelObserver3 : IDisposable
 		GC.KeepAlive(this);
 	}
 
-	private unsafe StandardLayouts.OpaqueRecord1676* pPtr;
+	private unsafe StandardLayouts.NativeModelObserver3Record* pPtr;
 }
 
 namespace ManagedUI.Interop
@@ -288,7 +288,7 @@ public sealed partial class NativeHardnessUnitObserver : IDisposable
 		GC.KeepAlive(this);
 	}
 
-	private unsafe StandardLayouts.OpaqueRecord1674* pPtr;
+	private unsafe StandardLayouts.NativeHardnessUnitObserverRecord* pPtr;
 }
 
 namespace ManagedUI.Interop
@@ -478,7 +478,7 @@ public sealed partial class NativeValueObserver : IDisposable
 		GC.KeepAlive(this);
 	}
 
-	private unsafe StandardLayouts.OpaqueRecord1653* pPtr;
+	private unsafe StandardLayouts.NativeValueObserverRecord* pPtr;
 }
 
 namespace ManagedUI.Interop
@@ -490,9 +490,9 @@ namespace ManagedUI.Interop
 		/// Derived editors decide how a native value becomes an entry in the standard or recent
 		/// list. The spValue pointer is owned by the caller and is valid only for the call.
 		/// </summary>
-		protected abstract unsafe void AddCollectionValue(ObservableCollection<JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.HardnessUnit> collection, StandardLayouts.OpaqueRecord1633* spValue);
+		protected abstract unsafe void AddCollectionValue(ObservableCollection<JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.HardnessUnit> collection, StandardLayouts.HardnessUnitValueRecord* spValue);
 
-		protected abstract unsafe void RemoveCollectionValue(ObservableCollection<JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.HardnessUnit> collection, StandardLayouts.OpaqueRecord1633* spValue);
+		protected abstract unsafe void RemoveCollectionValue(ObservableCollection<JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.HardnessUnit> collection, StandardLayouts.HardnessUnitValueRecord* spValue);
 
 		[HandleProcessCorruptedStateExceptions]
 		protected override void Dispose(bool disposing)
@@ -704,12 +704,12 @@ namespace ManagedUI.Interop
 {
 	public partial class HardnessValueEditor : HardnessValueEditorBase
 	{
-		protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.HardnessUnit> collection, StandardLayouts.OpaqueRecord1633* spValue)
+		protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.HardnessUnit> collection, StandardLayouts.HardnessUnitValueRecord* spValue)
 		{
 			collection.Add((global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.HardnessUnit)NativeBridge.ValueOf(spValue));
 		}
 
-		protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.HardnessUnit> collection, StandardLayouts.OpaqueRecord1633* spValue)
+		protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.HardnessUnit> collection, StandardLayouts.HardnessUnitValueRecord* spValue)
 		{
 			collection.Remove((global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.HardnessUnit)NativeBridge.ValueOf(spValue));
 		}
@@ -861,7 +861,7 @@ public sealed partial class NativeIsoGroupObserver : IDisposable
 		GC.KeepAlive(this);
 	}
 
-	private unsafe StandardLayouts.OpaqueRecord1675* pPtr;
+	private unsafe StandardLayouts.NativeIsoGroupObserverRecord* pPtr;
 }
 
 namespace ManagedUI.Interop

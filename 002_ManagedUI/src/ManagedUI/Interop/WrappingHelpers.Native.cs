@@ -21,9 +21,9 @@ public sealed partial class NativeObserverHandle
 {
     public unsafe NativeObserverHandle(ManagedUI.Interop.NativeObservable2* target)
     {
-        StandardLayouts.OpaqueRecord1650* storage = (StandardLayouts.OpaqueRecord1650*)Module1.@new(16ul);
+        StandardLayouts.NativeObserverHandleRecord* storage = (StandardLayouts.NativeObserverHandleRecord*)Module1.@new(16ul);
         bool constructed = false;
-        StandardLayouts.OpaqueRecord1650* record;
+        StandardLayouts.NativeObserverHandleRecord* record;
         try
         {
             record = Module1.ConstructNativeRecord(storage, target);
@@ -54,9 +54,9 @@ public sealed partial class NativeWorkholdingHandle
 {
     public unsafe NativeWorkholdingHandle(Cnc.JobSetup.MachineGroupSetup.Observable.IWorkholding* target)
     {
-        StandardLayouts.OpaqueRecord1618* storage = (StandardLayouts.OpaqueRecord1618*)Module1.@new(16ul);
+        StandardLayouts.NativeWorkholdingHandleRecord* storage = (StandardLayouts.NativeWorkholdingHandleRecord*)Module1.@new(16ul);
         bool constructed = false;
-        StandardLayouts.OpaqueRecord1618* record;
+        StandardLayouts.NativeWorkholdingHandleRecord* record;
         try
         {
             record = Module1.ConstructNativeRecord(storage, target);

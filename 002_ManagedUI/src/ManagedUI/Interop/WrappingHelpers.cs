@@ -112,7 +112,7 @@ namespace ManagedUI.Interop
 
 public sealed partial class NativeObjectHandle : IDisposable
 {
-    unsafe StandardLayouts.OpaqueRecord16100* pPtr;
+    unsafe StandardLayouts.NativeObjectHandleRecord* pPtr;
 
     /// <summary>
     /// Dereferences the stored record to get the target; pPtr must be non-null, which the
@@ -157,9 +157,9 @@ public sealed partial class NativeObjectHandle : IDisposable
     /// </summary>
     public unsafe NativeObjectHandle(StandardLayouts.NativeTarget* target)
     {
-        var memory = (StandardLayouts.OpaqueRecord16100*)Module1.@new(16ul);
+        var memory = (StandardLayouts.NativeObjectHandleRecord*)Module1.@new(16ul);
         bool constructed = false;
-        StandardLayouts.OpaqueRecord16100* record;
+        StandardLayouts.NativeObjectHandleRecord* record;
         try
         {
             if (memory != null)
@@ -185,7 +185,7 @@ public sealed partial class NativeObjectHandle : IDisposable
 
 public sealed partial class NativeObserverHandle : IDisposable
 {
-    unsafe StandardLayouts.OpaqueRecord1650* pPtr;
+    unsafe StandardLayouts.NativeObserverHandleRecord* pPtr;
 
     /// <summary>
     /// GetTarget and op_MemberSelection read the same pointer; the second is the form used for
@@ -234,7 +234,7 @@ public sealed partial class NativeObserverHandle : IDisposable
 
 public sealed partial class NativeWorkholdingHandle : IDisposable
 {
-    unsafe StandardLayouts.OpaqueRecord1618* pPtr;
+    unsafe StandardLayouts.NativeWorkholdingHandleRecord* pPtr;
 
     public unsafe Cnc.JobSetup.MachineGroupSetup.Observable.IWorkholding* GetTarget()
     {

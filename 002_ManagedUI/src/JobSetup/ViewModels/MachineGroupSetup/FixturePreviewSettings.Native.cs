@@ -38,9 +38,9 @@ public sealed partial class FixturePreviewObserverHandle
 {
     public unsafe FixturePreviewObserverHandle(global::NativeObserverTarget* target)
     {
-        StandardLayouts.OpaqueRecord1665* storage = (StandardLayouts.OpaqueRecord1665*)Module1.@new(16ul);
+        StandardLayouts.FixturePreviewObserverHandleRecord* storage = (StandardLayouts.FixturePreviewObserverHandleRecord*)Module1.@new(16ul);
         bool constructed = false;
-        StandardLayouts.OpaqueRecord1665* record;
+        StandardLayouts.FixturePreviewObserverHandleRecord* record;
         try
         {
             record = Module1.ConstructNativeRecord(storage, target);

@@ -53,7 +53,7 @@ public sealed partial class FixturePreviewSettingsHandle : System.IDisposable
 /// </summary>
 public sealed partial class FixturePreviewObserverHandle : System.IDisposable
 {
-    private unsafe StandardLayouts.OpaqueRecord1665* pPtr;
+    private unsafe StandardLayouts.FixturePreviewObserverHandleRecord* pPtr;
 
     ~FixturePreviewObserverHandle()
     {

@@ -38,9 +38,9 @@ public sealed partial class PreviewObserverHandle
 {
     public unsafe PreviewObserverHandle(global::NativeObserverTarget* target)
     {
-        StandardLayouts.OpaqueRecord1678* storage = (StandardLayouts.OpaqueRecord1678*)Module1.@new(16ul);
+        StandardLayouts.PreviewObserverHandleRecord* storage = (StandardLayouts.PreviewObserverHandleRecord*)Module1.@new(16ul);
         bool constructed = false;
-        StandardLayouts.OpaqueRecord1678* record;
+        StandardLayouts.PreviewObserverHandleRecord* record;
         try
         {
             record = Module1.ConstructNativeRecord(storage, target);

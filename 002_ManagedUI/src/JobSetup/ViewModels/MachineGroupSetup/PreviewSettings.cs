@@ -60,7 +60,7 @@ public sealed partial class PreviewSettingsHandle : System.IDisposable
 /// </summary>
 public sealed partial class PreviewObserverHandle : System.IDisposable
 {
-    private unsafe StandardLayouts.OpaqueRecord1678* pPtr;
+    private unsafe StandardLayouts.PreviewObserverHandleRecord* pPtr;
 
     ~PreviewObserverHandle()
     {
