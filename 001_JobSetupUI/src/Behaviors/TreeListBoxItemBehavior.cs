@@ -35,8 +35,7 @@ public static class TreeListBoxItemBehavior
   {
     // Attach/detach ContextMenuOpening handler
     TreeListBoxItem treeItem = (TreeListBoxItem)sender;
-    bool value = (bool)e.NewValue;
-    if (value)
+    if ((bool)e.NewValue)
       treeItem.ContextMenuOpening += TreeItem_ContextMenuOpening;
     else
       treeItem.ContextMenuOpening -= TreeItem_ContextMenuOpening;
@@ -139,7 +138,6 @@ public static class TreeListBoxItemBehavior
     }
 
     //Add separator
-    int separatorIndex = insertIndex;
     // A separator is added only when existing entries follow the toggle and the next one is not
     // already a separator. With no toggle nothing is added.
     if (insertIndex > 0 && itemCollection.Count > insertIndex)
@@ -151,7 +149,7 @@ public static class TreeListBoxItemBehavior
       if (separator is not null)
       {
         SetIsInjectedContextMenu(separator, true);
-        itemCollection.Insert(separatorIndex, separator);
+        itemCollection.Insert(insertIndex, separator);
       }
     }
 

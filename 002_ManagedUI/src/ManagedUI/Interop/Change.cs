@@ -1006,17 +1006,17 @@ namespace ManagedUI.Interop
 		/// <summary>
 		/// raises PropertyChanged event.
 		/// </summary>
-		/// <param name="value0"></param>
-		/// <param name="value1"></param>
+		/// <param name="sender"></param>
+		/// <param name="e"></param>
 		[global::System.Runtime.CompilerServices.SpecialName]
-		protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+		protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
 			// The delegate is copied to a local first, so an unsubscribe on another thread between
 			// the null check and Invoke cannot cause a null call.
 			PropertyChangedEventHandler propertyChanged = m_PropertyChanged;
 			if (propertyChanged != null)
 			{
-				propertyChanged.Invoke(value0, value1);
+				propertyChanged.Invoke(sender, e);
 			}
 		}
 
@@ -1060,17 +1060,17 @@ namespace ManagedUI.Interop
 		/// <summary>
 		/// raises ErrorsChanged event.
 		/// </summary>
-		/// <param name="value0"></param>
-		/// <param name="value1"></param>
+		/// <param name="sender"></param>
+		/// <param name="e"></param>
 		[global::System.Runtime.CompilerServices.SpecialName]
-		protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+		protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
 		{
 			// The handler is read once into a local for the same reason as in
 			// raise_PropertyChanged.
 			EventHandler<DataErrorsChangedEventArgs> errorsChanged = m_ErrorsChanged;
 			if (errorsChanged != null)
 			{
-				errorsChanged.Invoke(value0, value1);
+				errorsChanged.Invoke(sender, e);
 			}
 		}
 

@@ -55,7 +55,7 @@ namespace ManagedUI.Interop
         }
 
         [global::System.Runtime.CompilerServices.SpecialName]
-        protected virtual void raise_PropertyChanged(object value0, global::System.ComponentModel.PropertyChangedEventArgs value1)
+        protected virtual void raise_PropertyChanged(object sender, global::System.ComponentModel.PropertyChangedEventArgs e)
         {
             global::System.ComponentModel.PropertyChangedEventHandler eventHandler;
             // The handler is read once into a local so that concurrent unsubscribes cannot null it
@@ -63,7 +63,7 @@ namespace ManagedUI.Interop
             eventHandler = this.m_PropertyChanged;
             if (eventHandler != null)
             {
-                eventHandler.Invoke(value0, value1);
+                eventHandler.Invoke(sender, e);
             }
         }
 
@@ -96,13 +96,13 @@ namespace ManagedUI.Interop
         }
 
         [global::System.Runtime.CompilerServices.SpecialName]
-        protected virtual void raise_ErrorsChanged(object value0, global::System.ComponentModel.DataErrorsChangedEventArgs value1)
+        protected virtual void raise_ErrorsChanged(object sender, global::System.ComponentModel.DataErrorsChangedEventArgs e)
         {
             global::System.EventHandler<global::System.ComponentModel.DataErrorsChangedEventArgs> eventHandler;
             eventHandler = this.m_ErrorsChanged;
             if (eventHandler != null)
             {
-                eventHandler.Invoke(value0, value1);
+                eventHandler.Invoke(sender, e);
             }
         }
 

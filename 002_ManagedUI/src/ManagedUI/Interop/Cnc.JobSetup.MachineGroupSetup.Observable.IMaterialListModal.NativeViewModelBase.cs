@@ -57,7 +57,7 @@ namespace ManagedUI.Interop
         }
 
         [global::System.Runtime.CompilerServices.SpecialName]
-        protected virtual void raise_PropertyChanged(object value0, global::System.ComponentModel.PropertyChangedEventArgs value1)
+        protected virtual void raise_PropertyChanged(object sender, global::System.ComponentModel.PropertyChangedEventArgs e)
         {
             global::System.ComponentModel.PropertyChangedEventHandler eventHandler;
             // The delegate is copied to a local first, so a handler removed on another thread
@@ -65,7 +65,7 @@ namespace ManagedUI.Interop
             eventHandler = this.m_PropertyChanged;
             if (eventHandler != null)
             {
-                eventHandler.Invoke(value0, value1);
+                eventHandler.Invoke(sender, e);
             }
         }
 
@@ -98,13 +98,13 @@ namespace ManagedUI.Interop
         }
 
         [global::System.Runtime.CompilerServices.SpecialName]
-        protected virtual void raise_ErrorsChanged(object value0, global::System.ComponentModel.DataErrorsChangedEventArgs value1)
+        protected virtual void raise_ErrorsChanged(object sender, global::System.ComponentModel.DataErrorsChangedEventArgs e)
         {
             global::System.EventHandler<global::System.ComponentModel.DataErrorsChangedEventArgs> eventHandler;
             eventHandler = this.m_ErrorsChanged;
             if (eventHandler != null)
             {
-                eventHandler.Invoke(value0, value1);
+                eventHandler.Invoke(sender, e);
             }
         }
 

@@ -94,10 +94,10 @@ namespace ManagedUI.Interop
 			// Listeners see the null command before the old one is disposed.
 			RaisePropertyChanged("EnterKeyCommand");
 
-			IDisposable dv = (oldValue as IDisposable);
-			if (dv != null)
+			IDisposable disposable = (oldValue as IDisposable);
+			if (disposable != null)
 			{
-				dv.Dispose();
+				disposable.Dispose();
 			}
 
 			// Keeps this object reachable until the old command has been disposed.

@@ -75,11 +75,11 @@ namespace ManagedUI.Interop
     /// event.
     /// </summary>
     [SpecialName]
-    protected virtual void raise_PropertyChanged(object value0, System.ComponentModel.PropertyChangedEventArgs value1)
+    protected virtual void raise_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
     {
       System.ComponentModel.PropertyChangedEventHandler handler = this.m_PropertyChanged;
       if (handler != null)
-        handler(value0, value1);
+        handler(sender, e);
     }
 
     public virtual void RaisePropertyChanged(string propertyName)
@@ -124,11 +124,11 @@ namespace ManagedUI.Interop
     /// event.
     /// </summary>
     [SpecialName]
-    protected virtual void raise_ErrorsChanged(object value0, System.ComponentModel.DataErrorsChangedEventArgs value1)
+    protected virtual void raise_ErrorsChanged(object sender, System.ComponentModel.DataErrorsChangedEventArgs e)
     {
       System.EventHandler<System.ComponentModel.DataErrorsChangedEventArgs> handler = this.m_ErrorsChanged;
       if (handler != null)
-        handler(value0, value1);
+        handler(sender, e);
     }
 
     public void RaiseErrorsChanged(string propertyName)
@@ -288,11 +288,11 @@ namespace ManagedUI.Interop
     /// event.
     /// </summary>
     [SpecialName]
-    protected virtual void raise_PropertyChanged(object value0, System.ComponentModel.PropertyChangedEventArgs value1)
+    protected virtual void raise_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
     {
       System.ComponentModel.PropertyChangedEventHandler handler = this.m_PropertyChanged;
       if (handler != null)
-        handler(value0, value1);
+        handler(sender, e);
     }
 
     public virtual void RaisePropertyChanged(string propertyName)
@@ -335,11 +335,11 @@ namespace ManagedUI.Interop
     /// event.
     /// </summary>
     [SpecialName]
-    protected virtual void raise_ErrorsChanged(object value0, System.ComponentModel.DataErrorsChangedEventArgs value1)
+    protected virtual void raise_ErrorsChanged(object sender, System.ComponentModel.DataErrorsChangedEventArgs e)
     {
       System.EventHandler<System.ComponentModel.DataErrorsChangedEventArgs> handler = this.m_ErrorsChanged;
       if (handler != null)
-        handler(value0, value1);
+        handler(sender, e);
     }
 
     public void RaiseErrorsChanged(string propertyName)

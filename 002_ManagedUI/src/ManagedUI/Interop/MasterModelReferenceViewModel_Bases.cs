@@ -34,12 +34,12 @@ namespace ManagedUI.Interop
          }
       }
       [SpecialName]
-      protected virtual void raise_PropertyChanged(object value0, global::System.ComponentModel.PropertyChangedEventArgs value1) {
+      protected virtual void raise_PropertyChanged(object sender, global::System.ComponentModel.PropertyChangedEventArgs e) {
          // Copying the delegate first means a handler removed on another thread between the null
          // check and the call cannot cause a null dereference.
          global::System.ComponentModel.PropertyChangedEventHandler _handler = m_PropertyChanged;
          if (null != _handler) {
-            _handler(value0, value1);
+            _handler(sender, e);
          }
       }
       
@@ -58,10 +58,10 @@ namespace ManagedUI.Interop
          get;
       }
       [SpecialName]
-      protected virtual void raise_ErrorsChanged(object value0, global::System.ComponentModel.DataErrorsChangedEventArgs value1) {
+      protected virtual void raise_ErrorsChanged(object sender, global::System.ComponentModel.DataErrorsChangedEventArgs e) {
          EventHandler<global::System.ComponentModel.DataErrorsChangedEventArgs> _handler = ErrorsChanged;
          if (null != _handler) {
-            _handler(value0, value1);
+            _handler(sender, e);
          }
       }
       #endregion
@@ -180,10 +180,10 @@ namespace ManagedUI.Interop
             }
         }
         [SpecialName]
-        protected virtual void raise_PropertyChanged(object value0, global::System.ComponentModel.PropertyChangedEventArgs value1) {
+        protected virtual void raise_PropertyChanged(object sender, global::System.ComponentModel.PropertyChangedEventArgs e) {
             global::System.ComponentModel.PropertyChangedEventHandler _handler = m_PropertyChanged;
             if (null != _handler) {
-                _handler(value0, value1);
+                _handler(sender, e);
             }
         }
         
@@ -198,10 +198,10 @@ namespace ManagedUI.Interop
             get;
         }
         [SpecialName]
-        protected virtual void raise_ErrorsChanged(object value0, global::System.ComponentModel.DataErrorsChangedEventArgs value1) {
+        protected virtual void raise_ErrorsChanged(object sender, global::System.ComponentModel.DataErrorsChangedEventArgs e) {
             EventHandler<global::System.ComponentModel.DataErrorsChangedEventArgs> _handler = ErrorsChanged;
             if (null != _handler) {
-                _handler(value0, value1);
+                _handler(sender, e);
             }
         }
         #endregion

@@ -68,14 +68,14 @@ namespace ManagedUI.Interop
         /// Raises the event named PropertyChanged
         /// </summary>
         [SpecialName]
-        protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+        protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             // Copying to a local means a handler removed on another thread cannot cause a null
             // call.
             PropertyChangedEventHandler handler = this.m_PropertyChanged;
             if (handler != null)
             {
-                handler.Invoke(value0, value1);
+                handler.Invoke(sender, e);
             }
         }
 
@@ -120,13 +120,13 @@ namespace ManagedUI.Interop
         /// Raises the event named ErrorsChanged
         /// </summary>
         [SpecialName]
-        protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+        protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
         {
             // Copied to a local before the null check, as in raise_PropertyChanged.
             EventHandler<DataErrorsChangedEventArgs> handler = this.m_ErrorsChanged;
             if (handler != null)
             {
-                handler.Invoke(value0, value1);
+                handler.Invoke(sender, e);
             }
         }
 
@@ -155,9 +155,9 @@ namespace ManagedUI.Interop
             get
             {
                 // The pointer is only valid until m_spNativeModel is reset or disposed.
-                IEditableCylindricalStockAnchorType* value__ = this.m_spNativeModel.@get();
+                IEditableCylindricalStockAnchorType* model = this.m_spNativeModel.@get();
                 GC.KeepAlive(this);
-                return value__;
+                return model;
             }
         }
 

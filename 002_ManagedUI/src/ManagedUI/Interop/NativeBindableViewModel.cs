@@ -64,10 +64,9 @@ namespace ManagedUI.Interop
         /// A handler list that is empty is skipped without error.
         /// </summary>
         [SpecialName]
-        protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+        protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            var handler = PropertyChanged;
-            handler?.Invoke(value0, value1);
+            PropertyChanged?.Invoke(sender, e);
         }
 
         /// <summary>
@@ -86,10 +85,9 @@ namespace ManagedUI.Interop
         public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged;
 
         [SpecialName]
-        protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+        protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
         {
-            var handler = ErrorsChanged;
-            handler?.Invoke(value0, value1);
+            ErrorsChanged?.Invoke(sender, e);
         }
 
         public virtual bool HasErrors { get; }
@@ -122,7 +120,7 @@ namespace ManagedUI.Interop
         protected readonly NativeStockModelHandle m_spNativeModel;
         protected unsafe IObservableModelProxy* m_pModelProxy;
         /// <summary>
-        /// Derived Destroy methods set this to true, and it is never cleared in the code shown.
+        /// Derived Destroy methods set this to true, and it is never cleared.
         /// </summary>
         protected bool m_InPropertyDestroyer;
         private readonly NativeModelObserverHandle m_spModelObserver;

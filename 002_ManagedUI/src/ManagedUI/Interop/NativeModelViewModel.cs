@@ -57,12 +57,12 @@ namespace ManagedUI.Interop
     /// Copies the delegate to a local first so a handler removed on another thread between the null
     /// check and the call cannot cause a null call.
     /// </summary>
-    protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+    protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
     {
-      PropertyChangedEventHandler __EventHandler;
-      if ((__EventHandler = m_PropertyChanged) == null)
+      PropertyChangedEventHandler handler;
+      if ((handler = m_PropertyChanged) == null)
         return;
-      __EventHandler(value0, value1);
+      handler(sender, e);
     }
 
     public virtual void RaisePropertyChanged(string propertyName)
@@ -90,12 +90,12 @@ namespace ManagedUI.Interop
       }
     }
 
-    protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+    protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
     {
-      EventHandler<DataErrorsChangedEventArgs> __EventHandler;
-      if ((__EventHandler = m_ErrorsChanged) == null)
+      EventHandler<DataErrorsChangedEventArgs> handler;
+      if ((handler = m_ErrorsChanged) == null)
         return;
-      __EventHandler(value0, value1);
+      handler(sender, e);
     }
     #endregion
 

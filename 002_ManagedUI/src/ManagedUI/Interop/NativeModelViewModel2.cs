@@ -45,14 +45,14 @@ public partial class NativeModelViewModel2 : IViewModelBase, IDisposable
 	}
 
 	[SpecialName]
-	protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+	protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
 	{
 		// Copies the handler list first, so a subscriber removed on another thread cannot turn it
 		// null between the check and the call.
 		PropertyChangedEventHandler propertyChangedEventHandler = m_PropertyChanged;
 		if (propertyChangedEventHandler != null)
 		{
-			propertyChangedEventHandler(value0, value1);
+			propertyChangedEventHandler(sender, e);
 		}
 	}
 
@@ -88,12 +88,12 @@ public partial class NativeModelViewModel2 : IViewModelBase, IDisposable
 	}
 
 	[SpecialName]
-	protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+	protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
 	{
 		EventHandler<DataErrorsChangedEventArgs> eventHandler = m_ErrorsChanged;
 		if (eventHandler != null)
 		{
-			eventHandler(value0, value1);
+			eventHandler(sender, e);
 		}
 	}
 
@@ -115,8 +115,7 @@ public partial class NativeModelViewModel2 : IViewModelBase, IDisposable
 		// been disposed.
 		get
 		{
-			NativeCylinderAxisHandle spNativeModel = m_spNativeModel;
-			IEditableCylinderAxis* result = spNativeModel.get();
+			IEditableCylinderAxis* result = m_spNativeModel.get();
 			// Prevents collection of this wrapper, and disposal of its handle, while the native
 			// pointer is being read.
 			GC.KeepAlive(this);

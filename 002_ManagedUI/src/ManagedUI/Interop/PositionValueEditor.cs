@@ -92,8 +92,8 @@ namespace ManagedUI.Interop
 			GC.KeepAlive(this);
 		}
 		/// <summary>
-		/// The auto-property replaces the base pending-value storage, so Value here is independent
-		/// of m_pendingValue.
+		/// The auto-property replaces the base value storage, so Value here is independent
+		/// of m_Value.
 		/// </summary>
 		public override Position Value
 		{
@@ -108,7 +108,7 @@ namespace ManagedUI.Interop
 		private void OnAssignValueCommand(string value)
 		{
 			Value =
-				(Position)Enum.Parse(((Position)Position.Automatic).GetType(), value);
+				(Position)Enum.Parse(Position.Automatic.GetType(), value);
 			GC.KeepAlive(this);
 		}
 		#endregion

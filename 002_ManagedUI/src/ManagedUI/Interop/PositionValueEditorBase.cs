@@ -142,11 +142,11 @@ namespace ManagedUI.Interop
 		{
 			get
 			{
-				return m_pendingValue;
+				return m_Value;
 			}
 			set
 			{
-				m_pendingValue = value;
+				m_Value = value;
 			}
 		}
 
@@ -190,11 +190,11 @@ namespace ManagedUI.Interop
 		{
 			get
 			{
-				return m_spStandardValues;
+				return m_StandardValues;
 			}
 			set
 			{
-				m_spStandardValues = value;
+				m_StandardValues = value;
 			}
 		}
 
@@ -217,11 +217,11 @@ namespace ManagedUI.Interop
 		{
 			get
 			{
-				return m_spRecentValues;
+				return m_RecentValues;
 			}
 			set
 			{
-				m_spRecentValues = value;
+				m_RecentValues = value;
 			}
 		}
 
@@ -232,9 +232,7 @@ namespace ManagedUI.Interop
 		{
 			get
 			{
-				string value = "}";
-				var e = (Position)Value;
-				value = '{' + e.ToString() + value;
+				string value = "{" + Value.ToString() + "}";
 				GC.KeepAlive(this);
 				return value;
 			}
@@ -247,9 +245,9 @@ namespace ManagedUI.Interop
 		private bool m_IsDisposed = false;
 		private ICommand m_EnterKeyCommand = null;
 		private ICommand m_DeleteCommand = null;
-		private Position m_pendingValue;
-		private ObservableCollection<Position> m_spStandardValues;
-		private ObservableCollection<Position> m_spRecentValues;
+		private Position m_Value;
+		private ObservableCollection<Position> m_StandardValues;
+		private ObservableCollection<Position> m_RecentValues;
 
 		private readonly ValueProxyHandle m_spStandardValuesObserver;
 		private readonly ValueProxyHandle m_spRecentValuesObserver;

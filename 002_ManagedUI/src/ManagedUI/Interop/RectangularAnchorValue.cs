@@ -50,10 +50,10 @@ namespace ManagedUI.Interop
 			// Listeners see the null command before the old one is disposed.
 			RaisePropertyChanged("AssignValueCommand");
 
-			IDisposable dv = (oldValue as IDisposable);
-			if (dv != null)
+			IDisposable disposable = (oldValue as IDisposable);
+			if (disposable != null)
 			{
-				dv.Dispose();
+				disposable.Dispose();
 			}
 
 			GC.KeepAlive(this);

@@ -96,10 +96,10 @@ namespace ManagedUI.Interop
 			// it first.
 			RaisePropertyChanged("EnterKeyCommand");
 
-			IDisposable dv = (oldValue as IDisposable);
-			if (dv != null)
+			IDisposable disposable = (oldValue as IDisposable);
+			if (disposable != null)
 			{
-				dv.Dispose();
+				disposable.Dispose();
 			}
 
 			// Keeps this object reachable until the old command has been disposed.
@@ -234,10 +234,8 @@ namespace ManagedUI.Interop
 		{
 			get
             {
-				// The cast and ToString give the enum member name, shown in braces in the
-				// debugger.
-				string valueText = ((RectangularStockAnchorType)Value).ToString();
-				String display = ("{" + valueText + "}");
+				// ToString gives the enum member name, shown in braces in the debugger.
+				String display = ("{" + Value.ToString() + "}");
 				GC.KeepAlive(this);
 				return display;
 			}

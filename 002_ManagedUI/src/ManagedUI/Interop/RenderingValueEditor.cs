@@ -84,7 +84,7 @@ namespace ManagedUI.Interop
 		}
 
 		/// <summary>
-		/// This auto-property shadows the base class's pending-value field, so the base
+		/// This auto-property shadows the base class's value field, so the base
 		/// StandardValues logic never sees values set here.
 		/// </summary>
 		public override ThreadRendering Value
@@ -100,7 +100,7 @@ namespace ManagedUI.Interop
 		private void OnAssignValueCommand(string value)
 		{
 			Value =
-				(ThreadRendering)Enum.Parse(((ThreadRendering)ThreadRendering.Accurate).GetType(), value);
+				(ThreadRendering)Enum.Parse(ThreadRendering.Accurate.GetType(), value);
 			GC.KeepAlive(this);
 		}
 		#endregion

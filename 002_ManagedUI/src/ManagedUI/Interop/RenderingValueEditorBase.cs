@@ -127,11 +127,11 @@ namespace ManagedUI.Interop
 		{
 			get
 			{
-				return m_pendingValue;
+				return m_Value;
 			}
 			set
 			{
-				m_pendingValue = value;
+				m_Value = value;
 			}
 		}
 
@@ -182,11 +182,11 @@ namespace ManagedUI.Interop
 		{
 			get
 			{
-				return m_spStandardValues;
+				return m_StandardValues;
 			}
 			set
 			{
-				m_spStandardValues = value;
+				m_StandardValues = value;
 			}
 		}
 
@@ -209,11 +209,11 @@ namespace ManagedUI.Interop
 		{
 			get
 			{
-				return m_spRecentValues;
+				return m_RecentValues;
 			}
 			set
 			{
-				m_spRecentValues = value;
+				m_RecentValues = value;
 			}
 		}
 
@@ -224,9 +224,7 @@ namespace ManagedUI.Interop
 		{
 			get
 			{
-				string value = "}";
-				var e = (ThreadRendering)Value;
-				value = '{' + e.ToString() + value;
+				string value = "{" + Value.ToString() + "}";
 				GC.KeepAlive(this);
 				return value;
 			}
@@ -239,9 +237,9 @@ namespace ManagedUI.Interop
 		private bool m_IsDisposed = false;
 		private ICommand m_EnterKeyCommand = null;
 		private ICommand m_DeleteCommand = null;
-		private ThreadRendering m_pendingValue;
-		private ObservableCollection<ThreadRendering> m_spStandardValues;
-		private ObservableCollection<ThreadRendering> m_spRecentValues;
+		private ThreadRendering m_Value;
+		private ObservableCollection<ThreadRendering> m_StandardValues;
+		private ObservableCollection<ThreadRendering> m_RecentValues;
 
 		private readonly NativeRenderingObserverReference m_spStandardValuesObserver;
 		private readonly NativeRenderingObserverReference m_spRecentValuesObserver;

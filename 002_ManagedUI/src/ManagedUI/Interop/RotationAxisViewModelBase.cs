@@ -1,5 +1,4 @@
 //---------------------------------------------------------------------------
-// File: ISafetyZone_IEditableRotationAxis_ViewModelWrapper.cs
 // Contents: Generated View Model C++/CLI wrapper classes for MachineGroupSetup/SafetyZone related editable values.
 //---------------------------------------------------------------------------
 
@@ -222,7 +221,7 @@ namespace ManagedUI.Interop
         #endregion // Dispose
 
 #pragma warning disable 693
-        #region Dispose<i1>
+        #region Dispose
         /// <summary>
         /// Description for method Dispose
         /// </summary>
@@ -234,16 +233,16 @@ namespace ManagedUI.Interop
             GC.SuppressFinalize(this);
             GC.KeepAlive(this);
         }
-        #endregion // Dispose<i1>
+        #endregion // Dispose
 
         #region RaisePropertyChanged
         [SpecialName]
-        protected virtual void raise_PropertyChanged(Object value0, PropertyChangedEventArgs value1)
+        protected virtual void raise_PropertyChanged(Object sender, PropertyChangedEventArgs e)
         {
             // The local copy guards against concurrent removal of the last handler.
             PropertyChangedEventHandler evt = PropertyChangedEvent;
             if (evt != null)
-                evt(value0, value1);
+                evt(sender, e);
         }
 
         /// <summary>
@@ -258,12 +257,12 @@ namespace ManagedUI.Interop
 
         #region RaiseErrorsChanged
         [SpecialName]
-        protected virtual void raise_ErrorsChanged(Object value0, DataErrorsChangedEventArgs value1)
+        protected virtual void raise_ErrorsChanged(Object sender, DataErrorsChangedEventArgs e)
         {
             // A snapshot of the handler list keeps the null check and the invocation consistent.
             EventHandler<DataErrorsChangedEventArgs> evt = ErrorsChangedEvent;
             if (evt != null)
-                evt(value0, value1);
+                evt(sender, e);
         }
 
         /// <summary>

@@ -1,5 +1,4 @@
 //---------------------------------------------------------------------------
-// File: ISafetyZone_IEditableShapeType_ViewModelWrapper.cs
 // Contents: Generated View Model C++/CLI wrapper classes for MachineGroupSetup/SafetyZone related editable values.
 //---------------------------------------------------------------------------
 
@@ -227,7 +226,7 @@ namespace ManagedUI.Interop
         #endregion // Dispose
 
 #pragma warning disable 693
-        #region Dispose<i1>
+        #region Dispose
         /// <summary>
         /// Description for method Dispose
         /// </summary>
@@ -240,17 +239,17 @@ namespace ManagedUI.Interop
             GC.SuppressFinalize(this);
             GC.KeepAlive(this);
         }
-        #endregion // Dispose<i1>
+        #endregion // Dispose
 
         #region RaisePropertyChanged
         [SpecialName]
-        protected virtual void raise_PropertyChanged(Object value0, PropertyChangedEventArgs value1)
+        protected virtual void raise_PropertyChanged(Object sender, PropertyChangedEventArgs e)
         {
             // Copying to a local avoids a race in which the last handler is removed between the
             // null check and the call.
             PropertyChangedEventHandler evt = PropertyChangedEvent;
             if (evt != null)
-                evt(value0, value1);
+                evt(sender, e);
         }
 
         /// <summary>
@@ -266,13 +265,13 @@ namespace ManagedUI.Interop
 
         #region RaiseErrorsChanged
         [SpecialName]
-        protected virtual void raise_ErrorsChanged(Object value0, DataErrorsChangedEventArgs value1)
+        protected virtual void raise_ErrorsChanged(Object sender, DataErrorsChangedEventArgs e)
         {
             // Copied to a local for the same reason as PropertyChangedEvent: unsubscription can
             // run concurrently.
             EventHandler<DataErrorsChangedEventArgs> evt = ErrorsChangedEvent;
             if (evt != null)
-                evt(value0, value1);
+                evt(sender, e);
         }
 
         /// <summary>

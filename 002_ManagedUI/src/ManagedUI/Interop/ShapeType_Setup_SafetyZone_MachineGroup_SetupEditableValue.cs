@@ -266,7 +266,7 @@ namespace ManagedUI.Interop
             {
                 // Value is an enum, so ToString gives its member name; for example, the Undefined
                 // member shows as "{Undefined}".
-                return "{" + ((JobSetup.ViewModels.MachineGroupSetup.SafetyZoneViewModel.ShapeType)(Value)).ToString() + "}";
+                return "{" + Value.ToString() + "}";
             }
         }
     }

@@ -62,11 +62,11 @@ namespace ManagedUI.Interop
 		/// The handler is read twice, so a subscriber removed between the check and the call can
 		/// cause a null invocation.
 		/// </summary>
-		protected virtual void raise_PropertyChanged(object value0, System.ComponentModel.PropertyChangedEventArgs value1)
+		protected virtual void raise_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
 		{
 			if (PropertyChanged != null)
 			{
-				PropertyChanged(value0, value1);
+				PropertyChanged(sender, e);
 			}
 		}
 
@@ -81,11 +81,11 @@ namespace ManagedUI.Interop
 		}
 
 		public virtual event EventHandler<System.ComponentModel.DataErrorsChangedEventArgs> ErrorsChanged;
-		protected virtual void raise_ErrorsChanged(object value0, System.ComponentModel.DataErrorsChangedEventArgs value1)
+		protected virtual void raise_ErrorsChanged(object sender, System.ComponentModel.DataErrorsChangedEventArgs e)
 		{
 			if (ErrorsChanged != null)
 			{
-				ErrorsChanged(value0, value1);
+				ErrorsChanged(sender, e);
 			}
 		}
 

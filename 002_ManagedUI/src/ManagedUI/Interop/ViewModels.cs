@@ -64,7 +64,7 @@ namespace ManagedUI.Interop
 			}
 		}
 
-		protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+		protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
 			// The handler is copied to a local first, so an unsubscribe on another thread between
 			// the null check and the call cannot cause a null invocation. With no subscribers,
@@ -74,7 +74,7 @@ namespace ManagedUI.Interop
 			{
 				return;
 			}
-			propertyChanged(value0, value1);
+			propertyChanged(sender, e);
 		}
 
 		public virtual void RaisePropertyChanged(string propertyName)
@@ -100,14 +100,14 @@ namespace ManagedUI.Interop
 			}
 		}
 
-		protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+		protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
 		{
 			EventHandler<DataErrorsChangedEventArgs> eventHandler = this.m_ErrorsChangedHandler;
 			if (eventHandler == null)
 			{
 				return;
 			}
-			eventHandler(value0, value1);
+			eventHandler(sender, e);
 		}
 
 		public bool IsInvalid { get; }
@@ -349,14 +349,14 @@ namespace ManagedUI.Interop
 			}
 		}
 
-		protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+		protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
 			PropertyChangedEventHandler propertyChanged = this.m_PropertyChangedHandler;
 			if (propertyChanged == null)
 			{
 				return;
 			}
-			propertyChanged(value0, value1);
+			propertyChanged(sender, e);
 		}
 
 		public virtual void RaisePropertyChanged(string propertyName)
@@ -382,14 +382,14 @@ namespace ManagedUI.Interop
 			}
 		}
 
-		protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+		protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
 		{
 			EventHandler<DataErrorsChangedEventArgs> errorsChanged = this.m_ErrorsChangedHandler;
 			if (errorsChanged == null)
 			{
 				return;
 			}
-			errorsChanged(value0, value1);
+			errorsChanged(sender, e);
 		}
 
 		public void RaiseErrorsChanged(string propertyName)
@@ -668,14 +668,11 @@ namespace ManagedUI.Interop
 				// The result reads as the value wrapped in braces: a value whose ToString gives
 				// Brinell displays as {Brinell}. An undefined numeric value shows its number, e.g.
 				// {7}. The nq format in the attribute keeps the quotes off.
-				JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.HardnessUnit value = this.Value;
-				string text = "}";
-				string text2 = value.ToString();
 				string result = string.Concat(new string[]
 				{
 					"{",
-					text2,
-					text
+					this.Value.ToString(),
+					"}"
 				});
 				GC.KeepAlive(this);
 				return result;
@@ -924,14 +921,14 @@ namespace ManagedUI.Interop
 			}
 		}
 
-		protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+		protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
 			PropertyChangedEventHandler propertyChanged = this.m_PropertyChangedHandler;
 			if (propertyChanged == null)
 			{
 				return;
 			}
-			propertyChanged(value0, value1);
+			propertyChanged(sender, e);
 		}
 
 		public virtual void RaisePropertyChanged(string propertyName)
@@ -957,14 +954,14 @@ namespace ManagedUI.Interop
 			}
 		}
 
-		protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+		protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
 		{
 			EventHandler<DataErrorsChangedEventArgs> errorsChanged = this.m_ErrorsChangedHandler;
 			if (errorsChanged == null)
 			{
 				return;
 			}
-			errorsChanged(value0, value1);
+			errorsChanged(sender, e);
 		}
 
 		public void RaiseErrorsChanged(string propertyName)

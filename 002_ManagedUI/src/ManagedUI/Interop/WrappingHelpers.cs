@@ -176,7 +176,7 @@ public sealed partial class NativeObjectHandle : IDisposable
         {
             if (!constructed)
             {
-                Module1.delete((void*)memory, 16ul);
+                Module1.delete(memory, 16ul);
             }
         }
         pPtr = record;
