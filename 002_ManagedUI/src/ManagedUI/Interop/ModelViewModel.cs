@@ -1,268 +1,99 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.ExceptionServices;
+
 namespace ManagedUI.Interop
 {
-    using System;
-    using System.ComponentModel;
-    using System.Runtime.CompilerServices;
+   [TypeConverter(typeof(ExpandableObjectConverter))]
+   public partial class ModelViewModel : IViewModelBase, IDisposable
+   {
+      /// <summary>
+      /// These shared strings start null until something assigns them.
+      /// </summary>
+      public static string IsInvalidPropertyName;
 
-    /// <summary>
-    /// Base view model that wraps a native preview settings model.
-    /// </summary>
-    [TypeConverter(typeof(ExpandableObjectConverter))]
-    public partial class NativeModelViewModelBase : IViewModelBase, IDisposable
-    {
-        public static string IsInvalidPropertyName;
-        public static string ErrorSeverity;
-        public static string WarningSeverity;
-        public static string InformationSeverity;
+      public static string ErrorSeverity;
 
-        private PropertyChangedEventHandler m_PropertyChanged;
-        private EventHandler<DataErrorsChangedEventArgs> m_ErrorsChanged;
-        protected readonly global::PreviewSettingsHandle m_spNativeModel;
-        protected unsafe global::IObservableModelProxy* m_pModelProxy;
-        protected bool m_InPropertyDestroyer;
-        private readonly global::PreviewObserverHandle m_spModelObserver;
-        private bool m_IsDisposed;
-        private Action m_PropertyDestroyer;
+      public static string WarningSeverity;
 
-        public virtual event PropertyChangedEventHandler PropertyChanged
-        {
-            // Synchronized accessors lock on the instance so subscriptions from several threads do
-            // not lose handlers.
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add
-            {
-                m_PropertyChanged += value;
+      public static string InformationSeverity;
+
+      protected readonly NativeModelReference m_spNativeModel;
+
+      /// <summary>
+      /// Raw proxy pointer; it is not owned through the managed reference fields.
+      /// </summary>
+      protected unsafe IObservableModelProxy* m_pModelProxy;
+
+      /// <summary>
+      /// Set by subclass destroyers while a property is being torn down.
+      /// </summary>
+      protected bool m_InPropertyDestroyer;
+
+      private readonly NativeModelObserver m_spModelObserver;
+
+      private bool m_IsDisposed;
+
+      private Action m_PropertyDestroyer;
+
+      public virtual event PropertyChangedEventHandler PropertyChanged;
+
+      public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged;
+
+      public virtual bool HasErrors { get; }
+
+      public bool IsInvalid { get; }
+
+      [Browsable(false)]
+      public unsafe Cnc.JobSetup.MachineGroupSetup.Observable.IMasterModelReference* RawNativeModel
+      {
+         get {
+            // The reference must not be disposed while the returned pointer is used; KeepAlive
+            // only covers this call.
+            Cnc.JobSetup.MachineGroupSetup.Observable.IMasterModelReference* model = m_spNativeModel.GetPointer();
+            GC.KeepAlive(this);
+            return model;
+         }
+      }
+
+      public virtual void RaisePropertyChanged(string propertyName)
+      {
+         // Copies the handler under the null check, so a listener that unsubscribes mid-call does
+         // not cause a null dereference.
+         PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+      }
+
+      public void RaiseErrorsChanged(string propertyName)
+      {
+         ErrorsChanged?.Invoke(this, new DataErrorsChangedEventArgs(propertyName));
+      }
+
+      [HandleProcessCorruptedStateExceptions]
+      protected virtual void Dispose(bool disposing)
+      {
+         if (disposing) {
+            try {
+               Destroy();
             }
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove
-            {
-                m_PropertyChanged -= value;
+            finally {
+               // The observer is disposed before the model reference it watches.
+               try {
+                  m_spModelObserver.Dispose();
+               }
+               finally {
+                  m_spNativeModel.Dispose();
+               }
             }
-        }
+         }
+      }
 
-        protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
-        {
-            // Copying the delegate first means a handler removed on another thread cannot turn it
-            // null between the check and the call.
-            var handler = m_PropertyChanged;
-            if (handler != null)
-            {
-                handler(sender, e);
-            }
-        }
-
-        public virtual void RaisePropertyChanged(string propertyName)
-        {
-            raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
-        }
-
-        public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged
-        {
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add
-            {
-                m_ErrorsChanged += value;
-            }
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove
-            {
-                m_ErrorsChanged -= value;
-            }
-        }
-
-        protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
-        {
-            var handler = m_ErrorsChanged;
-            if (handler != null)
-            {
-                handler(sender, e);
-            }
-        }
-
-        /// <summary>
-        /// Gets the wrapped native model.
-        /// </summary>
-        [Browsable(false)]
-        public unsafe Cnc.JobSetup.MachineGroupSetup.Observable.IPreviewSettings* RawNativeModel
-        {
-            get
-            {
-                return m_spNativeModel.GetNativeModel();
-            }
-        }
-
-        protected void RegisterPropertyDestroyer(Action destroyer)
-        {
-            // A destroyer is added only once, so a repeated registration does not run the same
-            // cleanup twice.
-            if (m_PropertyDestroyer == null || Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
-            {
-                m_PropertyDestroyer += destroyer;
-            }
-        }
-
-        protected virtual void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                // DisposeModel runs first while the observer and native model still exist; the
-                // finally blocks then dispose the observer before the model, even if an earlier
-                // step throws.
-                try
-                {
-                    DisposeModel();
-                }
-                finally
-                {
-                    try
-                    {
-                        m_spModelObserver.Dispose();
-                    }
-                    finally
-                    {
-                        m_spNativeModel.Dispose();
-                    }
-                }
-            }
-        }
-
-        public void Dispose()
-        {
-            Dispose(true);
-            GC.SuppressFinalize(this);
-        }
-
-        public void RaiseErrorsChanged(string propertyName)
-        {
-            raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
-        }
-    }
-
-    /// <summary>
-    /// Base view model that wraps a native fixture preview settings model.
-    /// </summary>
-    [TypeConverter(typeof(ExpandableObjectConverter))]
-    public partial class NativeFixtureModelViewModelBase : IViewModelBase, IDisposable
-    {
-        public static string IsInvalidPropertyName;
-        public static string ErrorSeverity;
-        public static string WarningSeverity;
-        public static string InformationSeverity;
-
-        private PropertyChangedEventHandler m_PropertyChanged;
-        private EventHandler<DataErrorsChangedEventArgs> m_ErrorsChanged;
-        protected readonly global::FixturePreviewSettingsHandle m_spNativeModel;
-        protected unsafe global::IObservableModelProxy* m_pModelProxy;
-        protected bool m_InPropertyDestroyer;
-        private readonly global::FixturePreviewObserverHandle m_spModelObserver;
-        private bool m_IsDisposed;
-        private Action m_PropertyDestroyer;
-
-        public virtual event PropertyChangedEventHandler PropertyChanged
-        {
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add
-            {
-                m_PropertyChanged += value;
-            }
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove
-            {
-                m_PropertyChanged -= value;
-            }
-        }
-
-        protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
-        {
-            var handler = m_PropertyChanged;
-            if (handler != null)
-            {
-                handler(sender, e);
-            }
-        }
-
-        public virtual void RaisePropertyChanged(string propertyName)
-        {
-            raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
-        }
-
-        public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged
-        {
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add
-            {
-                m_ErrorsChanged += value;
-            }
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove
-            {
-                m_ErrorsChanged -= value;
-            }
-        }
-
-        protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
-        {
-            var handler = m_ErrorsChanged;
-            if (handler != null)
-            {
-                handler(sender, e);
-            }
-        }
-
-        public void RaiseErrorsChanged(string propertyName)
-        {
-            raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
-        }
-
-        /// <summary>
-        /// Gets the wrapped native model.
-        /// </summary>
-        [Browsable(false)]
-        public unsafe Cnc.JobSetup.MachineGroupSetup.Observable.IFixturePreviewSettings* RawNativeModel
-        {
-            get
-            {
-                return m_spNativeModel.GetNativeModel();
-            }
-        }
-
-        protected void RegisterPropertyDestroyer(Action destroyer)
-        {
-            // Duplicate registrations are ignored, as in the non-fixture base.
-            if (m_PropertyDestroyer == null || Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
-            {
-                m_PropertyDestroyer += destroyer;
-            }
-        }
-
-        protected virtual void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                // Same order as the non-fixture base: model cleanup, then observer, then native
-                // model, each step guarded by finally.
-                try
-                {
-                    DisposeModel();
-                }
-                finally
-                {
-                    try
-                    {
-                        m_spModelObserver.Dispose();
-                    }
-                    finally
-                    {
-                        m_spNativeModel.Dispose();
-                    }
-                }
-            }
-        }
-
-        public void Dispose()
-        {
-            Dispose(true);
-            GC.SuppressFinalize(this);
-        }
-    }
+      public void Dispose()
+      {
+         Dispose(true);
+         // SuppressFinalize after a full dispose stops a second, native-only cleanup by the
+         // finalizer.
+         GC.SuppressFinalize(this);
+         GC.KeepAlive(this);
+      }
+   }
 }

@@ -1,4 +1,4 @@
-// Native half of the handles in CollectionObserver.2.cs: the constructor over the target, and the
+// Native half of the handles in MachineReferenceCollectionHandles.cs: the constructor over the target, and the
 // destroy and finalize pair, which both reset and free the record.
 
 public sealed partial class NativeHandle
