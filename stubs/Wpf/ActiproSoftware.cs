@@ -1,5 +1,5 @@
 // Plain stand-in for ActiproSoftware.Windows.* (not the real library): only the members that
-// 001_JobSetupUI calls.
+// JobSetupUI calls.
 using System;
 using System.Collections;
 using System.Windows;
