@@ -260,10 +260,8 @@ namespace ManagedUI.Interop
 		{
 			get
 			{
-				global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.ISOGroupValue value = Value;
-				// This throws if Value is ever null; the expression inside the braces is shown as
-				// the debugger summary for this object.
-				string result = "{" + value.ToString() + "}";
+				// The expression inside the braces is shown as the debugger summary for this object.
+				string result = "{" + Value.ToString() + "}";
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -357,7 +355,7 @@ namespace ManagedUI.Interop
 			// Enum.Parse matches case-sensitively and throws ArgumentException on a name that is
 			// not a member. A numeric string such as "3" is accepted even if it matches no
 			// declared member.
-			Value = (global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.ISOGroupValue)Enum.Parse(((object)global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.ISOGroupValue.Undefined).GetType(), value);
+			Value = (global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.ISOGroupValue)Enum.Parse(global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.ISOGroupValue.Undefined.GetType(), value);
 			GC.KeepAlive(this);
 		}
 

@@ -138,7 +138,7 @@ namespace ManagedUI.Interop
         /// </summary>
         protected void RegisterPropertyDestroyer(global::System.Action destroyer)
         {
-            if ((object)this.m_PropertyDestroyer == null || global::System.Array.LastIndexOf(this.m_PropertyDestroyer.GetInvocationList(), (object)destroyer) == -1)
+            if (this.m_PropertyDestroyer == null || global::System.Array.LastIndexOf(this.m_PropertyDestroyer.GetInvocationList(), (object)destroyer) == -1)
             {
                 this.m_PropertyDestroyer = ((global::System.Action)global::System.Delegate.Combine(this.m_PropertyDestroyer, destroyer));
             }

@@ -233,8 +233,7 @@ namespace ManagedUI.Interop
 			get
             {
 				// Shows the enum member name in braces in the debugger.
-				string valueText = ((CylindricalStockAnchorType)this.Value).ToString();
-				String display = ("{" + valueText + "}");
+				String display = ("{" + this.Value.ToString() + "}");
 				GC.KeepAlive(this);
 				return display;
 			}

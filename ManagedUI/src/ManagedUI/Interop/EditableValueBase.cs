@@ -165,8 +165,7 @@ public abstract partial class EditableValueBase : NativeModelViewModel2, IDispos
 		get
 		{
 			// Shows the current axis in braces, for example "{X}" for a value named X.
-			StockSetupViewModel.CylinderAxis value = Value;
-			string result = "{" + value.ToString() + "}";
+			string result = "{" + Value.ToString() + "}";
 			GC.KeepAlive(this);
 			return result;
 		}

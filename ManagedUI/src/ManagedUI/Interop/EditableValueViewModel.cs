@@ -130,11 +130,9 @@ namespace ManagedUI.Interop
     {
       get
       {
-        string str = "}";
-        string valueText = Value.ToString();
-        string str2 = "{" + valueText + str;
+        string result = "{" + Value.ToString() + "}";
         GC.KeepAlive(this);
-        return str2;
+        return result;
       }
     }
 

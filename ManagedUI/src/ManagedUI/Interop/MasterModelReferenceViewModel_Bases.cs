@@ -111,9 +111,9 @@ namespace ManagedUI.Interop
          get {
             // The pointer is only valid while this object and its handle are alive. Callers must
             // not hold it after Dispose.
-            global::Cnc.JobSetup.MachineGroupSetup.Observable.IMasterModel* ___return_value___ = m_spNativeModel.GetModel();
+            global::Cnc.JobSetup.MachineGroupSetup.Observable.IMasterModel* model = m_spNativeModel.GetModel();
             GC.KeepAlive(this);
-            return ___return_value___;
+            return model;
          }
       }
       #endregion
@@ -246,9 +246,9 @@ namespace ManagedUI.Interop
             get {
                 // The raw stock reference pointer stays valid only while this view model has not
                 // been disposed.
-                global::Cnc.JobSetup.MachineGroupSetup.Observable.IStockReference* ___return_value___ = m_spNativeModel.GetModel();
+                global::Cnc.JobSetup.MachineGroupSetup.Observable.IStockReference* model = m_spNativeModel.GetModel();
                 GC.KeepAlive(this);
-                return ___return_value___;
+                return model;
             }
         }
         #endregion
