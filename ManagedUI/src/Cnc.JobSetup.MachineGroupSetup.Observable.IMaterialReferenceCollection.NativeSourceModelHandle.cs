@@ -43,7 +43,7 @@ public sealed partial class NativeSourceModelHandle : global::System.IDisposable
     /// the finally frees the buffer, so no memory leaks. If the allocation returned null, pPtr
     /// stays null.
     /// </summary>
-    public unsafe NativeSourceModelHandle(global::StandardLayouts.NativeSourceModel* t)
+    public unsafe NativeSourceModelHandle(global::StandardLayouts.NativeSourceModel* target)
     {
         global::StandardLayouts.NativeSourceModelHandleRecord* buffer;
         buffer = (global::StandardLayouts.NativeSourceModelHandleRecord*)Module1.@new(16uL);
@@ -54,7 +54,7 @@ public sealed partial class NativeSourceModelHandle : global::System.IDisposable
         {
             if (buffer != null)
             {
-                value = Module1.ConstructNativeSourceModelHandle(buffer, t);
+                value = Module1.ConstructNativeSourceModelHandle(buffer, target);
             }
             else
             {
@@ -68,7 +68,7 @@ public sealed partial class NativeSourceModelHandle : global::System.IDisposable
             {
                 // Runs only when ConstructNativeSourceModelHandle threw; the size passed here must match the 16 bytes allocated
                 // above.
-                Module1.delete((void*)buffer, 16uL);
+                Module1.delete(buffer, 16uL);
             }
         }
         this.pPtr = value;

@@ -24,12 +24,12 @@ public sealed partial class NativeModelReference2
 		pPtr = record;
 	}
 
-	private unsafe void m_Dispose()
+	private unsafe void DestroyNative()
 	{
 		Module1.DestroyNativeRecord(ref pPtr);
 	}
 
-	private unsafe void m_Finalize()
+	private unsafe void FinalizeNative()
 	{
 		Module1.DestroyNativeRecord(ref pPtr);
 	}
@@ -57,12 +57,12 @@ public sealed partial class NativeObserverReference
 		pPtr = record;
 	}
 
-	private unsafe void m_Dispose()
+	private unsafe void DestroyNative()
 	{
 		Module1.DestroyNativeRecord(ref pPtr);
 	}
 
-	private unsafe void m_Finalize()
+	private unsafe void FinalizeNative()
 	{
 		Module1.DestroyNativeRecord(ref pPtr);
 	}
@@ -90,12 +90,12 @@ public sealed partial class NativeRenderingObserverReference
 		pPtr = record;
 	}
 
-	private unsafe void m_Dispose()
+	private unsafe void DestroyNative()
 	{
 		Module1.DestroyNativeRecord(ref pPtr);
 	}
 
-	private unsafe void m_Finalize()
+	private unsafe void FinalizeNative()
 	{
 		Module1.DestroyNativeRecord(ref pPtr);
 	}

@@ -24,17 +24,17 @@ public sealed unsafe partial class NativeModelReference2 : IDisposable
 	}
 	#region Dispose
 	/// <summary>
-	/// The explicit path runs m_Dispose, and the finalizer path runs m_Finalize.
+	/// The explicit path runs DestroyNative, and the finalizer path runs FinalizeNative.
 	/// </summary>
 	protected void Dispose(bool disposing)
 	{
 		if (disposing)
 		{
-			m_Dispose();
+			DestroyNative();
 		}
 		else
 		{
-			m_Finalize();
+			FinalizeNative();
 		}
 	}
 
@@ -64,11 +64,11 @@ public sealed unsafe partial class NativeObserverReference : IDisposable
 	{
 		if (disposing)
 		{
-			m_Dispose();
+			DestroyNative();
 		}
 		else
 		{
-			m_Finalize();
+			FinalizeNative();
 		}
 	}
 
@@ -101,11 +101,11 @@ public sealed unsafe partial class NativeRenderingObserverReference : IDisposabl
 	{
 		if (disposing)
 		{
-			m_Dispose();
+			DestroyNative();
 		}
 		else
 		{
-			m_Finalize();
+			FinalizeNative();
 		}
 	}
 

@@ -59,8 +59,8 @@ sealed public unsafe partial class NativeHandle : System.IDisposable
     /// <summary>
     /// Creates a wrapper around the specified native instance.
     /// </summary>
-    /// <param name="t">A pointer to the <see cref="StandardLayouts.NativeSourceHandle"/> instance to wrap.</param>
-    public NativeHandle(StandardLayouts.NativeSourceHandle* t)
+    /// <param name="target">A pointer to the <see cref="StandardLayouts.NativeSourceHandle"/> instance to wrap.</param>
+    public NativeHandle(StandardLayouts.NativeSourceHandle* target)
     {
         // Allocates the 16-byte storage and constructs the native handle in place inside it.
         StandardLayouts.NativeHandleRecord* storage = (StandardLayouts.NativeHandleRecord*)Module1.@new(16ul);
@@ -71,14 +71,14 @@ sealed public unsafe partial class NativeHandle : System.IDisposable
         try
         {
             // A failed allocation gives a null wrapper without throwing, which leaves pPtr null.
-            wrapper = storage != null ? Module1.ConstructNativeHandle(storage, t) : null;
+            wrapper = storage != null ? Module1.ConstructNativeHandle(storage, target) : null;
             constructed = true;
         }
         finally
         {
             if (!constructed)
             {
-                Module1.delete((void*)storage, 16ul);
+                Module1.delete(storage, 16ul);
             }
         }
 

@@ -8,9 +8,9 @@ public sealed unsafe class MaterialModelHandle : IDisposable
 {
 	private global::StandardLayouts.NativeMaterialModel* pPtr;
 
-	public MaterialModelHandle(global::Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialModal* t)
+	public MaterialModelHandle(global::Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialModal* target)
 	{
-		pPtr = Module1.ConstructNativeRecord((global::StandardLayouts.NativeMaterialModel*)Module1.@new(16ul), t);
+		pPtr = Module1.ConstructNativeRecord((global::StandardLayouts.NativeMaterialModel*)Module1.@new(16ul), target);
 	}
 
 	public global::Cnc.JobSetup.MachineGroupSetup.Observable.IMaterialModal* GetMaterialModel()

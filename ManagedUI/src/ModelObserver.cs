@@ -13,7 +13,7 @@ public sealed partial class ModelObserver : IDisposable
 	public unsafe NativeObserverTarget* op_MemberSelection()
 	{
 		// The native target is the pointer stored at the start of the record.
-		NativeObserverTarget* result = (NativeObserverTarget*)(*(IntPtr*)pPtr).ToPointer();
+		NativeObserverTarget* result = *(NativeObserverTarget**)pPtr;
 		GC.KeepAlive(this);
 		return result;
 	}

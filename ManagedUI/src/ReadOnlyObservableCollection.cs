@@ -30,7 +30,7 @@ public sealed partial class WrappingHandle : System.IDisposable
         {
             if (!constructed)
             {
-                Module1.delete((void*)memory, 16ul);
+                Module1.delete(memory, 16ul);
             }
         }
         // When the allocation returned null, pPtr stays null and the constructor is skipped.
