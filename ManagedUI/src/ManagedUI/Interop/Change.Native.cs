@@ -27,12 +27,12 @@ namespace ManagedUI.Interop
 			pPtr = record;
 		}
 
-		private unsafe void __dispose()
+		private unsafe void DestroyNative()
 		{
 			Module1.DestroyNativeRecord(ref pPtr);
 		}
 
-		private unsafe void __finalize()
+		private unsafe void FinalizeNative()
 		{
 			Module1.DestroyNativeRecord(ref pPtr);
 		}
@@ -61,12 +61,12 @@ public sealed partial class NativeMaterialReferenceHandle
 		pPtr = record;
 	}
 
-	private unsafe void __dispose()
+	private unsafe void DestroyNative()
 	{
 		Module1.DestroyNativeRecord(ref pPtr);
 	}
 
-	private unsafe void __finalize()
+	private unsafe void FinalizeNative()
 	{
 		Module1.DestroyNativeRecord(ref pPtr);
 	}
@@ -94,12 +94,12 @@ public sealed partial class ModelObserverHandle2
 		pPtr = record;
 	}
 
-	private unsafe void __dispose()
+	private unsafe void DestroyNative()
 	{
 		Module1.DestroyNativeRecord(ref pPtr);
 	}
 
-	private unsafe void __finalize()
+	private unsafe void FinalizeNative()
 	{
 		Module1.DestroyNativeRecord(ref pPtr);
 	}
@@ -127,12 +127,12 @@ public sealed partial class NativeMaterialListHandle
 		pPtr = record;
 	}
 
-	private unsafe void __dispose()
+	private unsafe void DestroyNative()
 	{
 		Module1.DestroyNativeRecord(ref pPtr);
 	}
 
-	private unsafe void __finalize()
+	private unsafe void FinalizeNative()
 	{
 		Module1.DestroyNativeRecord(ref pPtr);
 	}
@@ -160,12 +160,12 @@ public sealed partial class ListObserverHandle
 		pPtr = record;
 	}
 
-	private unsafe void __dispose()
+	private unsafe void DestroyNative()
 	{
 		Module1.DestroyNativeRecord(ref pPtr);
 	}
 
-	private unsafe void __finalize()
+	private unsafe void FinalizeNative()
 	{
 		Module1.DestroyNativeRecord(ref pPtr);
 	}
@@ -194,7 +194,7 @@ namespace ManagedUI.Interop
 		/// Runs the property destroyers once, then resets the observer, whose last reference takes it
 		/// off the host.
 		/// </summary>
-		private void __dispose()
+		private void ReleaseResources()
 		{
 			if (!m_IsDisposed)
 			{

@@ -41,11 +41,11 @@ namespace ManagedUI.Interop
 		{
 			if (disposing)
 			{
-				__dispose();
+				DestroyNative();
 			}
 			else
 			{
-				__finalize();
+				FinalizeNative();
 			}
 		}
 
@@ -89,7 +89,7 @@ namespace ManagedUI.Interop
 
 		protected abstract void RemoveCollectionValue(global::System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel.ISOGroupValue> collection, global::StandardLayouts.IsoGroupValueRecord* spValue);
 
-		private void __destroyer()
+		private void ReleaseValueObservers()
 		{
 			// The flag makes a second call skip the observer steps.
 			if (!m_IsDisposed)
@@ -278,7 +278,7 @@ namespace ManagedUI.Interop
 			{
 				try
 				{
-					__destroyer();
+					ReleaseValueObservers();
 				}
 				finally
 				{
@@ -702,18 +702,18 @@ namespace ManagedUI.Interop
 
 		private global::JobSetup.ViewModels.MachineGroupSetup.MaterialModalViewModel m_TypedContent;
 
-		private void __destroyer()
+		private void OnDisposingManagedResources()
 		{
 			if (!m_IsDisposed)
 			{
 				// The flag makes this cleanup run only once per instance, even if Dispose(true) is
 				// called repeatedly.
-				__finalize();
+				OnDisposingUnmanagedResources();
 				m_IsDisposed = true;
 			}
 		}
 
-		private void __finalize()
+		private void OnDisposingUnmanagedResources()
 		{
 		}
 
@@ -744,7 +744,7 @@ namespace ManagedUI.Interop
 			{
 				try
 				{
-					__destroyer();
+					OnDisposingManagedResources();
 				}
 				finally
 				{
@@ -753,11 +753,11 @@ namespace ManagedUI.Interop
 			}
 			else
 			{
-				// On the finalizer path __finalize runs directly, without the disposed check, and
+				// On the finalizer path OnDisposingUnmanagedResources runs directly, without the disposed check, and
 				// then the base runs in a finally block.
 				try
 				{
-					__finalize();
+					OnDisposingUnmanagedResources();
 				}
 				finally
 				{
@@ -782,7 +782,7 @@ namespace JobSetup.ViewModels.MachineGroupSetup
 
 		private MaterialModalViewModel m_Content;
 
-		private void __dispose()
+		private void DisposeContent()
 		{
 			// Only this class disposes the owned MaterialModalViewModel; the base classes only
 			// clear their own state.
@@ -806,7 +806,7 @@ namespace JobSetup.ViewModels.MachineGroupSetup
 			{
 				try
 				{
-					__dispose();
+					DisposeContent();
 				}
 				finally
 				{
@@ -875,11 +875,11 @@ public sealed unsafe partial class NativeMaterialReferenceHandle : global::Syste
 	{
 		if (disposing)
 		{
-			__dispose();
+			DestroyNative();
 		}
 		else
 		{
-			__finalize();
+			FinalizeNative();
 		}
 	}
 
@@ -918,11 +918,11 @@ public sealed unsafe partial class ModelObserverHandle2 : global::System.IDispos
 	{
 		if (disposing)
 		{
-			__dispose();
+			DestroyNative();
 		}
 		else
 		{
-			__finalize();
+			FinalizeNative();
 		}
 	}
 
@@ -1104,7 +1104,7 @@ namespace ManagedUI.Interop
 			{
 				try
 				{
-					__dispose();
+					ReleaseResources();
 				}
 				finally
 				{
@@ -1232,11 +1232,11 @@ public sealed unsafe partial class NativeMaterialListHandle : global::System.IDi
 	{
 		if (disposing)
 		{
-			__dispose();
+			DestroyNative();
 		}
 		else
 		{
-			__finalize();
+			FinalizeNative();
 		}
 	}
 
@@ -1275,11 +1275,11 @@ public sealed unsafe partial class ListObserverHandle : global::System.IDisposab
 	{
 		if (disposing)
 		{
-			__dispose();
+			DestroyNative();
 		}
 		else
 		{
-			__finalize();
+			FinalizeNative();
 		}
 	}
 
@@ -1289,7 +1289,7 @@ public sealed unsafe partial class ListObserverHandle : global::System.IDisposab
 	public void Dispose()
 	{
 		// Dispose is public and can be called more than once; whether repeat calls are harmless
-		// depends on __dispose.
+		// depends on DestroyNative.
 		Dispose(disposing: true);
 		GC.SuppressFinalize(this);
 		GC.KeepAlive(this);

@@ -18,11 +18,11 @@ namespace ManagedUI.Interop
 
         private global::System.Windows.Input.ICommand m_DeleteCommand;
 
-        private global::JobSetup.ViewModels.MachineGroupSetup.MaterialListModalViewModel.ListSources v_Value;
+        private global::JobSetup.ViewModels.MachineGroupSetup.MaterialListModalViewModel.ListSources m_Value;
 
-        private global::System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.MaterialListModalViewModel.ListSources> v_StandardValues;
+        private global::System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.MaterialListModalViewModel.ListSources> m_StandardValues;
 
-        private global::System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.MaterialListModalViewModel.ListSources> v_RecentValues;
+        private global::System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.MaterialListModalViewModel.ListSources> m_RecentValues;
 
         private readonly global::ManagedUI.Interop.NativeValuesHandle m_spStandardValuesObserver;
 
@@ -138,12 +138,12 @@ namespace ManagedUI.Interop
         {
             get
             {
-                return this.v_Value;
+                return this.m_Value;
             }
 
             set
             {
-                this.v_Value = value;
+                this.m_Value = value;
             }
         }
 
@@ -206,12 +206,12 @@ namespace ManagedUI.Interop
         {
             get
             {
-                return this.v_StandardValues;
+                return this.m_StandardValues;
             }
 
             set
             {
-                this.v_StandardValues = value;
+                this.m_StandardValues = value;
             }
         }
 
@@ -238,12 +238,12 @@ namespace ManagedUI.Interop
         {
             get
             {
-                return this.v_RecentValues;
+                return this.m_RecentValues;
             }
 
             set
             {
-                this.v_RecentValues = value;
+                this.m_RecentValues = value;
             }
         }
 

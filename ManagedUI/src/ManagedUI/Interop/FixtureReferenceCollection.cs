@@ -13,9 +13,9 @@ namespace ManagedUI.Interop
         /// <summary>
         /// Represents the wrapping proxy method used to create new wrappers around objects created in unmanaged code.
         /// </summary>
-        /// <param name="delegateModelElement">The delegate model element which should be wrapped.</param>
+        /// <param name="modelProxy">The delegate model element which should be wrapped.</param>
         /// <returns>A new instance of the wrapper object.</returns>
-        public unsafe delegate FixtureReferenceViewModel ProxyWrapping(global::IObservableModelProxy* delegateModelElement);
+        public unsafe delegate FixtureReferenceViewModel ProxyWrapping(global::IObservableModelProxy* modelProxy);
 
         private bool m_IsDisposed;
         private ProxyWrapping m_ProxyWrapping;
