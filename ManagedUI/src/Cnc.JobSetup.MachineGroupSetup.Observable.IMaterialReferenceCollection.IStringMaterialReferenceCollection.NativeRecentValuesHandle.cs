@@ -26,8 +26,8 @@ public sealed partial class NativeRecentValuesHandle : global::System.IDisposabl
     }
 
     /// <summary>
-    /// Releases the held recent-values model through ResetNativeRecentValuesHandle; use the model pointer again only after a
-    /// new model is stored.
+    /// Releases the held recent-values model through ResetNativeRecentValuesHandle; use the model
+    /// pointer again only after a new model is stored.
     /// </summary>
     public unsafe void reset()
     {

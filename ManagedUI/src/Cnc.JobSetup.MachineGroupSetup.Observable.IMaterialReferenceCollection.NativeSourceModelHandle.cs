@@ -66,8 +66,8 @@ public sealed partial class NativeSourceModelHandle : global::System.IDisposable
         {
             if (!constructed)
             {
-                // Runs only when ConstructNativeSourceModelHandle threw; the size passed here must match the 16 bytes allocated
-                // above.
+                // Runs only when ConstructNativeSourceModelHandle threw; the size passed here must
+                // match the 16 bytes allocated above.
                 Module1.delete(buffer, 16uL);
             }
         }

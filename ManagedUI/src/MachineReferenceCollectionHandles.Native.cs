@@ -1,5 +1,5 @@
-// Native half of the handles in MachineReferenceCollectionHandles.cs: the constructor over the target, and the
-// destroy and finalize pair, which both reset and free the record.
+// Native half of the handles in MachineReferenceCollectionHandles.cs: the constructor over the
+// target, and the destroy and finalize pair, which both reset and free the record.
 
 public sealed partial class NativeHandle
 {

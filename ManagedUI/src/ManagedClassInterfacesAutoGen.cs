@@ -35,7 +35,8 @@ public sealed partial class SimulationHandle : IDisposable
   }
 
   /// <summary>
-  /// Hands the pointer to Module1.ResetSimulationHandle; callers use this to drop the reference before disposal.
+  /// Hands the pointer to Module1.ResetSimulationHandle; callers use this to drop the reference
+  /// before disposal.
   /// </summary>
   public unsafe void reset()
   {

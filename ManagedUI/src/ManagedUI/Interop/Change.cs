@@ -94,8 +94,9 @@ namespace ManagedUI.Interop
 			// The flag makes a second call skip the observer steps.
 			if (!m_IsDisposed)
 			{
-				// Each observer is handed to Module1.DetachNativeObservable before its handle is reset, because once
-				// reset the pointer can no longer be reached through op_MemberSelection.
+				// Each observer is handed to Module1.DetachNativeObservable before its handle is
+				// reset, because once reset the pointer can no longer be reached through
+				// op_MemberSelection.
 				global::Module1.DetachNativeObservable(m_spStandardValuesObserver.op_MemberSelection());
 				// Resetting releases this wrapper's reference to the standard-values observer, but the
 				// wrapper itself is disposed later, in Dispose.
@@ -753,8 +754,8 @@ namespace ManagedUI.Interop
 			}
 			else
 			{
-				// On the finalizer path OnDisposingUnmanagedResources runs directly, without the disposed check, and
-				// then the base runs in a finally block.
+				// On the finalizer path OnDisposingUnmanagedResources runs directly, without the
+				// disposed check, and then the base runs in a finally block.
 				try
 				{
 					OnDisposingUnmanagedResources();

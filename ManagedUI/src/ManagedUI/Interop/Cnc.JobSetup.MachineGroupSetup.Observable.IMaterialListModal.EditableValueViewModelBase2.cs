@@ -37,8 +37,8 @@ namespace ManagedUI.Interop
         protected abstract unsafe void RemoveCollectionValue(global::System.Collections.ObjectModel.ObservableCollection<global::JobSetup.ViewModels.MachineGroupSetup.MaterialListModalViewModel.ListSources> collection, global::StandardLayouts.ListSourcesValueRecord* spValue);
 
         /// <summary>
-        /// Each observer's model is passed to DetachListSourcesModel before its handle is reset, so the model is
-        /// processed while the handle still holds it.
+        /// Each observer's model is passed to DetachListSourcesModel before its handle is reset, so
+        /// the model is processed while the handle still holds it.
         /// </summary>
         private unsafe void ReleaseObservers()
         {

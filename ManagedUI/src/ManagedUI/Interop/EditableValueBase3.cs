@@ -287,8 +287,8 @@ namespace ManagedUI.Interop {
       // Runs once; a repeated call finds the flag set and releases nothing again.
       if (!this.m_IsDisposed)
       {
-        // Each observer is passed to Module1.DetachValueGroup before its reset, standard values before recent
-        // values.
+        // Each observer is passed to Module1.DetachValueGroup before its reset, standard values
+        // before recent values.
         Module1.DetachValueGroup(this.m_spStandardValuesObserver.op_MemberSelection());
         this.m_spStandardValuesObserver.reset();
         Module1.DetachValueGroup(this.m_spRecentValuesObserver.op_MemberSelection());
